@@ -41,7 +41,9 @@ namespace Galrarix.Plugin.SwPropWrite.Core
                     try
                     {
                         using (NamedPipeServerStream pipeServer = new NamedPipeServerStream(ClientChannelName,
-                        PipeDirection.InOut, 1, PipeTransmissionMode.Byte, PipeOptions.None, 0, 0, pipesec, HandleInheritability.None))
+                        PipeDirection.InOut, 1, PipeTransmissionMode.Byte, PipeOptions.None, 0, 0,
+                        // 管道访问控制只在 Windows 上可用 (Mono 不支持, 传入即抛异常)
+                        Environment.OSVersion.Platform == PlatformID.Win32NT ? pipesec : null, HandleInheritability.None))
                         {
                             pipeServer.WaitForConnection();
 

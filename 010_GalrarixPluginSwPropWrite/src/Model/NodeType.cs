@@ -1,0 +1,7 @@
+namespace Galrarix.Plugin.SwPropWrite.Model
+{
+    public enum NodeType
+    {
+        Material
+    }
+}
