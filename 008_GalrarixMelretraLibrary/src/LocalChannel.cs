@@ -6,7 +6,7 @@ using System.Security.Principal;
 using System.Text;
 using System.Threading;
 
-namespace Galrarix.Melretra.SW
+namespace Galrarix.Melretra.Library
 {
     /// <summary>
     /// Each pipe connection carries exactly one JSON message, which ends when the client closes its
@@ -22,10 +22,15 @@ namespace Galrarix.Melretra.SW
             {
                 // The pipe's access rule grants read and write to the Windows user running this
                 // process.
-                var security = new PipeSecurity();
-                using (var currentIdentity = WindowsIdentity.GetCurrent())
+                // Only Windows takes a pipe ACL; Mono throws for one, so elsewhere the pipe has none.
+                PipeSecurity security = null;
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
                 {
-                    security.SetAccessRule(new PipeAccessRule(currentIdentity.User, PipeAccessRights.ReadWrite, System.Security.AccessControl.AccessControlType.Allow));
+                    security = new PipeSecurity();
+                    using (var currentIdentity = WindowsIdentity.GetCurrent())
+                    {
+                        security.SetAccessRule(new PipeAccessRule(currentIdentity.User, PipeAccessRights.ReadWrite, System.Security.AccessControl.AccessControlType.Allow));
+                    }
                 }
                 // A failed connection or bad message is dropped, and the loop creates a fresh
                 // server so listening continues.

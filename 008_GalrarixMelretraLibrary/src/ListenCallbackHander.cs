@@ -1,0 +1,7 @@
+namespace Galrarix.Melretra.Library
+{
+    /// <summary>
+    /// 管道收到消息时的回调, arg 为反序列化后的消息
+    /// </summary>
+    public delegate void ListenCallbackHander(object arg);
+}
