@@ -1,0 +1,39 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// <summary>
+    /// Runs an action on the test's thread and closes every message box it shows (Mono's MessageBoxForm),
+    /// returning their texts in order.
+    /// </summary>
+    public static class MessageBoxes
+    {
+        static readonly Type boxType = typeof(Form).Assembly.GetType("System.Windows.Forms.MessageBox+MessageBoxForm");
+        static readonly FieldInfo textField = boxType.GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+
+        public static List<string> Capture(Action action)
+        {
+            var texts = new List<string>();
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType() == boxType).ToArray())
+                    {
+                        texts.Add((string)textField.GetValue(box));
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return texts;
+        }
+    }
+}
