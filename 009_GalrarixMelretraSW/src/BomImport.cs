@@ -63,7 +63,7 @@ namespace Galrarix.Melretra.SW
                 }
                 src.Clear();
                 src = BomImport.RefreshData(openCommand.LoadConfig);
-                if (openCommand == null)
+                if (src == null)
                     continue;
                 // Rows from every file are appended in order. Keys are fresh GUIDs, so rows from
                 // different files are never merged.
@@ -432,8 +432,6 @@ namespace Galrarix.Melretra.SW
             foreach (Component2 component in objArray)
             {
                 {
-                    InitSupressComt(component, parent_drawing);
-
                     swComponentSuppressionState_e suppressed_state = (swComponentSuppressionState_e)component.GetSuppression();
                     bool readyLoad = false;
                     if (suppressed_state == swComponentSuppressionState_e.swComponentSuppressed || suppressed_state == swComponentSuppressionState_e.swComponentLightweight || suppressed_state == swComponentSuppressionState_e.swComponentFullyLightweight)
@@ -758,10 +756,10 @@ namespace Galrarix.Melretra.SW
                             {
                                 temp.PropList["$是否钣金件"] = "否";
                             }
-                            // The prefix handed to the next level is this component's Name2, not
-                            // its own ComPath. ResortTreemodel matches rows on this value against
-                            // Name2 read from the feature tree.
-                            GetChildData(result, temp, ((IModelDoc2)component.IGetModelDoc()), level + 1, config, component.Name2);
+                            // The prefix handed to the next level is this row's ComPath, so a row's
+                            // ComPath is its full path in the tree. ResortTreemodel matches rows on
+                            // this value against Name2 read from the feature tree.
+                            GetChildData(result, temp, ((IModelDoc2)component.IGetModelDoc()), level + 1, config, temp.ComPath);
                         }
 
                     }else
@@ -775,7 +773,7 @@ namespace Galrarix.Melretra.SW
                             {
                                 temp.PropList["$是否钣金件"] = "否";
                             }
-                            GetChildData(result, temp, ((IModelDoc2)component.IGetModelDoc()), level + 1, config, component.Name2);
+                            GetChildData(result, temp, ((IModelDoc2)component.IGetModelDoc()), level + 1, config, temp.ComPath);
                         }
                     }
 
@@ -815,7 +813,6 @@ namespace Galrarix.Melretra.SW
                 IsMirrorPart = component.IsMirrored(),
                 IsZipPart = isZipComp,
                 IsNotInDetail = component.ExcludeFromBOM,
-                IsSpeedPak = component.IGetModelDoc().IGetActiveConfiguration().IsSpeedPak(),
                 IsHidden = component.IsHidden(true),
                 IsEnveloped = component.IsEnvelope(),
                 IsStandardPart = Path.GetFileNameWithoutExtension(component.GetPathName()).ToUpper().Contains("GB"),

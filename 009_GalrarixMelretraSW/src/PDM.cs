@@ -1,3 +1,4 @@
+using Galrarix.Melretra.Library;
 using Newtonsoft.Json;
 using SolidWorks.Interop.sldworks;
 using System.Windows.Forms;

@@ -111,8 +111,7 @@ namespace Galrarix.Melretra.SW
             partDoc.Rebuild((int)swRebuildOptions_e.swRebuildAll);
             partDoc.Rebuild((int)swRebuildOptions_e.swForceRebuildAll);
             partDoc.EditRebuild3();
-            // Runs after the rebuilds so the new dimension values are already applied, and it also
-            // saves the opened file in place.
+            // Runs after the rebuilds so the new dimension values are already applied.
             DeleteEquation(partDoc);
             // After SaveAs the open document refers to savePath, which is the document returned to
             // the caller.
@@ -132,9 +131,6 @@ namespace Galrarix.Melretra.SW
                 // delete. A manager with no equations skips the loop.
                 while (m_EquationMgr.GetCount() > 0)
                     m_EquationMgr.Delete(0);
-                // Saves the document under its current path, before the caller's SaveAs writes the
-                // copy.
-                p_IModelDoc2.Save();
             }
             catch(Exception ex)
             {

@@ -1,6 +1,7 @@
 using SolidWorks.Interop.sldworks;
 using Newtonsoft.Json;
 using Galrarix.Melretra.SW.PropWrite;
+using Galrarix.Melretra.Library;
 using System;
 using System.Collections.Generic;
 using System.Linq;

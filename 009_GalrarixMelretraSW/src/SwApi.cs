@@ -144,10 +144,11 @@ namespace Galrarix.Melretra.SW
                 return drawing;
             }
             string file_hash = SwUtility.GetFileHash(file_path);
-            // One cache folder per kind value, e.g. kind 5 gives "...\swcache\5\<hash>". A cache
-            // hit returns the stored subtree without touching the document.
+            // One cache folder per kind value and one file per content and configuration, e.g.
+            // kind 5 gives "...\swcache\5\<hash>[<config>]". A cache hit returns the stored subtree
+            // without touching the document.
             string cacheDir = $"{PathMicCache}\\{(int)kind}";
-            string pathCacheFile = cacheDir + "\\" + file_hash;
+            string pathCacheFile = cacheDir + "\\" + file_hash + "[" + config_name + "]";
             if (File.Exists(pathCacheFile))
             {
                 return JsonConvert.DeserializeObject<Drawing>(File.ReadAllText(pathCacheFile));
@@ -194,14 +195,17 @@ namespace Galrarix.Melretra.SW
                 }
             }
             // Waits for the logo and property read, so the node written to the cache below is
-            // complete.
+            // complete. On the form's own thread Mono's EndInvoke only waits, so the queued read is
+            // run here first.
+            while (!result.IsCompleted && !SwAddinGlobal.SldDelegate.InvokeRequired)
+                System.Windows.Forms.Application.DoEvents();
             SwAddinGlobal.SldDelegate.EndInvoke(result);
             // Written on a pool thread after all children are filled in, so the cache file holds
             // the whole subtree.
             ThreadPool.UnsafeQueueUserWorkItem(o =>
             {
                 var obj = (DrawingObj)o;
-                File.AppendAllText(obj.PathCacheFile, JsonConvert.SerializeObject(obj.Drawing));
+                File.WriteAllText(obj.PathCacheFile, JsonConvert.SerializeObject(obj.Drawing));
             }, new DrawingObj()
             {
                 Drawing = drawing,

@@ -5,7 +5,7 @@ namespace SolidWorks.Interop.swconst
     public enum swDocumentTypes_e { swDocNONE = 0, swDocPART = 1, swDocASSEMBLY = 2, swDocDRAWING = 3 }
     public enum swOpenDocOptions_e { swOpenDocOptions_Silent = 1, swOpenDocOptions_ReadOnly = 2, swOpenDocOptions_ViewOnly = 4 }
     public enum swFileLoadError_e { swGenericError = 1, swFileNotFoundError = 2 }
-    public enum swUserPreferenceStringValue_e { swDefaultTemplatePart = 8, swDefaultTemplateAssembly = 9, swDefaultTemplateDrawing = 10 }
+    public enum swUserPreferenceStringValue_e { swFileLocationsDocumentTemplates = 6, swDefaultTemplatePart = 8, swDefaultTemplateAssembly = 9, swDefaultTemplateDrawing = 10, swFileLocationsMaterialDatabases = 28, swFileLocationsWeldmentProfiles = 29 }
     public enum swSaveAsOptions_e { swSaveAsOptions_Silent = 1, swSaveAsOptions_Copy = 2 }
     public enum swRebuildOptions_e { swRebuildAll = 1, swForceRebuildAll = 2 }
     public enum swStandardViews_e { swFrontView = 1, swBackView = 2, swLeftView = 3, swRightView = 4, swTopView = 5, swBottomView = 6, swIsometricView = 7, swTrimetricView = 8, swDimetricView = 9 }
@@ -38,4 +38,9 @@ namespace SolidWorks.Interop.swconst
     public enum swFeatureSuppressionAction_e { swSuppressFeature = 0, swUnSuppressFeature = 1, swUnSuppressDependent = 2 }
     public enum swSetValueInConfiguration_e { swSetValue_UseCurrentSetting = 0, swSetValue_InThisConfiguration = 1, swSetValue_InAllConfigurations = 2, swSetValue_InSpecificConfigurations = 3 }
     public enum swViewDisplayMode_e { swViewDisplayMode_Wireframe = 1, swViewDisplayMode_HiddenLinesGrayed = 2, swViewDisplayMode_HiddenLinesRemoved = 3, swViewDisplayMode_Shaded = 4, swViewDisplayMode_ShadedWithEdges = 5 }
+}
+namespace SolidWorks.Interop.swconst
+{
+    public enum swDwgPaperSizes_e { swDwgPaperAsize = 0, swDwgPaperAsizeVertical = 1, swDwgPaperBsize = 2, swDwgPaperCsize = 3, swDwgPaperDsize = 4, swDwgPaperEsize = 5, swDwgPaperA4size = 6, swDwgPaperA4sizeVertical = 7, swDwgPaperA3size = 8, swDwgPaperA2size = 9, swDwgPaperA1size = 10, swDwgPaperA0size = 11, swDwgPapersUserDefined = 12 }
+    public enum swReorderComponentsWhere_e { swReorderComponents_After = 1, swReorderComponents_Before = 2, swReorderComponents_FirstInFolder = 4 }
 }

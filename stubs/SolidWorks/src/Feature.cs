@@ -22,7 +22,7 @@ namespace SolidWorks.Interop.sldworks
         public string GetTypeName2() => TypeName;
         public bool IsSuppressed() => suppressed;
         public bool SetSuppression(int SuppressionState) { suppressed = SuppressionState == (int)swFeatureSuppressionAction_e.swSuppressFeature; return true; }
-        public dynamic GetSpecificFeature2() => (object)sketch ?? this;
+        public dynamic GetSpecificFeature2() => (object)sketch ?? (TypeName == "CutListFolder" || TypeName == "SolidBodyFolder" ? new BodyFolder { feature = this } : (object)this);
         public bool Select2(bool Append, int Mark) => doc.selection.Select(this, Append, Mark, (int)swSelectType_e.swSelBODYFEATURES);
     }
 

@@ -35,6 +35,7 @@ namespace SolidWorks.Interop.sldworks
 
         public string GetUserPreferenceStringValue(int UserPreference)
         {
+            if (preferenceStrings.TryGetValue(UserPreference, out var set)) return set;
             switch ((swUserPreferenceStringValue_e)UserPreference)
             {
                 case swUserPreferenceStringValue_e.swDefaultTemplatePart: return Path.Combine(TemplateFolder, "gb_part.prtdot");
@@ -70,7 +71,8 @@ namespace SolidWorks.Interop.sldworks
                 if (doc == null) { Errors = (int)swFileLoadError_e.swFileNotFoundError; return null; }
                 doc.readOnly = (Options & (int)swOpenDocOptions_e.swOpenDocOptions_ReadOnly) != 0;
                 docs.Add(doc);
-                Activate(doc);
+                if (hiddenTypes.Contains(doc.GetType())) doc.Visible = false;
+                else Activate(doc);
                 OnFileOpened(doc.path);
             }
             else Activate(doc);
@@ -99,7 +101,8 @@ namespace SolidWorks.Interop.sldworks
             if (active == doc) Activate(docs.LastOrDefault());
         }
 
-        public void DocumentVisible(bool Visible, int Type) { }
+        /// <summary>While a type is hidden, documents of that type open invisible and do not become active.</summary>
+        public void DocumentVisible(bool Visible, int Type) { if (Visible) hiddenTypes.Remove(Type); else hiddenTypes.Add(Type); }
 
         /// <summary>An open document by path or title (case-insensitive), or null.</summary>
         internal ModelDoc2 FindDoc(string name)

@@ -1,0 +1,78 @@
+using Galrarix.Melretra.Library;
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Security.Cryptography;
+using System.Text.RegularExpressions;
+
+namespace Galrarix.Melretra.SW
+{
+    /// <summary>
+    /// 与桌面客户端 (sytabex) 的联系和几个字符串工具
+    /// </summary>
+    public static class SwUtility
+    {
+        /// <summary>
+        /// 客户端进程是否在运行
+        /// </summary>
+        public static bool IsClientOpened()
+        {
+            return Process.GetProcessesByName(SwAddinConst.ProcessName).Length > 0;
+        }
+
+        /// <summary>
+        /// 启动插件目录下的客户端; 没有安装客户端时返回 false
+        /// </summary>
+        public static bool OpenClient()
+        {
+            var exe = SwToolConfig.PluginMainDirectory + SwAddinConst.ExeName;
+            if (!File.Exists(exe))
+                return false;
+            Process.Start(exe);
+            return true;
+        }
+
+        /// <summary>
+        /// 把消息发给客户端 (md_sw_to_melretra), 客户端没运行时先启动它
+        /// </summary>
+        public static void OpenMdYunClient(string msg)
+        {
+            var opened = IsClientOpened();
+            if (!opened && !OpenClient())
+                return;
+            // 刚启动的客户端要等它开始监听
+            LocalChannel.SendMessage("md_sw_to_melretra", msg, opened ? 3000 : 30000);
+        }
+
+        /// <summary>
+        /// 文件内容的 MD5 (大写十六进制)
+        /// </summary>
+        public static string GetFileHash(string path)
+        {
+            using (var md5 = MD5.Create())
+            using (var fs = File.OpenRead(path))
+            {
+                return BitConverter.ToString(md5.ComputeHash(fs)).Replace("-", "");
+            }
+        }
+
+        /// <summary>
+        /// 去掉 SolidWorks 配置名里不能用的字符
+        /// </summary>
+        public static string SpecialCharacter(string s)
+        {
+            return Regex.Replace(s ?? "", "[\\\\/:*?\"<>|@]", "_");
+        }
+    }
+
+    public static class RegularTools
+    {
+        /// <summary>
+        /// input 中第一个匹配 pattern 的文本, 没有则为 ""
+        /// </summary>
+        public static string GetRexString(string input, string pattern)
+        {
+            return Regex.Match(input ?? "", pattern).Value;
+        }
+    }
+}
