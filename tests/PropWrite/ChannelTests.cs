@@ -12,15 +12,13 @@ namespace Tests.PropWrite
         [Fact]
         public void SendMessage_ReachesListenCallback_AsTheSentJsonObject()
         {
-            object received = null;
-            var got = new ManualResetEventSlim();
-            Channel.Listen(arg => { received = arg; got.Set(); });
+            var inbox = PipeInbox.Of(Channel.ClientChannelName, add => Channel.Listen(arg => add(arg)));
+            inbox.Clear();
 
             var sent = new { MsgType = 1, State = true, Data = "写入属性成功" };
             Channel.SendMessage(sent, 5000, isTrans: false, serverChannelName: Channel.ClientChannelName);
 
-            Assert.True(got.Wait(10000), "the listener got no message");
-            var obj = Assert.IsType<JObject>(received);
+            var obj = Assert.IsType<JObject>(inbox.Next());
             Assert.Equal(1, (int)obj["MsgType"]);
             Assert.True((bool)obj["State"]);
             Assert.Equal("写入属性成功", (string)obj["Data"]);

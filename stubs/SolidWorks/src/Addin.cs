@@ -179,7 +179,7 @@ namespace SolidWorks.Interop.sldworks
         /// <summary>Shows the group; its items get their command IDs (fixed by the group's ID and the item's index).</summary>
         public bool Activate()
         {
-            for (int i = 0; i < Items.Count; i++) Items[i].CommandID = UserID * 1000 + i;
+            for (int i = 0; i < Items.Count; i++) Items[i].CommandID = UserID % 1000000 * 100 + i;
             return Active = true;
         }
 
