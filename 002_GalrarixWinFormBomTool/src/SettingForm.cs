@@ -441,6 +441,7 @@ namespace Galrarix.WinForm.BomTool
         private void SettingForm_HelpButtonClicked(object sender, CancelEventArgs e)
         {
             System.Diagnostics.Process.Start("http://www.bomtool-help.example");
+            e.Cancel = true;
         }
 
         private void SettingForm_Load(object sender, EventArgs e)
@@ -478,7 +479,10 @@ namespace Galrarix.WinForm.BomTool
                 {
                     // Index is rewritten to the row's current position so that MoveRow can swap
                     // adjacent values. Rows not starting with "$" keep whatever Index they had.
-                    data.Rows[i][1] = i;
+                    // Written only when it differs: each write repaints the row, which would
+                    // otherwise repaint the grid without end.
+                    if (data.Rows[i][1]?.ToString() != i.ToString())
+                        data.Rows[i][1] = i;
                     if (propGrid.Rows[i].Cells[0].Value?.ToString() == "$文件名[-][1]")
                     {
                         // A cell with a Tag is exempt from the check in CheckProp. The Tag stays
@@ -557,12 +561,13 @@ namespace Galrarix.WinForm.BomTool
                     var IsScreenshot = false;
                     // groupBox8 must hold only CheckBoxes with a non-null Tag, or the cast or
                     // Tag.ToString() throws. A screenshot row is deleted by unchecking its box,
-                    // whose handler calls DeleteRow.
+                    // whose CheckStateChanged handler calls DeleteRow. Setting CheckState, not
+                    // Checked, raises that event under Mono too.
                     foreach (CheckBox item in groupBox8.Controls)
                     {
                         if (!IsScreenshot && item.Tag.ToString() == prop)
                         {
-                            item.Checked = false;
+                            item.CheckState = CheckState.Unchecked;
                             IsScreenshot = true;
                         }
                     }
@@ -570,6 +575,7 @@ namespace Galrarix.WinForm.BomTool
                     {
                         // The row goes first, so the AfterCheck raised by unchecking the tree
                         // nodes finds nothing and its DeleteRow does nothing.
+                        propGrid.CurrentCell = null;
                         data.Rows.RemoveAt(row.Index);
                         CheckTree(specialTree, prop);
                         CheckTree(commonSettingTree, prop);
@@ -593,11 +599,17 @@ namespace Galrarix.WinForm.BomTool
         }
         private void propGrid_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
-            if (data.Rows.Count >= e.RowIndex)
+            if (e.RowIndex >= data.Rows.Count)
                 return;
             data.Rows[e.RowIndex][1] = e.RowIndex;
+            // The emptied row is removed once the grid has finished ending the edit, as the grid
+            // cannot lose its current row while it does.
             if (string.IsNullOrEmpty(data.Rows[e.RowIndex][0]?.ToString()))
-                data.Rows.RemoveAt(e.RowIndex);
+                BeginInvoke(new Action(() =>
+                {
+                    propGrid.CurrentCell = null;
+                    data.Rows.RemoveAt(e.RowIndex);
+                }));
 
         }
 
@@ -689,6 +701,9 @@ namespace Galrarix.WinForm.BomTool
             var row = data.AsEnumerable().Where(c => c[0]?.ToString() == Name).FirstOrDefault();
             if (row != null)
             {
+                // Under Mono the grid keeps a removed row as its current cell and fails on the
+                // next move, so the current cell is cleared first.
+                propGrid.CurrentCell = null;
                 data.Rows.Remove(row);
             }
 
@@ -814,6 +829,10 @@ namespace Galrarix.WinForm.BomTool
                 row["Index"] = LoadConfig.Instance.Value.Properties.IndexOf(c);
                 data.Rows.Add(row);
             });
+            // The screenshot boxes start checked for the saved screenshot rows, so that deleting
+            // such a row unchecks its box and the box's handler removes it.
+            foreach (CheckBox item in groupBox8.Controls)
+                item.Checked = LoadConfig.Instance.Value.Properties.Contains(item.Tag.ToString());
             // If no Tag matches the saved value, the designer default stays checked.
             // gbDisplayStyle has no default, so none may be checked, and LoadData then leaves
             // DisplayStyle as it was.
@@ -927,7 +946,7 @@ namespace Galrarix.WinForm.BomTool
         {
             // checkBox14 carries the 3D screenshot Tag, so this also adds or removes that row
             // through chbProp_CheckedChanged.
-            checkBox14.Checked = cbWeldPic.Checked;
+            checkBox14.CheckState = cbWeldPic.CheckState;
         }
     }
 }

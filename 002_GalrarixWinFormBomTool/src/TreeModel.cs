@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Galrarix.Melretra.SW
+namespace Galrarix.WinForm.BomTool.SolidWorksManager
 {
     /// <summary>
     /// One node of a model tree. Children go in subModel and properties in PropList, and both start
