@@ -1,3 +1,4 @@
+using Galrarix.WinForm.BomTool.SolidWorksManager;
 using System;
 using System.Collections.Generic;
 using SolidWorks.Interop.sldworks;

@@ -2,6 +2,7 @@ using SolidWorks.Interop.sldworks;
 using Newtonsoft.Json;
 using Galrarix.Melretra.SW.PropWrite;
 using Galrarix.Melretra.Library;
+using Galrarix.WinForm.BomTool.SolidWorksManager;
 using System;
 using System.Collections.Generic;
 using System.Linq;
