@@ -39,6 +39,8 @@ namespace Tests.Addin
             File.Copy(SwToolConfig.LogoPath("more"), SwToolConfig.LogoPath(PluginKey), true);
             File.Copy(SwToolConfig.LogoPath_Big("more"), SwToolConfig.LogoPath_Big(PluginKey), true);
             File.Delete(SwToolConfig.PluginMainDirectory + "setting.json");
+            // Each pipe listener holds a pool thread for good: enough threads that the sends are not starved.
+            ThreadPool.SetMinThreads(32, 32);
             // The UI thread touches no static of this class: it is still being initialised.
             Exception failed = null;
             var app = new SldWorks();
@@ -120,12 +122,15 @@ namespace Tests.Addin
         /// <summary>Sends a message to the add-in on md_melretra_to_sw.</summary>
         public static void Send(string message) => LocalChannel.SendMessage("md_melretra_to_sw", message, 5000);
 
+        /// <summary>Waits for a pipe handler (on the listener's thread) to have done its work.</summary>
         public static bool Until(Func<bool> done, int ms = 15000)
         {
             var end = DateTime.Now.AddMilliseconds(ms);
-            while (!done() && DateTime.Now < end) Thread.Sleep(50);
+            while (!Try(done) && DateTime.Now < end) Thread.Sleep(50);
             return done();
         }
+
+        static bool Try(Func<bool> f) { try { return f(); } catch (InvalidOperationException) { return false; } }
 
         /// <summary>A process named like the desktop client (sytabex), so the add-in takes the client for running.</summary>
         public static IDisposable ClientRunning()
