@@ -106,6 +106,52 @@ namespace Interop.Office.Core
             if (idx != 6)
                 return 0;
 
+            // Maps selIndex 0–13 to a symbol code. Any other index keeps the previous symbol.
+            switch (g6.selIndex)
+            {
+                case 0:
+                    strGeoSymbol = "<IGTOL-STRAIGHT>";
+                    break;
+                case 1:
+                    strGeoSymbol = "<IGTOL-FLAT>";
+                    break;
+                case 2:
+                    strGeoSymbol = "<IGTOL-CIRC>";
+                    break;
+                case 3:
+                    strGeoSymbol = "<IGTOL-CYL>";
+                    break;
+                case 4:
+                    strGeoSymbol = "<IGTOL-LPROF>";
+                    break;
+                case 5:
+                    strGeoSymbol = "<IGTOL-SPROF>";
+                    break;
+                case 6:
+                    strGeoSymbol = "<IGTOL-PARA>";
+                    break;
+                case 7:
+                    strGeoSymbol = "<IGTOL-PERP>";
+                    break;
+                case 8:
+                    strGeoSymbol = "<IGTOL-ANGULAR>";
+                    break;
+                case 9:
+                    strGeoSymbol = "<IGTOL-POSI>";
+                    break;
+                case 10:
+                    strGeoSymbol = "<IGTOL-CONC>";
+                    break;
+                case 11:
+                    strGeoSymbol = "<IGTOL-SYMMETRY>";
+                    break;
+                case 12:
+                    strGeoSymbol = "<IGTOL-SRUN>";
+                    break;
+                case 13:
+                    strGeoSymbol = "<IGTOL-TRUN>";
+                    break;
+            }
             //如果是一次性插入
             if (intLeaderStyle == 0)
             {
@@ -113,9 +159,6 @@ namespace Interop.Office.Core
                 {
                     MyGtol = (SolidWorks.Interop.sldworks.Gtol)swModel.InsertGtol();
                 }
-                // strGeoSymbol is assigned only in the symbol switch of the multi-insert path.
-                // This one-shot path uses whatever symbol was last set there, which is empty until
-                // then.
                 MyGtol.SetFrameSymbols2(1, strGeoSymbol, false, strTolMc, false, "", strDatum1Mc, strDatum2Mc, strDatum3Mc);
                 MyGtol.SetFrameValues(1, strGeoValue, "", strDatum1, strDatum2, strDatum3);
                 // Row 2 is blanked and the composite and between-points options are turned off, so
@@ -204,52 +247,6 @@ namespace Interop.Office.Core
                 {
                     MyGtol = (SolidWorks.Interop.sldworks.Gtol)swModel.InsertGtol();
 
-                }
-                // Maps selIndex 0–13 to a symbol code. Any other index keeps the previous symbol.
-                switch (g6.selIndex)
-                {
-                    case 0:
-                        strGeoSymbol = "<IGTOL-STRAIGHT>";
-                        break;
-                    case 1:
-                        strGeoSymbol = "<IGTOL-FLAT>";
-                        break;
-                    case 2:
-                        strGeoSymbol = "<IGTOL-CIRC>";
-                        break;
-                    case 3:
-                        strGeoSymbol = "<IGTOL-CYL>";
-                        break;
-                    case 4:
-                        strGeoSymbol = "<IGTOL-LPROF>";
-                        break;
-                    case 5:
-                        strGeoSymbol = "<IGTOL-SPROF>";
-                        break;
-                    case 6:
-                        strGeoSymbol = "<IGTOL-PARA>";
-                        break;
-                    case 7:
-                        strGeoSymbol = "<IGTOL-PERP>";
-                        break;
-                    case 8:
-                        strGeoSymbol = "<IGTOL-ANGULAR>";
-                        break;
-                    case 9:
-                        strGeoSymbol = "<IGTOL-POSI>";
-                        break;
-                    case 10:
-                        strGeoSymbol = "<IGTOL-CONC>";
-                        break;
-                    case 11:
-                        strGeoSymbol = "<IGTOL-SYMMETRY>";
-                        break;
-                    case 12:
-                        strGeoSymbol = "<IGTOL-SRUN>";
-                        break;
-                    case 13:
-                        strGeoSymbol = "<IGTOL-TRUN>";
-                        break;
                 }
                 MyGtol.SetFrameSymbols2(1, strGeoSymbol, false, strTolMc, false, "", strDatum1Mc, strDatum2Mc, strDatum3Mc);
                 MyGtol.SetFrameValues(1, strGeoValue, "", strDatum1, strDatum2, strDatum3);
@@ -453,14 +450,14 @@ namespace Interop.Office.Core
                     g2.txtB.Text = strDimValue;
                     g2.txtS.Text = strTolMax;
                     g2.txtX.Text = strTolMin;
-                    g2.txtN.Text = strShaftFit;
+                    g2.txtN.Text = strHoleFit;
                 }
                 else if (idx == 3)
                 {
                     g3.txtB.Text = strDimValue;
                     g3.txtS.Text = strTolMax;
                     g3.txtX.Text = strTolMin;
-                    g3.txtN.Text = strShaftFit;
+                    g3.txtN.Text = strHoleFit;
                 }
                 else if (idx == 4)
                 {
@@ -515,12 +512,20 @@ namespace Interop.Office.Core
                 txtS = g4.txtS.Text;
                 txtX = g4.txtX.Text;
             }
-            // In fit mode, the fit text from the page is written with display style 3. On the fit
-            // pages, a [hole, shaft] array in btnOK.Tag replaces it, and iFitTolDisplay sets the
-            // style.
+            // Without valid limits on the page (settings or geometric page, nothing looked up)
+            // the dimension is left as it is.
+            double dbLimit;
+            if (bDisplayTolerance && !(double.TryParse(txtS, out dbLimit) && double.TryParse(txtX, out dbLimit)))
+                return;
+            // In fit mode, the page's code is written as the hole fit on the hole pages (idx 2 and
+            // 3), else as the shaft fit, with display style 3. On the fit pages, a [hole, shaft]
+            // array in btnOK.Tag replaces it, and iFitTolDisplay sets the style.
             if (Properties.Settings.Default.Tolerance_bDisplayGCD)
             {
-                swTol.SetFitValues("", txtN);
+                if (idx == 2 || idx == 3)
+                    swTol.SetFitValues(txtN, "");
+                else
+                    swTol.SetFitValues("", txtN);
                 swTol.FitDisplayStyle = 3;
                 if (idx == 3 || idx == 4)
                 {

@@ -130,6 +130,7 @@ namespace SolidWorks.Interop.sldworks
         {
             if (!append) items.Clear();
             items.Add((obj, mark, type));
+            doc.SelectionChanged();
             return true;
         }
 
