@@ -15,7 +15,7 @@ namespace Interop.Office.Core
 
         internal TolInfo()
         {
-            panel2 = new Panel { Size = new System.Drawing.Size(450, 110) };
+            panel2 = new Panel { Size = new System.Drawing.Size(500, 110) };
             chkGCD = new CheckBox { Name = "chkGCD", Text = "标注配合代号", Location = new System.Drawing.Point(10, 50), Size = new System.Drawing.Size(200, 20) };
             numPrecision = new NumericUpDown { Name = "numPrecision", Location = new System.Drawing.Point(130, 80), Size = new System.Drawing.Size(60, 21), Maximum = 8 };
             panel2.Controls.Add(chkGCD);

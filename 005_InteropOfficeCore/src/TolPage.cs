@@ -27,21 +27,21 @@ namespace Interop.Office.Core
             bFit = fit;
             defN = codeN;
             defM = codeM;
-            panel2 = new Panel { Size = new System.Drawing.Size(450, fit ? 200 : 110) };
+            panel2 = new Panel { Size = new System.Drawing.Size(500, fit ? 200 : 110) };
             // 上方留出 frmTol 的"确定提交"按钮
             txtB = AddBox("txtB", "公称尺寸(mm)", 10, 50);
-            txtN = AddBox("txtN", hole ? "孔公差带" : "轴公差带", 220, 50);
-            btnQuery = new Button { Name = "btnQuery", Text = "查询", Location = new System.Drawing.Point(370, 48), Size = new System.Drawing.Size(70, 23) };
+            txtN = AddBox("txtN", hole ? "孔公差带" : "轴公差带", 250, 50);
+            btnQuery = new Button { Name = "btnQuery", Text = "查询", Location = new System.Drawing.Point(445, 48), Size = new System.Drawing.Size(50, 23) };
             btnQuery.Click += btnQuery_Click;
             panel2.Controls.Add(btnQuery);
             txtS = AddBox("txtS", "上偏差(mm)", 10, 80);
-            txtX = AddBox("txtX", "下偏差(mm)", 220, 80);
+            txtX = AddBox("txtX", "下偏差(mm)", 250, 80);
             if (!fit)
                 return;
             txtM = AddBox("txtM", hole ? "配合轴公差带" : "配合孔公差带", 10, 110);
             txtS2 = AddBox("txtS2", "上偏差(mm)", 10, 140);
-            txtX2 = AddBox("txtX2", "下偏差(mm)", 220, 140);
-            lblFit = new Label { Name = "lblFit", Location = new System.Drawing.Point(10, 172), Size = new System.Drawing.Size(430, 20) };
+            txtX2 = AddBox("txtX2", "下偏差(mm)", 250, 140);
+            lblFit = new Label { Name = "lblFit", Location = new System.Drawing.Point(10, 172), Size = new System.Drawing.Size(480, 20) };
             panel2.Controls.Add(lblFit);
         }
 

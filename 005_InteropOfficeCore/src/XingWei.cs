@@ -40,7 +40,7 @@ namespace Interop.Office.Core
 
         internal XingWei()
         {
-            panel2 = new Panel { Size = new System.Drawing.Size(450, 180) };
+            panel2 = new Panel { Size = new System.Drawing.Size(500, 180) };
             cboSymbol = AddCombo("cboSymbol", "符号", 10, 50, 90, "直线度", "平面度", "圆度", "圆柱度", "线轮廓度", "面轮廓度", "平行度",
                 "垂直度", "倾斜度", "位置度", "同轴度", "对称度", "圆跳动", "全跳动");
             chkDia = AddCheck("chkDia", "Ø", 150, 50, 40);
