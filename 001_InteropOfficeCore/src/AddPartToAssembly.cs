@@ -52,7 +52,9 @@ namespace Interop.Office.Core
 				StringCollection sc = new StringCollection();
 				sc.Add(Part.GetPathName());
 				@object.SetFileDropList(sc);
-				control.DoDragDrop(@object, DragDropEffects.All);
+				// Mono 的拖放在没有按下鼠标键时一直等待, 只在 Windows 上拖动
+				if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+					control.DoDragDrop(@object, DragDropEffects.All);
 				if (doc.GetComponentCount(true) != componentCount)
 				{
 					AllData.iSwApp.CloseDoc(Part.GetTitle());
@@ -212,7 +214,7 @@ namespace Interop.Office.Core
 				int[] ints = ModelToScreenSpace(Assem, doubles);
 				al2.Add(ints);
 			}
-			for (int i = 0; i < 6; i++)
+			for (int i = 0; i < al2.Count; i++)
 			{
 				int[] point1 = (int[])al2[i];
 				int x = point1[0];

@@ -6,7 +6,7 @@ namespace Interop.Office.Core
 	class BNInfo
 	{
 		internal Button btn = null;
-		internal static double dbRadius = 0;        //凸台直径
+		internal static double dbRadius = 0;        //孔半径 (m)
 		internal static string SavePath;      //绝对路径
 		internal string tnFullPath = "";    //图纸库的路径
 		internal string ConfigName = "";    //保存 默认配置名称

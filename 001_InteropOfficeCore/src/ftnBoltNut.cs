@@ -276,7 +276,7 @@ namespace Interop.Office.Core
             }
             else
             {
-                StringOperate.Alert("您选择的第三个面应为圆柱面！请重新选择！");
+                StringOperate.Alert("您选择的第三个面应为平面！请重新选择！");
                 return;
             }
 
@@ -440,9 +440,9 @@ namespace Interop.Office.Core
             fall.CurrInfo.bAutoLength = false;
             fall.Location = this.Location;
             fall.frmNut_Load(null, null);
-            // Depth and radius are shown in millimetres, converted from metres.
+            // Depth and diameter are shown in millimetres, converted from metres.
             fall.lblLength.Text = "孔深度：" + (dbDistance*1000).ToString();
-            fall.lblRadious.Text = "孔直径：" + (BNInfo.dbRadius*1000).ToString();
+            fall.lblRadious.Text = "孔直径：" + (BNInfo.dbRadius*2000).ToString();
 
         }
         private void btnDel_Click(object sender, EventArgs e)
@@ -713,7 +713,7 @@ namespace Interop.Office.Core
             }
             backMethod bm = new backMethod();
 
-            string allText = bm.ReadTextFile(strFilename, System.Text.Encoding.Default, true);
+            string allText = bm.ReadTextFile(strFilename, System.Text.Encoding.UTF8, true);
             string[] allParts = allText.Split('≮');
             if (allParts.Length < 1)
             {
@@ -883,7 +883,7 @@ namespace Interop.Office.Core
                     StringOperate.Alert("您当前的装配体还没有保存，请保存后再操作");
                     return;
                 }
-                BNInfo.SavePath = fullpath.Remove(fullpath.LastIndexOf('\\')) + "\\";
+                BNInfo.SavePath = Path.GetDirectoryName(fullpath) + "\\";
             }
             else
             {
@@ -915,7 +915,8 @@ namespace Interop.Office.Core
                 // chosen washer's thickness (slots 1 to 4), plus twice the hole radius per nut
                 // (slots 5, 6), plus one radius for the pin (slot 7). It is then converted to
                 // millimetres with 3 decimals. Example: depth 0.02, radius 0.005, one washer 0.002
-                // thick and one nut give 0.034, stored as "34". Slot 0 must be filled here.
+                // thick and one nut give 0.034, stored as "34". With slot 0 empty there is no bolt to
+                // take it.
                 double dbLength = dbDistance + 0.002;
                 if (fall.InfoArr[1] != null)
                 {
@@ -946,8 +947,11 @@ namespace Interop.Office.Core
                     dbLength += dbRadius;
                 }
                 dbLength = Math.Round(dbLength * 1000, 3);
-                fall.InfoArr[0].dgvLength = dbLength.ToString();
-                fall.InfoArr[0].bAutoLength = true;
+                if (fall.InfoArr[0] != null)
+                {
+                    fall.InfoArr[0].dgvLength = dbLength.ToString();
+                    fall.InfoArr[0].bAutoLength = true;
+                }
             }
             fall.CreateParts();
 
