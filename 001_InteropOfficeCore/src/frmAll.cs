@@ -37,6 +37,9 @@ namespace Interop.Office.Core
         internal Label lblRadious;
         internal Button btnOK;
 
+        /// <summary>
+        /// 参数为调用方的库选项 (螺栓副调用为 true, false, false, false); 本库只有螺栓副用的零件
+        /// </summary>
         internal frmAll(bool bBoltNut, bool b2, bool b3, bool b4)
         {
             InitializeComponent();
@@ -154,9 +157,11 @@ namespace Interop.Office.Core
                     continue;
                 string tn = info.tnFullPath;
                 string[] t = TypeOf(tn.Substring(tn.LastIndexOf('\\') + 1).Replace(".SLDPRT", ""));
+                if (t == null)
+                    continue;
                 int err = 0, war = 0;
                 ModelDoc2 doc = AllData.iSwApp.OpenDoc6(tn, (int)swDocumentTypes_e.swDocPART, (int)swOpenDocOptions_e.swOpenDocOptions_Silent, "", ref err, ref war);
-                if (doc == null || t == null)
+                if (doc == null)
                     continue;
                 string style = Attribute(info.AtttibuetStr, "规格");
                 if (info.bAutoLength && style.IndexOf('×') != -1)

@@ -128,7 +128,7 @@ namespace SolidWorks.Interop.sldworks
         /// <summary>The part's bodies moved to where the component was inserted (faces and edges belong to the assembly).</summary>
         internal List<Body2> Bodies() => bodies ?? (bodies = ((IGetModelDoc() as IPartDoc)?.BodyList ?? new List<Body2>())
             .Select(b => b.Moved(Position).Attach(assembly, (Component2)this)).ToList());
-        internal void Moved() => bodies = null;
+        internal void ForgetBodies() => bodies = null;
 
         public dynamic GetBodies2(int BodyType) => Bodies().Cast<object>().ToArray();
         public dynamic GetBody() => Bodies().FirstOrDefault();
@@ -306,7 +306,7 @@ namespace SolidWorks.Interop.sldworks
             foreach (var c in comps)
             {
                 c.Position = Transform.Apply(c.Position);
-                c.Moved();
+                c.ForgetBodies();
             }
             return comps.Count > 0;
         }
