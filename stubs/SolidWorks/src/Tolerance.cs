@@ -114,7 +114,6 @@ namespace SolidWorks.Interop.sldworks
     {
         /// <summary>Geometric tolerances in insertion order (the stand-in's own list).</summary>
         public readonly List<Gtol> GtolList = new List<Gtol>();
-        ModelView modelView;
 
         /// <summary>Inserts a geometric tolerance, attached to the first selected item if there is one.</summary>
         public Gtol InsertGtol()
@@ -123,8 +122,6 @@ namespace SolidWorks.Interop.sldworks
             GtolList.Add(gtol);
             return gtol;
         }
-
-        public dynamic GetFirstModelView() => modelView ?? (modelView = new ModelView());
 
         /// <summary>Called when an item is added to the selection.</summary>
         internal virtual void SelectionChanged() { }
