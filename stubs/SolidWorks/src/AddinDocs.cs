@@ -1,6 +1,6 @@
 // Stand-in for the SolidWorks document members the add-in (009) calls: windows and views, summary info,
 // configurations renamed, equations, suppress/delete of the selection, mass properties and material (from
-// the volume, area, density and box a document carries; no geometry), drawing sheets and views, cut lists,
+// the volume, area and density a document carries; no geometry), part boxes, drawing sheets and views, cut lists,
 // the FeatureManager tree, component flags, image export (a blank picture: no rendering) and bodies saved
 // to a new part.
 using System;
@@ -101,14 +101,10 @@ namespace SolidWorks.Interop.sldworks
         [JsonProperty] public List<string> Equations = new List<string>();
         /// <summary>The solid's volume (m³) and surface area (m²), and the material density (kg/m³).</summary>
         [JsonProperty] public double Volume, SurfaceArea, Density;
-        /// <summary>The solid's bounding box: xmin, ymin, zmin, xmax, ymax, zmax (m); null without a solid.</summary>
-        [JsonProperty] public double[] Box;
         /// <summary>Files this part refers to (derived or inserted parts).</summary>
         [JsonProperty] public List<string> ExternalReferences = new List<string>();
-        ModelView view;
-
         public SummaryInfoIndexer SummaryInfo => new SummaryInfoIndexer(this);
-        public dynamic ActiveView => view ?? (view = new ModelView());
+        public dynamic ActiveView => GetFirstModelView();
         public void ViewDisplayShaded() => ActiveView.DisplayMode = (int)swViewDisplayMode_e.swViewDisplayMode_Shaded;
         public void ViewDisplayHiddengreyed() => ActiveView.DisplayMode = (int)swViewDisplayMode_e.swViewDisplayMode_HiddenLinesGrayed;
         public void ViewDisplayHiddenremoved() => ActiveView.DisplayMode = (int)swViewDisplayMode_e.swViewDisplayMode_HiddenLinesRemoved;
@@ -225,7 +221,9 @@ namespace SolidWorks.Interop.sldworks
 
         public void SetMaterialPropertyName2(string ConfigName, string Database, string Name) => Materials[ConfigName ?? ""] = new[] { Name, Database };
 
-        public dynamic GetPartBox(bool NoUnits) => Box;
+        /// <summary>The box around the part's bodies; null without one.</summary>
+        public dynamic GetPartBox(bool NoUnits) => BodyList.Count == 0 ? null
+            : Enumerable.Range(0, 6).Select(i => i < 3 ? BodyList.Min(b => b.Box[i]) : BodyList.Max(b => b.Box[i])).ToArray();
 
         /// <summary>
         /// Saves the selected cut-list bodies as a new part (its custom properties are the cut list's when
@@ -264,17 +262,6 @@ namespace SolidWorks.Interop.sldworks
             order.InsertRange(Where == 1 ? at + 1 : at, moved);
             TreeOrder = order.Select(c => c.Name2).ToList();
             return true;
-        }
-
-        /// <summary>The box around the components' boxes, each moved by its position.</summary>
-        public dynamic GetBox(int Options)
-        {
-            var boxes = ComponentList.Where(c => !c.IsSuppressed())
-                .Select(c => (c, b: (c.IGetModelDoc() as IPartDoc)?.Box ?? (double[])(c.IGetModelDoc() as IAssemblyDoc)?.GetBox(0)))
-                .Where(x => x.b != null)
-                .Select(x => x.b.Select((v, i) => v + (x.c.Position?[i % 3] ?? 0)).ToArray()).ToList();
-            if (boxes.Count == 0) return null;
-            return Enumerable.Range(0, 6).Select(i => i < 3 ? boxes.Min(b => b[i]) : boxes.Max(b => b[i])).ToArray();
         }
 
         IEnumerable<Component2> All => ComponentList.SelectMany(c => c.Flatten());
