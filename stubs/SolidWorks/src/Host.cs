@@ -28,6 +28,13 @@ namespace SolidWorks.Interop.sldworks
                 MessageBox.Show("用法: SolidWorks.exe <插件程序集路径>", "SolidWorks");
                 return;
             }
+            var addinFolder = Path.GetDirectoryName(Path.GetFullPath(args[0]));
+            // An add-in's own libraries are found beside it, whatever version its resources name.
+            AppDomain.CurrentDomain.AssemblyResolve += (s, e) =>
+            {
+                var file = Path.Combine(addinFolder, new AssemblyName(e.Name).Name + ".dll");
+                return File.Exists(file) ? Assembly.LoadFrom(file) : null;
+            };
             var assembly = Assembly.LoadFrom(Path.GetFullPath(args[0]));
             var type = assembly.GetTypes().First(t => typeof(ISwAddin).IsAssignableFrom(t) && t.IsClass && !t.IsAbstract);
             var addin = (ISwAddin)Activator.CreateInstance(type);
