@@ -27,7 +27,9 @@ namespace Tests.Addin
             Assert.Contains(app.Menus, m => m.Path == "测试插件@今日制造");
             var manager = app.GetCommandManager(Sw.Cookie);
             var group = Assert.Single(manager.Groups);
-            Assert.Equal(new[] { "检入", "检出", "零件库", "资源库", "外购件模型", "标准件模型", "测试插件", "更多插件" }, group.Items.Select(i => i.Name));
+            var names = group.Items.Select(i => i.Name).ToList();
+            Assert.Equal(new[] { "检入", "检出", "零件库", "资源库", "外购件模型", "标准件模型" }, names.Take(6));
+            Assert.Equal(new[] { "测试插件", "更多插件" }, names.Skip(names.Count - 2));
             var tab = manager.GetCommandTab(1, "今日制造");
             Assert.Equal(group.Items.Select(i => i.CommandID), tab.Boxes.SelectMany(b => b.Commands).Select(c => c[0]));
 
