@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace Installer
+namespace DrawButton
 {
 	/// <summary>
 	/// 文本描述控件
@@ -28,8 +28,10 @@ namespace Installer
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			// A new font is built on every paint from FontSizeEx in pixels, so only the family of
-			// the assigned Font is kept and the style is always regular.
-			this.Font = new Font(this.Font.FontFamily.Name, FontSizeEx, FontStyle.Regular, GraphicsUnit.Pixel, 134);
+			// the assigned Font is kept and the style is always regular. It is assigned only when it
+			// differs: Mono's Font setter repaints on every new instance, which would never end.
+			Font font = new Font(this.Font.FontFamily.Name, FontSizeEx, FontStyle.Regular, GraphicsUnit.Pixel, 134);
+			if (!font.Equals(this.Font)) this.Font = font;
 			base.OnPaint(e);
 		}
 		private float _FontSizeEx = 13;

@@ -4,6 +4,7 @@ using System.Security.Principal;
 using System.Diagnostics;
 using System.Reflection;
 using System.Threading;
+using System.IO;
 namespace Installer
 {
 	static class Program
@@ -13,6 +14,10 @@ namespace Installer
 		/// the form is open.
 		/// </summary>
 		static Mutex mutex = null;
+		/// <summary>
+		/// Unix 下的单实例锁文件，同样在整个运行期间保持打开
+		/// </summary>
+		static FileStream lockFile = null;
 		/// <summary>
 		/// 应用程序的主入口点。
 		/// </summary>
@@ -25,6 +30,19 @@ namespace Installer
 			// The flag is true only when this process created and owns the named mutex; a second
 			// copy gets false and exits.
 			mutex = new Mutex(true, "MelmeNixInstaller", out isAppRunning);
+			// Mono 的命名互斥量不跨进程，Unix 下另以文件锁判断
+			if (isAppRunning && Environment.OSVersion.Platform == PlatformID.Unix)
+			{
+				try
+				{
+					lockFile = new FileStream(Path.Combine(Path.GetTempPath(), "MelmeNixInstaller.lock"), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+					lockFile.Lock(0, 1);
+				}
+				catch (IOException)
+				{
+					isAppRunning = false;
+				}
+			}
 			if (isAppRunning)
 			{
 				if (CheckAdministrator())

@@ -40,6 +40,8 @@ namespace Installer.UserControls
                 try
                 {
                     ExtractFile();
+                    // 释放失败时已报告错误，不再继续安装
+                    if (Config.StateNow == InstallState.Error) return;
                     CreateShortCut();
                     WriteRegistry();
                     SetProgress("应用程序正在初始化...", 0);
@@ -79,11 +81,11 @@ namespace Installer.UserControls
                 //创建文件系统事件处理对象
                 ICSharpCode.SharpZipLib.Zip.FastZipEvents events = new ICSharpCode.SharpZipLib.Zip.FastZipEvents();
                 //创建事件处理对象
-                events.ProcessDirectory = new ICSharpCode.SharpZipLib.Core.ProcessDirectoryHandler(this.ExtructDir);
+                events.ProcessDirectory += this.ExtructDir;
                 //创建事件处理对象
                 events.ProcessFile = new ICSharpCode.SharpZipLib.Core.ProcessFileHandler(this.ExtructFile);
-                // Failures are reported on the UI thread and stop the timer, so success cannot
-                // follow.
+                // Failures are reported on the UI thread, stop the timer and the extraction, so
+                // success cannot follow.
                 events.FileFailure = ExtructFileFailed;
                 events.DirectoryFailure = ExtructDirFailed;
                 //构造FastZip
@@ -93,10 +95,11 @@ namespace Installer.UserControls
                 //构造函数中提供zip文件及释放位置
                 fz.ExtractZip(file, Config.InstallPath, "");
             }
-            // Errors while removing the folder are swallowed so cleanup never fails the install.
+            // Errors while removing the temp files are swallowed so cleanup never fails the install.
             try
             {
-                Directory.Delete(dir);
+                File.Delete(file);
+                File.Delete(Path.ChangeExtension(file, null));
             }
             catch(Exception e)
             {
@@ -119,6 +122,7 @@ namespace Installer.UserControls
 
         private void ExtructFileFailed(object sender, ICSharpCode.SharpZipLib.Core.ScanFailureEventArgs e)
         {
+            e.ContinueRunning = false;
             string errMsg = e.Exception.Message;
             // Exact type match: derived types such as FileNotFoundException do not get the
             // locked-file hint.
@@ -133,6 +137,7 @@ namespace Installer.UserControls
 
         private void ExtructDirFailed(object sender, ICSharpCode.SharpZipLib.Core.ScanFailureEventArgs e)
         {
+            e.ContinueRunning = false;
             string errMsg = e.Exception.Message;
             if (e.Exception.GetType() == typeof(System.IO.IOException))
                 errMsg += "\n安装目录下存在文件被占用，安装失败，您可以尝试清理相关进程后重新安装";
@@ -147,6 +152,8 @@ namespace Installer.UserControls
         {
             SetProgress("正在创建快捷方式...", 85);
             //快捷方式
+            // Mono 下桌面目录可能不存在
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
             string desktopPath = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\" + Config.ShortName + ".lnk";
 
             Shortcut s1 = new Shortcut();
@@ -189,7 +196,8 @@ namespace Installer.UserControls
 
             // 通知Windows下的图形外壳程序：更新桌面程序
             // 这导致Windows重新加载（强制更新）图标的句柄
-            SHChangeNotify(0x08000000, 0x0000, IntPtr.Zero, IntPtr.Zero);
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                SHChangeNotify(0x08000000, 0x0000, IntPtr.Zero, IntPtr.Zero);
         }
 
         /// <summary>
@@ -202,9 +210,9 @@ namespace Installer.UserControls
             {
                 try
                 {
-                    // DeleteSubKey throws when the key is absent or has subkeys; both cases are
-                    // ignored so a first install goes on.
-                    key.DeleteSubKey("CLSID\\{3235C0ED-CF78-4E7F-9F41-A996C4C7A8E4}");
+                    // The old registration always has subkeys (InprocServer32, ...), so the whole tree
+                    // is removed; an absent key is not an error.
+                    key.DeleteSubKeyTree("CLSID\\{3235C0ED-CF78-4E7F-9F41-A996C4C7A8E4}", false);
                 }
                 catch
                 {
