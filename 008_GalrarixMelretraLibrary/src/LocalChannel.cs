@@ -43,14 +43,17 @@ namespace Galrarix.Melretra.Library
                         using (NamedPipeServerStream serverStream =
                             new NamedPipeServerStream(channelName, PipeDirection.InOut, 1, PipeTransmissionMode.Byte, PipeOptions.None, 0, 0, security, HandleInheritability.None))
                         {
-                            serverStream.WaitForConnection();
-                            using (var sr = new StreamReader(serverStream))
+                            // The same server takes connection after connection: under Mono a pipe is
+                            // a socket, and disposing the server drops the clients queued on it.
+                            while (true)
                             {
+                                serverStream.WaitForConnection();
                                 // ReadToEnd returns only after the client disposes its stream.
-                                var msg = sr.ReadToEnd();
+                                var msg = new StreamReader(serverStream).ReadToEnd();
+                                serverStream.Disconnect();
                                 var result = JsonConvert.DeserializeObject(msg);
                                 callback(result);
-                            };
+                            }
                         }
                     }
                     catch (Exception)

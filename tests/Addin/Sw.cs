@@ -39,8 +39,6 @@ namespace Tests.Addin
             File.Copy(SwToolConfig.LogoPath("more"), SwToolConfig.LogoPath(PluginKey), true);
             File.Copy(SwToolConfig.LogoPath_Big("more"), SwToolConfig.LogoPath_Big(PluginKey), true);
             File.Delete(SwToolConfig.PluginMainDirectory + "setting.json");
-            // Each pipe listener holds a pool thread for good: enough threads that the sends are not starved.
-            ThreadPool.SetMinThreads(32, 32);
             // The UI thread touches no static of this class: it is still being initialised.
             Exception failed = null;
             var app = new SldWorks();

@@ -6,8 +6,24 @@ using System.Windows.Forms;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
+namespace System.Runtime.CompilerServices
+{
+    [AttributeUsage(AttributeTargets.Method)]
+    sealed class ModuleInitializerAttribute : Attribute { }
+}
+
 namespace Tests
 {
+    static class TestRun
+    {
+        /// <summary>
+        /// Each pipe listener the tests start holds a pool thread for good: enough threads from the start
+        /// that sends and replies are not starved.
+        /// </summary>
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void Init() => System.Threading.ThreadPool.SetMinThreads(32, 32);
+    }
+
     /// <summary>
     /// Runs an action on the test's thread and closes every message box it shows (Mono's MessageBoxForm),
     /// returning their texts in order.
