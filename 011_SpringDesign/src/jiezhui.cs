@@ -187,7 +187,7 @@ class jiezhui : Form
             fc = 16 * pc * n * (r2 * r2 + r1 * r1) * (r2 + r1) / gm / Math.Pow(d, 4);
             pp = 1 / fc * pc;
             pj = (gm * Math.Pow(d, 4) * (hm0 - hmb)) / (64 * Math.Pow(r1, 3) * n);
-            fj = (hm0 - hmb) * (4 - 3 * Math.Pow(pc / pj, 0) - pj / pc * Math.Pow(r1 / r1, 4)) / 4 / (1 - r1 / r2);
+            fj = (hm0 - hmb) * (4 - 3 * Math.Pow(pc / pj, 0) - pj / pc * Math.Pow(r1 / r2, 4)) / 4 / (1 - r1 / r2);
             rnj = r2 * Math.Sqrt(pc / pj);
             cj = 2 * rnj / d;
             kj = (4 * cj - 1) / (4 * cj - 3) + 0.615 / cj;
@@ -246,7 +246,7 @@ class jiezhui : Form
             pc = (hm0 * m * Math.PI * gm * Math.Pow(d, 4) / (32 * Math.Pow(r2, 2) * (r2 - r1)));
             pj = (hm0 * m * Math.PI * gm * Math.Pow(d, 4) / (32 * Math.Pow(r1, 2) * (r2 - r1)));
             fc = 32 * pc / m / Math.PI / gm / Math.Pow(d, 4) * (Math.Pow(r2, 3) - Math.Pow(r1, 3)) / 3;
-            fj = 32 * pj / (m * Math.PI * gm * Math.Pow(d, 4)) * (Math.Pow(r2 * Math.Sqrt(pc / pj), 1.0 / 3.0) - Math.Pow(r1, 3)) / 3 + hm0 * (r2 - r2 * Math.Sqrt(pc / pj)) / (r2 - r1);
+            fj = 32 * pj / (m * Math.PI * gm * Math.Pow(d, 4)) * (Math.Pow(r2 * Math.Sqrt(pc / pj), 3) - Math.Pow(r1, 3)) / 3 + hm0 * (r2 - r2 * Math.Sqrt(pc / pj)) / (r2 - r1);
             rnc = r2;
             cc = 2 * rnc / d;
             kc = (4 * cc - 1) / (4 * cc - 3) + 0.615 / cc;
@@ -296,7 +296,7 @@ class jiezhui : Form
 
         // SolidWorks API lengths are in metres, so every millimetre value is divided by 1000.
         modDoc.ViewZoomTo2(0.001, 0.001, 0, -0.001, -0.001, 0);
-        modDoc.Extension.SelectByID2("视基准面", "PLANE", 0, 0, 0, false, 0, null, 0);
+        modDoc.Extension.SelectByID2("前视基准面", "PLANE", 0, 0, 0, false, 0, null, 0);
 
         modDoc.SketchManager.InsertSketch(true);
         SketchSegment circle = modDoc.SketchManager.CreateCircle(0, 0, 0, r1 / 1000, 0, 0);
@@ -341,7 +341,7 @@ class jiezhui : Form
         IFeatureManager FeatureMgr = modDoc.FeatureManager;
 
         modDoc.ViewZoomTo2(0.001, 0.001, 0, -0.001, -0.001, 0);
-        modDoc.Extension.SelectByID2("视基准面", "PLANE", 0, 0, 0, false, 0, null, 0);
+        modDoc.Extension.SelectByID2("前视基准面", "PLANE", 0, 0, 0, false, 0, null, 0);
 
         modDoc.SketchManager.InsertSketch(true);
         SketchSegment circle = modDoc.SketchManager.CreateCircle(0, 0, 0, r1 / 1000, 0, 0);
@@ -663,7 +663,7 @@ class jiezhui : Form
 
         // With inserttxt false, the file opens in whatever program Windows associates with .txt.
         f.WriteTextFileCreate(AllData.StartUpPath + "\\WYX\\Spring\\report.txt", data.ToString().Big5Convert(), Encoding.UTF8);
-        if (inserttxt == false)
+        if (inserttxt == false && Environment.OSVersion.Platform == PlatformID.Win32NT)
             System.Diagnostics.Process.Start(AllData.StartUpPath + "\\WYX\\Spring\\report.txt");
 
     }

@@ -46,7 +46,7 @@ internal partial class yasuo : Form
 		stringBuilder.AppendLine("   日期:                    " + DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToShortTimeString());
 		Interop.Office.Core.StringOperate stringOperate = new Interop.Office.Core.StringOperate();
 		stringOperate.WriteTextFileCreate(Interop.Office.Core.AllData.StartUpPath + "\\RENLADOR\\Spring\\report.txt", Interop.Office.Core.StringOperate.Big5Convert(stringBuilder.ToString()), Encoding.UTF8);
-		if (!inserttxt)
+		if (!inserttxt && Environment.OSVersion.Platform == PlatformID.Win32NT)
 		{
 			Process.Start(Interop.Office.Core.AllData.StartUpPath + "\\RENLADOR\\Spring\\report.txt");
 		}
@@ -420,7 +420,7 @@ internal partial class yasuo : Form
 		stringBuilder.AppendLine("   日期:                    " + DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToShortTimeString());
 		Interop.Office.Core.StringOperate stringOperate = new Interop.Office.Core.StringOperate();
 		stringOperate.WriteTextFileCreate(Interop.Office.Core.AllData.StartUpPath + "\\RENLADOR\\Spring\\report.txt", Interop.Office.Core.StringOperate.Big5Convert(stringBuilder.ToString()), Encoding.UTF8);
-		if (!inserttxt)
+		if (!inserttxt && Environment.OSVersion.Platform == PlatformID.Win32NT)
 		{
 			Process.Start(Interop.Office.Core.AllData.StartUpPath + "\\RENLADOR\\Spring\\report.txt");
 		}

@@ -140,7 +140,7 @@ namespace SpringDesign
             modDoc.SketchManager.InsertSketch(true);
             modDoc.ClearSelection2(true);
             modDoc.Extension.SelectByID2("右视基准面", "PLANE", 0, 0, 0, true, 0, null, 0);
-            Feature refer = modDoc.CreatePlaneAtOffset3(lk, false, true);
+            Feature refer = (Feature)modDoc.CreatePlaneAtOffset3(lk, false, true);
             modDoc.ClearSelection2(true);
             modDoc.Extension.SelectByID2(refer.Name, "PLANE", 0, 0, 0, false, 0, null, 0);
             modDoc.SketchManager.InsertSketch(true);
@@ -233,7 +233,7 @@ namespace SpringDesign
             modDoc.SketchManager.InsertSketch(true);
             modDoc.ClearSelection2(true);
             modDoc.Extension.SelectByID2("右视基准面", "PLANE", 0, 0, 0, true, 0, null, 0);
-            Feature refer = modDoc.CreatePlaneAtOffset3(lk, false, true);
+            Feature refer = (Feature)modDoc.CreatePlaneAtOffset3(lk, false, true);
             modDoc.Extension.SelectByID2(refer.Name, "PLANE", 0, 0, 0, false, 0, null, 0);
             modDoc.SketchManager.InsertSketch(true);
             modDoc.SketchRectangle(-b, h/2, 0, 0, -h/2, 0, true);
@@ -395,7 +395,7 @@ namespace SpringDesign
             w.AppendLine("   日期:                    " + DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToShortTimeString());
             StringOperate ss = new StringOperate();
             ss.WriteTextFileCreate(AllData.StartUpPath + "\\RENLADOR\\Spring\\report.txt", StringOperate.Big5Convert(w.ToString()), Encoding.UTF8);
-            if (inserttxt == false)
+            if (inserttxt == false && Environment.OSVersion.Platform == PlatformID.Win32NT)
                 Process.Start(AllData.StartUpPath + "\\RENLADOR\\Spring\\report.txt");
         }
     }

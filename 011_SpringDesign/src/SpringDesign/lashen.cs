@@ -238,7 +238,7 @@ namespace SpringDesign
             // A closed coil forces the gap to 0, so the pitch equals the wire diameter.
             if (mj.Checked == true) { oo = 0; t = d; }
 
-            else { t = oo + d; }
+            else { oo = Convert.ToDouble(oot.Text); t = oo + d; }
 
             n1 = n;
             c = dm / d;
@@ -810,7 +810,7 @@ namespace SpringDesign
             StringOperate  f = new StringOperate();
             // The same file is overwritten on every run.
             f.WriteTextFileCreate(AllData.StartUpPath + "\\WYX\\Spring\\report.txt", StringOperate.Big5Convert(sb.ToString()), System.Text.Encoding.UTF8);
-            if (inserttxt == false) System.Diagnostics.Process.Start(AllData.StartUpPath + "\\WYX\\Spring\\report.txt");
+            if (inserttxt == false && Environment.OSVersion.Platform == PlatformID.Win32NT) System.Diagnostics.Process.Start(AllData.StartUpPath + "\\WYX\\Spring\\report.txt");
 
 
         }

@@ -157,7 +157,7 @@ namespace SpringDesign
             modDoc.Extension.SelectByID2("上视基准面", "PLANE", 0, 0, 0, false, 0, null, 0);
             modDoc.BlankRefGeom();
             modDoc.ViewZoomtofit2();
-            modDoc.ShowNamedView2(StringOperate.CEN("*等轴测"), (int)swModelViews_e.swIsometricView);
+            modDoc.ShowNamedView2(StringOperate.CEN("*等轴测"), (int)swStandardViews_e.swIsometricView);
             return modDoc;
         }
 
@@ -223,7 +223,7 @@ namespace SpringDesign
             modDoc.BlankRefGeom();
 
             modDoc.ViewZoomtofit2();
-            modDoc.ShowNamedView2(StringOperate.CEN("*等轴测"), (int)swModelViews_e.swIsometricView);
+            modDoc.ShowNamedView2(StringOperate.CEN("*等轴测"), (int)swStandardViews_e.swIsometricView);
 
 
             return modDoc;
@@ -351,7 +351,7 @@ namespace SpringDesign
             StringOperate st = new StringOperate();
             // Overwrites the previous report.
             st.WriteTextFileCreate(AllData.StartUpPath + "\\WYX\\Spring\\report.txt", StringOperate.Big5Convert(mysb.ToString()), Encoding.UTF8);
-            if (!inserttxt) Process.Start(AllData.StartUpPath + "\\WYX\\Spring\\report.txt");
+            if (!inserttxt && Environment.OSVersion.Platform == PlatformID.Win32NT) Process.Start(AllData.StartUpPath + "\\WYX\\Spring\\report.txt");
         }
 
 

@@ -238,7 +238,8 @@ namespace SolidWorks.Interop.sldworks
             }
             var feature = FindFeature(name);
             if (feature != null) return feature;
-            return null;
+            // "Arc1", "Point2": a segment or point of the open sketch
+            return activeSketch?.Find(name);
         }
     }
 

@@ -66,20 +66,26 @@ namespace SolidWorks.Interop.sldworks
     {
         /// <summary>
         /// Opens a sketch ("草图n", on the selected plane or face) when none is open, closes the open one
-        /// otherwise.
+        /// otherwise. A 2D sketch opens only on a selected plane or face, as in SolidWorks, unless a sketch
+        /// entity is being made (SolidWorks then opens a new sketch itself).
         /// </summary>
-        internal void ToggleSketch(string baseName = "草图", string typeName = "ProfileFeature")
+        internal void ToggleSketch(string baseName = "草图", string typeName = "ProfileFeature", bool anyPlane = false)
         {
             if (activeSketch != null) { activeSketch = null; return; }
             var plane = selection.items.Select(i => i.obj).FirstOrDefault();
+            if (!anyPlane && baseName == "草图" && !(plane is Face2 || (plane as Feature)?.TypeName == "RefPlane")) return;
             var f = AddFeature(baseName, typeName);
             f.sketch = new Sketch { feature = f, plane = plane };
             activeSketch = f.sketch;
             selection.Clear();
         }
 
-        /// <summary>Adds a segment to the open sketch; null where no sketch is open (as SolidWorks).</summary>
-        internal SketchSegment Segment(string kind, int points, params double[] coords) => activeSketch?.Add(kind, points, coords);
+        /// <summary>Adds a segment to the open sketch; with none open, a new sketch is opened first (as SolidWorks).</summary>
+        internal SketchSegment Segment(string kind, int points, params double[] coords)
+        {
+            if (activeSketch == null) ToggleSketch(anyPlane: true);
+            return activeSketch.Add(kind, points, coords);
+        }
 
         public void InsertSketch2(bool UpdateEditRebuild) => ToggleSketch();
         public void Insert3DSketch2(bool UpdateEditRebuild) => ToggleSketch("3D草图", "3DProfileFeature");
@@ -144,7 +150,7 @@ namespace SolidWorks.Interop.sldworks
         /// </summary>
         internal Sketch TakeProfile()
         {
-            var sketch = doc.activeSketch ?? doc.selection.items.Select(i => (i.obj as Feature)?.sketch).FirstOrDefault(s => s != null);
+            var sketch = doc.activeSketch ?? doc.selection.items.Select(i => (i.obj as Feature)?.sketch ?? (i.obj as SketchSegment)?.sketch).FirstOrDefault(s => s != null);
             doc.activeSketch = null;
             return sketch != null && sketch.Segments.Count > 0 ? sketch : null;
         }
