@@ -2,10 +2,10 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Interop.Office.Core;
-using MD.Plugin;
 using SolidWorks.Interop.sldworks;
-using CheckEnvironment;
 
+namespace SpringDesign
+{
 internal partial class yasuo : Form
 {
     private void ykdbtt_SelectedIndexChanged(object sender, EventArgs e)
@@ -346,7 +346,7 @@ internal partial class yasuo : Form
             // after that handler returns.
             this.inserttxt = true;
             this.button1_Click((object)null, (EventArgs)null);
-            _doc.InsertObjectFromFile(AllData.StartUpPath + "\\WYX\\Spring\\report.txt", false, 0.0, 0.0, 0.0);
+            _doc.InsertObjectFromFile(AllData.StartUpPath + "\\RENLADOR\\Spring\\report.txt", false, 0.0, 0.0, 0.0);
             this.inserttxt = false;
         
     }
@@ -357,4 +357,5 @@ internal partial class yasuo : Form
             this.components.Dispose();
         base.Dispose(disposing);
     }
+}
 }

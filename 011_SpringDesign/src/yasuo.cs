@@ -8,6 +8,8 @@ using SolidWorks.Interop.swconst;
 
 using Interop.Office.Core;
 using Interop;
+namespace SpringDesign
+{
 partial class yasuo : System.Windows.Forms.Form
 {
 
@@ -554,4 +556,5 @@ partial class yasuo : System.Windows.Forms.Form
     }
 
 
+}
 }

@@ -4,6 +4,8 @@ using System.Text;
 using System.Windows.Forms;
 using SolidWorks.Interop.sldworks;
 
+namespace SpringDesign
+{
 internal partial class yasuo : Form
 {
 	private void button1_Click(object sender, EventArgs e)
@@ -523,4 +525,5 @@ internal partial class yasuo : Form
 			ykttt.ReadOnly = true;
 		}
 	}
+}
 }

@@ -43,10 +43,10 @@ namespace Tests.Spring
             form.Set(name, text);
         }
 
-        /// <summary>Presses the button with this caption (its tab page is brought to the front first).</summary>
+        /// <summary>Presses the button with this name or caption (its tab page is brought to the front first).</summary>
         public static void Press(this Control form, string caption)
         {
-            var button = All(form).OfType<ButtonBase>().Single(b => b.Text == caption);
+            var button = All(form).OfType<ButtonBase>().Single(b => b.Name == caption || b.Text == caption);
             for (var c = button.Parent; c != null; c = c.Parent)
                 if (c is TabPage page) ((TabControl)page.Parent).SelectedTab = page;
             ((IButtonControl)button).PerformClick();

@@ -29,7 +29,7 @@ namespace Tests.Spring
                     timer.Stop();
                     try
                     {
-                        foreach (var b in new[] { "板弹簧", "拉伸弹簧", "蜗卷弹簧", "圆锥弹簧" })
+                        foreach (var b in new[] { "板弹簧", "拉伸弹簧", "蜗卷弹簧", "圆锥弹簧", "压缩弹簧", "扭转弹簧" })
                             opened.Add(chooser.Open(b).GetType().Name);
                     }
                     catch (Exception ex) { error = ex; }
@@ -39,7 +39,7 @@ namespace Tests.Spring
                 new Spr().Run();
             }
             Assert.Null(error);
-            Assert.Equal(new[] { "ban", "lashen", "wojuan", "jiezhui" }, opened);
+            Assert.Equal(new[] { "ban", "lashen", "wojuan", "jiezhui", "yasuo", "niuzhuan" }, opened);
         }
 
         [Fact]

@@ -32,5 +32,15 @@ namespace SpringDesign
         {
             new jiezhui().Show(this);
         }
+
+        private void button5_Click(object sender, EventArgs e)
+        {
+            new yasuo().Show(this);
+        }
+
+        private void button6_Click(object sender, EventArgs e)
+        {
+            new niuzhuan().Show(this);
+        }
     }
 }
