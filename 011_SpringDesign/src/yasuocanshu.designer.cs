@@ -4,6 +4,8 @@ using System.Text;
 using System.Windows.Forms;
 using SolidWorks.Interop.sldworks;
 
+namespace SpringDesign
+{
 internal partial class yasuo : Form
 {
 	private void button1_Click(object sender, EventArgs e)
@@ -46,7 +48,7 @@ internal partial class yasuo : Form
 		stringBuilder.AppendLine("   日期:                    " + DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToShortTimeString());
 		Interop.Office.Core.StringOperate stringOperate = new Interop.Office.Core.StringOperate();
 		stringOperate.WriteTextFileCreate(Interop.Office.Core.AllData.StartUpPath + "\\RENLADOR\\Spring\\report.txt", Interop.Office.Core.StringOperate.Big5Convert(stringBuilder.ToString()), Encoding.UTF8);
-		if (!inserttxt)
+		if (!inserttxt && Environment.OSVersion.Platform == PlatformID.Win32NT)
 		{
 			Process.Start(Interop.Office.Core.AllData.StartUpPath + "\\RENLADOR\\Spring\\report.txt");
 		}
@@ -420,7 +422,7 @@ internal partial class yasuo : Form
 		stringBuilder.AppendLine("   日期:                    " + DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToShortTimeString());
 		Interop.Office.Core.StringOperate stringOperate = new Interop.Office.Core.StringOperate();
 		stringOperate.WriteTextFileCreate(Interop.Office.Core.AllData.StartUpPath + "\\RENLADOR\\Spring\\report.txt", Interop.Office.Core.StringOperate.Big5Convert(stringBuilder.ToString()), Encoding.UTF8);
-		if (!inserttxt)
+		if (!inserttxt && Environment.OSVersion.Platform == PlatformID.Win32NT)
 		{
 			Process.Start(Interop.Office.Core.AllData.StartUpPath + "\\RENLADOR\\Spring\\report.txt");
 		}
@@ -523,4 +525,5 @@ internal partial class yasuo : Form
 			ykttt.ReadOnly = true;
 		}
 	}
+}
 }

@@ -125,25 +125,23 @@ namespace SolidWorks.Interop.sldworks
 
         public EquationMgr GetEquationMgr() => new EquationMgr { doc = this };
 
-        IEnumerable<object> Selected => selection.items.Select(i => i.obj).ToList();
-
         public bool EditSuppress2() => Suppress(true);
         public bool EditUnsuppress2() => Suppress(false);
 
         bool Suppress(bool suppress)
         {
-            foreach (var o in Selected)
+            foreach (var o in Selected().ToList())
             {
                 if (o is Feature f) f.suppressed = suppress;
                 if (o is Component2 c) c.SetSuppression2((int)(suppress ? swComponentSuppressionState_e.swComponentSuppressed : swComponentSuppressionState_e.swComponentFullyResolved));
             }
-            return Selected.Any();
+            return Selected().Any();
         }
 
         /// <summary>Deletes the selected features and components.</summary>
         public void EditDelete()
         {
-            foreach (var o in Selected)
+            foreach (var o in Selected().ToList())
             {
                 if (o is Feature f) FeatureList.Remove(f);
                 if (o is Component2 c) c.assembly?.ComponentList.Remove(c);
