@@ -71,6 +71,7 @@ namespace Galrarix.WinForm
             {
                 KeyboardHandler.OnKeyEvent += KeyboardHandler_OnKeyEvent;
             }
+            Chromium.OnBrowserMessage += message => BrowserMessageEvent?.Invoke(message);
 
             // Takes the first WebBrowserControl the base form added. If none is found, WebBrowser
             // stays null.
@@ -102,6 +103,11 @@ namespace Galrarix.WinForm
                 }
             }
         }
+
+        /// <summary>
+        /// 浏览器窗口收到的窗口消息
+        /// </summary>
+        public event BrowserMessageHandler BrowserMessageEvent;
 
         internal void ExecuteCallback(string callback, object result)
         {

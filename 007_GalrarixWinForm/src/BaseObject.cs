@@ -152,7 +152,7 @@ namespace Galrarix.WinForm
                 {
                     isActive = false;
                 }
-                BrowserSetting.DefaultBrowser.TriggerOpenUrl(url, title, icon, tabId, !notAllowClose, width, lazyLoad, null, isActive);
+                BrowserSetting.DefaultBrowser?.TriggerOpenUrl(url, title, icon, tabId, !notAllowClose, width, lazyLoad, null, isActive);
             });
         }
         [JSFunction(JSName = "openUrl")]
@@ -251,7 +251,7 @@ namespace Galrarix.WinForm
             if (!string.IsNullOrEmpty(progress))
             {
                 return NetFile.StartDownload(url, filepath, (args) => {
-                    Owner.ExecuteJavascript($"{progress}('{args.DownloadID}',{args.Percent},{args.Speed},'{args.Status}','{args.StatusDesc?.Replace(@"\", @"\\")}',{args.TotalSize})");
+                    Owner.ExecuteJavascript($"{progress}('{args.DownloadID}',{args.Percent},{args.Speed},'{args.Status}',{JsonConvert.ToString(args.StatusDesc, '\'')},{args.TotalSize})");
                 },downloadId, true);
             }
             else
@@ -280,7 +280,7 @@ namespace Galrarix.WinForm
             if (!string.IsNullOrEmpty(progress))
             {
                 return NetFile.StartUpload(filepath, signatureStr, contentType, (args) => {
-                    Owner.ExecuteJavascript($"{progress}('{args.UploadID}',{args.Percent},{args.Speed},'{args.Status}','{args.StatusDesc?.Replace(@"\", @"\\")}',{args.TotalSize})");
+                    Owner.ExecuteJavascript($"{progress}('{args.UploadID}',{args.Percent},{args.Speed},'{args.Status}',{JsonConvert.ToString(args.StatusDesc, '\'')},{args.TotalSize})");
                 }, uploadId);
             }
             else
@@ -621,7 +621,8 @@ namespace Galrarix.WinForm
         }
         private string RelativePath(string filePath)
         {
-            if (filePath.StartsWith("\\") || filePath.StartsWith("/"))
+            // Where "/" starts an absolute path (not Windows), only "\" marks a path in the program's folder.
+            if (filePath.StartsWith("\\") || filePath.StartsWith("/") && Path.DirectorySeparatorChar == '\\')
                 filePath = Path.GetDirectoryName(Assembly.GetAssembly(typeof(BaseObject)).Location) + filePath;
             return filePath;
         }

@@ -30,12 +30,12 @@ namespace Galrarix.WinForm
         /// <summary>
         /// 获取打开winform新方式方式。
         /// </summary>
-        /// <returns>浏览器对象。</returns>
+        /// <returns>浏览器对象, 未设置打开方式时为 null。</returns>
         public static FrameBrowser DefaultBrowser
         {
             get
             {
-                if (_default == null || _default.IsDisposed)
+                if ((_default == null || _default.IsDisposed) && _default_func != null)
                 {
                     _default = _default_func();
                     _default.ShowActive();

@@ -66,8 +66,10 @@ namespace Galrarix.WinForm
 
         private void LoadHandler_OnLoadEnd(object sender, CfxOnLoadEndEventArgs e)
         {
-            // Each load end replays the stored URLs with active false. It then activates the last
-            // non-lazy entry, or the first entry if all are lazy.
+            // Each load end of the header page (not of its sub-frames) replays the stored URLs
+            // with active false. It then activates the last non-lazy entry, or the first entry if
+            // all are lazy.
+            if (!e.Frame.IsMain) return;
             isLoaded = true;
             this.RequireUIThread(() =>
             {
@@ -161,6 +163,14 @@ namespace Galrarix.WinForm
                 ShowActive();
             }
             return lazyValue;
+        }
+
+        /// <summary>
+        /// activate an opened tab by its key; isBack brings the window back to the front
+        /// </summary>
+        public Lazy<FrameContentBrowser> TriggerOpenUrl(string tabId, bool isBack)
+        {
+            return TriggerOpenUrl(null, key: tabId, active: isBack ? (bool?)null : false);
         }
 
         private static string JsString(string value)

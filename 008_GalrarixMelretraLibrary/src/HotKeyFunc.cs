@@ -1,13 +1,17 @@
 namespace Galrarix.Melretra.Library
 {
     /// <summary>
-    /// Screenshot is 0, the enum's default, so an unset field reads as Screenshot.
+    /// ScreenShot is 0, the enum's default, so an unset field reads as ScreenShot.
     /// </summary>
     public enum HotKeyFunc
     {
         /// <summary>
         ///  截图
         /// </summary>
-        Screenshot = 0
+        ScreenShot = 0,
+        /// <summary>
+        ///  聊天窗口置顶
+        /// </summary>
+        ChatTop = 1
     }
 }
