@@ -57,7 +57,7 @@ namespace Galrarix.Melretra.Library
                     {
                     }
                 }
-            });
+            }, System.Threading.Tasks.TaskCreationOptions.LongRunning); // listens for the life of the process: its own thread, not a pool one
         }
 
         /// <summary>

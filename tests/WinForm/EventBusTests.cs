@@ -8,7 +8,7 @@ namespace Tests.WinForm
     public class EventBusTests
     {
         [Fact]
-        public void Emit_ReachesTheOtherListeningWindows_NotTheSenderUnlessAsked_NotAfterRemove()
+        public void Emit_ReachesTheOtherListeningWindows_NotTheSenderUnlessAsked_NotAfterRemove() => Ui.Run(() =>
         {
             var evt = "evt" + Guid.NewGuid().ToString("N");
             var a = new BaseBrowser("http://local.test/a");
@@ -33,6 +33,7 @@ namespace Tests.WinForm
             Ui.Js<BaseObject>(a, "md").EmitEvent(evt, "{\"x\":\"it's\"}", true);
             Assert.Equal(new[] { call, call }, Ui.Scripts(a));
             Assert.Single(Ui.Scripts(b));
-        }
+            foreach (var browser in new[] { a, b, c }) browser.Dispose();
+        });
     }
 }

@@ -13,17 +13,19 @@ namespace Tests.WinForm
     public class FileTests : IDisposable
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), "md_files_" + Guid.NewGuid().ToString("N"));
-        readonly BaseBrowser page = Ui.Loaded(new BaseBrowser("http://local.test/web/page.html"));
+        BaseBrowser page;
         BaseObject Md => Ui.Js<BaseObject>(page, "md");
+
+        public FileTests() => Ui.Run(() => page = Ui.Loaded(new BaseBrowser("http://local.test/web/page.html")));
 
         public void Dispose()
         {
-            page.Dispose();
+            Ui.Run(page.Dispose);
             if (Directory.Exists(dir)) Directory.Delete(dir, true);
         }
 
         [Fact]
-        public void FileAndDirectoryFunctions_OnRealFiles()
+        public void FileAndDirectoryFunctions_OnRealFiles() => Ui.Run(() =>
         {
             var sub = Path.Combine(dir, "a", "b");
             Md.CreateDirectories(JsonConvert.SerializeObject(new[] { sub, Path.Combine(dir, "c") }));
@@ -57,10 +59,10 @@ namespace Tests.WinForm
             Assert.False(Directory.Exists(Path.Combine(dir, "a")));
             Assert.Equal("[{\"Path\":" + JsonConvert.SerializeObject(copy) + ",\"FileType\":1},{\"Path\":" + JsonConvert.SerializeObject(dir) + ",\"FileType\":2}]",
                 JsonConvert.SerializeObject(BaseObject.PathToFileObj(new[] { copy, dir, Path.Combine(dir, "none") })));
-        }
+        });
 
         [Fact]
-        public void ExtractZip_WithAndWithoutPassword_DeletesTheZipWhenAsked()
+        public void ExtractZip_WithAndWithoutPassword_DeletesTheZipWhenAsked() => Ui.Run(() =>
         {
             var src = Path.Combine(dir, "src");
             Directory.CreateDirectory(Path.Combine(src, "web"));
@@ -78,10 +80,10 @@ namespace Tests.WinForm
             Assert.True(Md.ExtractZip(locked, Path.Combine(dir, "out2"), "pw"));
             Assert.True(File.Exists(Path.Combine(dir, "out2", "web", "login.html")));
             Assert.True(File.Exists(locked));
-        }
+        });
 
         [Fact]
-        public void Hashes_OfTextAndOfFiles()
+        public void Hashes_OfTextAndOfFiles() => Ui.Run(() =>
         {
             Directory.CreateDirectory(dir);
             var file = Path.Combine(dir, "h.txt");
@@ -89,6 +91,6 @@ namespace Tests.WinForm
             Assert.Equal("900150983cd24fb0d6963f7d28e17f72", Md.GetMD5Hash("abc"));
             Assert.Equal("900150983cd24fb0d6963f7d28e17f72", Md.GetFileHash(file));
             Assert.Equal("", Md.GetFileHash(file + ".none"));
-        }
+        });
     }
 }

@@ -11,7 +11,7 @@ namespace Tests.WinForm
         const string Header = "http://local.test/web/header2.html";
 
         [Fact]
-        public void OpenTab_ActivateAndClose_ThroughTheHeaderPage()
+        public void OpenTab_ActivateAndClose_ThroughTheHeaderPage() => Ui.Run(() =>
         {
             FrameBrowser desk = null;
             BrowserSetting.SetDefaultBrowser(() => desk = new FrameBrowser(Header, 70));
@@ -43,10 +43,10 @@ namespace Tests.WinForm
             Assert.True(b.IsDisposed);
             desk.Dispose();
             page.Dispose();
-        }
+        });
 
         [Fact]
-        public void DefaultTabs_GetKeys_LazyOnesAreBuiltWhenShown_SubFrameLoadsReplayNothing()
+        public void DefaultTabs_GetKeys_LazyOnesAreBuiltWhenShown_SubFrameLoadsReplayNothing() => Ui.Run(() =>
         {
             var chat = new FrameBrowser(Header + "?type=chat", 70,
                 new InitUrl("http://server.test/message", "会话", null, "sessionChat", false, 130, false),
@@ -82,6 +82,6 @@ namespace Tests.WinForm
             Assert.True(frame.BrowserContents["sessionBook"].IsValueCreated);
             Assert.Null(chat.TriggerOpenUrl(tabId: "nothing", isBack: false));
             chat.Dispose();
-        }
+        });
     }
 }

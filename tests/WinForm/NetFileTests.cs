@@ -16,18 +16,20 @@ namespace Tests.WinForm
     public class NetFileTests : IDisposable
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), "md_net_" + Guid.NewGuid().ToString("N"));
-        readonly BaseBrowser page = new BaseBrowser("http://local.test/web/page.html");
+        BaseBrowser page;
         readonly HttpListener listener = new HttpListener();
         readonly byte[] data = new byte[1 << 20];
         readonly List<string> ranges = new List<string>();
         readonly string url;
         byte[] uploaded;
         string uploadType;
+        volatile bool stopped;
 
         BaseObject Md => Ui.Js<BaseObject>(page, "md");
 
         public NetFileTests()
         {
+            Ui.Run(() => page = new BaseBrowser("http://local.test/web/page.html"));
             Directory.CreateDirectory(dir);
             new Random(1).NextBytes(data);
             var probe = new TcpListener(IPAddress.Loopback, 0);
@@ -47,7 +49,7 @@ namespace Tests.WinForm
         }
 
         /// <summary>
-        /// Sends the file (from a "bytes=N-" range too) and takes uploads, 16 KB every 20 ms.
+        /// Sends the file (from a "bytes=N-" range too) and takes uploads, 16 KB every 20 ms, until the test ends.
         /// </summary>
         void Serve(HttpListenerContext context)
         {
@@ -59,7 +61,7 @@ namespace Tests.WinForm
                     uploadType = context.Request.ContentType;
                     var body = new MemoryStream();
                     int n;
-                    while ((n = context.Request.InputStream.Read(buffer, 0, buffer.Length)) > 0)
+                    while (!stopped && (n = context.Request.InputStream.Read(buffer, 0, buffer.Length)) > 0)
                     {
                         body.Write(buffer, 0, n);
                         Thread.Sleep(20);
@@ -75,7 +77,7 @@ namespace Tests.WinForm
                     var from = range == null ? 0 : int.Parse(range.Substring(6).TrimEnd('-'));
                     if (from > 0) context.Response.StatusCode = 206;
                     context.Response.ContentLength64 = data.Length - from;
-                    for (var i = from; i < data.Length; i += buffer.Length)
+                    for (var i = from; !stopped && i < data.Length; i += buffer.Length)
                     {
                         context.Response.OutputStream.Write(data, i, Math.Min(buffer.Length, data.Length - i));
                         Thread.Sleep(20);
@@ -88,15 +90,17 @@ namespace Tests.WinForm
 
         public void Dispose()
         {
+            stopped = true;
             listener.Close();
-            page.Dispose();
+            ServicePointManager.FindServicePoint(new Uri(url)).CloseConnectionGroup(null);
+            Ui.Run(page.Dispose);
             Directory.Delete(dir, true);
         }
 
         string[] Reports(string id, string status) => Ui.Scripts(page).Where(s => s.StartsWith($"onProgress('{id}',") && s.Contains($",'{status}',")).ToArray();
 
         [Fact]
-        public void Download_ReportsProgress_AndCompletes()
+        public void Download_ReportsProgress_AndCompletes() => Ui.Run(() =>
         {
             var path = Path.Combine(dir, "sub", "model.sldprt");
             var id = Md.DownloadFile(url + "model.sldprt", path, "onProgress");
@@ -105,10 +109,10 @@ namespace Tests.WinForm
             Assert.EndsWith($",'complete','下载完成',{data.Length})", Reports(id, "complete")[0]);
             Assert.Equal(data, File.ReadAllBytes(path));
             Assert.False(File.Exists(path + ".tmp"));
-        }
+        });
 
         [Fact]
-        public void Download_PausedThenStartedAgain_ResumesFromTheTempFile_CancelDeletesIt()
+        public void Download_PausedThenStartedAgain_ResumesFromTheTempFile_CancelDeletesIt() => Ui.Run(() =>
         {
             var path = Path.Combine(dir, "a.zip");
             var id = Md.DownloadFile(url + "a.zip", path, "onProgress", "down1");
@@ -130,10 +134,10 @@ namespace Tests.WinForm
             Assert.True(Ui.Pump(() => Reports(other, "cancel").Length > 0));
             Assert.False(File.Exists(Path.Combine(dir, "b.zip.tmp")));
             Assert.False(File.Exists(Path.Combine(dir, "b.zip")));
-        }
+        });
 
         [Fact]
-        public void Upload_PutsTheFile_ReportsTheServersAnswer_CancelStopsIt()
+        public void Upload_PutsTheFile_ReportsTheServersAnswer_CancelStopsIt() => Ui.Run(() =>
         {
             var path = Path.Combine(dir, "up.slddrw");
             File.WriteAllBytes(path, data);
@@ -150,6 +154,6 @@ namespace Tests.WinForm
             Md.CancelUpload(other);
             Assert.True(Ui.Pump(() => Reports(other, "cancel").Length > 0));
             Assert.Empty(Reports(other, "complete"));
-        }
+        });
     }
 }

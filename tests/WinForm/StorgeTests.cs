@@ -23,7 +23,7 @@ namespace Tests.WinForm
             Assert.Null(StorgeObject.Instance.GetValue("none" + user));
 
             // a new application domain starts with nothing loaded, as the restarted program does
-            var domain = AppDomain.CreateDomain("restart", null, AppDomain.CurrentDomain.SetupInformation);
+            var domain = AppDomain.CreateDomain("restart", null, new AppDomainSetup { ApplicationBase = Path.GetDirectoryName(typeof(Storge).Assembly.Location) });
             try
             {
                 domain.SetData("user", user);

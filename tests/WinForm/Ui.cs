@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Linq;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using Galrarix.WinForm;
@@ -12,10 +14,50 @@ namespace Tests.WinForm
     /// The browser windows are driven on one thread at a time.
     /// </summary>
     [CollectionDefinition("WinForm")]
-    public class WinFormCollection { }
+    public class WinFormCollection : ICollectionFixture<WinFormCollection>, IDisposable
+    {
+        // the UI thread ends with the collection, so nothing is left running in the test domain
+        public void Dispose() => Ui.End();
+    }
 
     static class Ui
     {
+        static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+
+        static readonly Thread thread;
+
+        static Ui()
+        {
+            thread = new Thread(() => { foreach (var action in work.GetConsumingEnumerable()) action(); }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+        }
+
+        public static void End()
+        {
+            Run(() => { foreach (var form in Application.OpenForms.Cast<Form>().ToArray()) form.Dispose(); });
+            work.CompleteAdding();
+            thread.Join();
+        }
+
+        /// <summary>
+        /// Runs a test on the one UI thread that owns every window, as the client's windows are
+        /// owned by its main thread (the runner's own threads stay free of window state).
+        /// </summary>
+        public static void Run(Action test)
+        {
+            ExceptionDispatchInfo error = null;
+            var done = new ManualResetEventSlim();
+            work.Add(() =>
+            {
+                try { test(); }
+                catch (Exception e) { error = ExceptionDispatchInfo.Capture(e); }
+                finally { done.Set(); }
+            });
+            Assert.True(done.Wait(120000), "the UI thread is stuck");
+            error?.Throw();
+        }
+
         /// <summary>
         /// Pumps window messages until the condition holds (false after the timeout).
         /// </summary>

@@ -11,7 +11,7 @@ namespace Tests.WinForm
         static WindowBrowser Opened(string url) => Application.OpenForms.OfType<WindowBrowser>().LastOrDefault(w => w.Url?.ToString() == url && w.Visible);
 
         [Fact]
-        public void OpenWindow_IsModal_AndReturnsWhatThePageCloses()
+        public void OpenWindow_IsModal_AndReturnsWhatThePageCloses() => Ui.Run(() =>
         {
             var url = "http://local.test/web/login.html?acc=li";
             var timer = new Timer { Interval = 50 };
@@ -25,11 +25,12 @@ namespace Tests.WinForm
             timer.Start();
 
             Assert.Equal("ok", WebForm.OpenWindow(url, "登录", 380, 550));
+            timer.Dispose();
             Assert.Null(Opened(url));
-        }
+        });
 
         [Fact]
-        public void OpenWindow_FromAPage_CallsItBackWithTheResult_BackgroundOnesHideAndAreReused()
+        public void OpenWindow_FromAPage_CallsItBackWithTheResult_BackgroundOnesHideAndAreReused() => Ui.Run(() =>
         {
             var page = Ui.Loaded(new BaseBrowser("http://local.test/web/page.html"));
             var md = Ui.Js<BaseObject>(page, "md");
@@ -54,6 +55,6 @@ namespace Tests.WinForm
             Assert.Equal("onViewed", first.JsCallback);
             Assert.Equal(400, first.Width);
             page.Dispose();
-        }
+        });
     }
 }

@@ -58,7 +58,7 @@ namespace Galrarix.Plugin.SwPropWrite.Core
                         System.Diagnostics.Debug.WriteLine(ex);
                     };
                 }
-            });
+            }, TaskCreationOptions.LongRunning); // 一直监听: 用独立线程, 不占线程池
         }
 
         /// <summary>
