@@ -217,7 +217,7 @@ namespace sytabex
                 if (!string.IsNullOrWhiteSpace(melretra_config_value))
                 {
                     var melretra_config = JsonConvert.DeserializeObject<dynamic>(melretra_config_value);
-                    return melretra_config.pdmDrawingMgr;
+                    return (bool)(melretra_config.pdmDrawingMgr ?? false);
                 }
                 else
                 {

@@ -58,9 +58,9 @@ namespace sytabex
             var userinfo = Utility.GetLoginInfo();
             var uname = userinfo.UserName;
             if (string.IsNullOrEmpty(uname)) uname = userinfo.NickName;
-            // CompID must be numeric. A value above zero marks a company account; zero or less
+            // A numeric CompID above zero marks a company account; an empty one, zero or less
             // shows the personal-user label.
-            var comp = Convert.ToInt64(userinfo.CompID) > 0 ? userinfo.CompName : "个人用户";
+            var comp = !string.IsNullOrEmpty(userinfo.CompID) && Convert.ToInt64(userinfo.CompID) > 0 ? userinfo.CompName : "个人用户";
             // The tooltip has three lines: application name, user name (or the nickname when the
             // name is empty), and company.
             var ret = Config.ApplicationName + Environment.NewLine + uname + Environment.NewLine + comp;
@@ -119,7 +119,7 @@ namespace sytabex
             }
             tray.ContextMenuStrip = menu;
         }
-        private static void MenuItemClick(object sender, EventArgs e)
+        internal static void MenuItemClick(object sender, EventArgs e)
         {
             var menu = sender as ToolStripMenuItem;
 

@@ -2,6 +2,7 @@ using Galrarix.Melretra;
 using Galrarix.Melretra.Library;
 using Galrarix.WinForm;
 using Galrarix.WinForm.Net;
+using NetDimension.NanUI;
 using sytabex.addin;
 using System;
 using System.Collections.Generic;
@@ -17,6 +18,15 @@ namespace sytabex
     static class Program
     {
         /// <summary>
+        /// 单实例互斥量, 整个运行期间保持引用, 不被回收释放
+        /// </summary>
+        static Mutex mutex;
+        /// <summary>
+        /// Unix 下的单实例锁文件, 同样在整个运行期间保持打开
+        /// </summary>
+        static FileStream lockFile;
+
+        /// <summary>
         /// 应用程序的主入口点。
         /// </summary>
         [STAThread]
@@ -31,7 +41,20 @@ namespace sytabex
                 bool isinstance;
                 // The named mutex enforces one instance. A second launch asks the running one,
                 // over the local channel, to activate, then kills itself.
-                var mutex = new Mutex(true, Galrarix.Melretra.Library.Common.ProcessName, out isinstance);
+                mutex = new Mutex(true, Galrarix.Melretra.Library.Common.ProcessName, out isinstance);
+                // Mono 的命名互斥量不跨进程, Unix 下另以文件锁判断
+                if (isinstance && Environment.OSVersion.Platform == PlatformID.Unix)
+                {
+                    try
+                    {
+                        lockFile = new FileStream(Path.Combine(Path.GetTempPath(), Galrarix.Melretra.Library.Common.ProcessName + ".lock"), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+                        lockFile.Lock(0, 1);
+                    }
+                    catch (IOException)
+                    {
+                        isinstance = false;
+                    }
+                }
                 if (!isinstance)
                 {
                     LocalChannel.SendMessage("md_sw_to_melretra", "ActiveBrowser:");
@@ -204,9 +227,10 @@ namespace sytabex
         /// </summary>
         private static void InitLocalChannel()
         {
-            // This channel name matches the one a second instance sends to. Errors thrown by the
-            // jump are ignored.
-            LocalChannel.Listen("md_sw_to_melretra", arg =>
+            // This channel name matches the one a second instance sends to. The jump runs on the
+            // chat window's UI thread, since it opens tabs and shows windows; errors it throws are
+            // ignored.
+            LocalChannel.Listen("md_sw_to_melretra", arg => Config.frmChat.RequireUIThread(() =>
                 {
                     try
                     {
@@ -215,7 +239,7 @@ namespace sytabex
                     catch
                     {
                     }
-                });
+                }));
 
         }
     }

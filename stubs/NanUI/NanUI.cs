@@ -1,7 +1,8 @@
 // Stand-in for NanUI (namespaces NetDimension.NanUI, NetDimension.Windows.Imports): only the members
 // the client calls. No JS engine and no renderer: a Formium is a plain Form whose browser control
 // shows the URL it was asked to load, keeps the JS objects registered on it by their JS names and
-// keeps the scripts it is asked to run; it raises load start/end when it loads a URL itself.
+// keeps the scripts it is asked to run; it raises load start/end when it loads a URL itself. The calls
+// its pages would make are typed on standard input (PageConsole).
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -25,6 +26,7 @@ namespace NetDimension.NanUI
             browser = new WebBrowserControl { Dock = DockStyle.Fill };
             Controls.Add(browser);
             pendingUrl = url;
+            PageConsole.Add(this);
         }
 
         public JSObject GlobalObject => browser.GlobalObject;

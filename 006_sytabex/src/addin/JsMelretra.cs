@@ -635,7 +635,8 @@ namespace sytabex.addin
         /// <returns></returns>
         string RelativePath(string filePath)
         {
-            if (filePath.StartsWith("\\") || filePath.StartsWith("/"))
+            // Where "/" starts an absolute path (not Windows), only "\" marks a path in the program's folder.
+            if (filePath.StartsWith("\\") || filePath.StartsWith("/") && Path.DirectorySeparatorChar == '\\')
                 filePath = Common.StartupPath + filePath;
 
             return filePath;

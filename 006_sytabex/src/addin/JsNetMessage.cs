@@ -114,7 +114,7 @@ namespace sytabex.addin
                 Config.frmChat.Activate();
                 WebForm.OpenWindow(Url.LocalFormat("offline"), "被踢下线提醒", 342, 232, false);
             });
-            MelretraTray.tray.ContextMenu = null;
+            MelretraTray.tray.ContextMenuStrip = null;
         }
 
         [JSFunction(JSName = "sendText")]
