@@ -404,7 +404,7 @@ namespace sytabex.addin
                     return;
                 var hotKeyObj = JsonConvert.DeserializeObject<HotKeyObj>(keyObjStr);
                 System.Windows.Forms.Keys keys;
-                if (!Enum.TryParse<Keys>((char.IsDigit(hotKeyObj.key, 0) ? "D" : "") + hotKeyObj.key.ToUpper(), out keys))
+                if (!Enum.TryParse<Keys>((hotKeyObj.key.Length == 1 && char.IsDigit(hotKeyObj.key[0]) ? "D" : "") + hotKeyObj.key.ToUpper(), out keys))
                     return;
                 int modifiers = (hotKeyObj.ctrlKey ? 2 : 0) | (hotKeyObj.altKey ? 1 : 0) | (hotKeyObj.shiftKey ? 4 : 0);
 
