@@ -107,8 +107,9 @@ namespace _SCREEN_CAPTURE
             if (ok)
             {
                 if (cut.Width == 0 || cut.Height == 0) return;
+                // as a Bitmap object (format System.Drawing.Bitmap), the form Mono's clipboard carries too;
                 // not disposed: the clipboard may hand the image out later
-                Clipboard.SetImage(screen.Clone(cut, screen.PixelFormat));
+                Clipboard.SetDataObject(new DataObject(screen.Clone(cut, screen.PixelFormat)), true);
             }
             DialogResult = ok ? DialogResult.OK : DialogResult.Cancel;
             Close();
