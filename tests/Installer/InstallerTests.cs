@@ -94,6 +94,11 @@ namespace Tests.Installer
                     Assert.Equal(Path.Combine(dir, "uninstall.exe"), key.GetValue("UninstallString"));
                 }
 
+                // An upgrade zip waiting makes the client hand over to upgrade.exe and end; this one leaves started.txt.
+                Directory.CreateDirectory(dir + "upgrade/melretra");
+                File.WriteAllText(dir + "upgrade/melretra/u.zip", "");
+                File.WriteAllText(dir + "upgrade.exe", "#!/bin/sh\necho > \"$(dirname \"$0\")/started.txt\"\n");
+                Process.Start("chmod", "+x " + dir + "upgrade.exe").WaitForExit();
                 Click(Find<Control>(main, "btnStart"));
                 Assert.True(Pump(() => File.Exists(dir + "started.txt"), 30000), "the client did not start");
                 Assert.True(main.IsDisposed, "the installer stayed open after start now");

@@ -1,7 +1,6 @@
 using CCPDemo_CSharp;
 using Galrarix.WinForm;
 using Galrarix.WinForm.IM;
-using Galrarix.WinForm.WorkPage;
 using Newtonsoft.Json;
 using NetDimension.NanUI;
 using System;
