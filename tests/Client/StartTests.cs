@@ -81,11 +81,8 @@ namespace Tests.Client
     /// </summary>
     sealed class ClientProcess : IDisposable
     {
-        /// <summary>The client's build output (not copied beside the tests, see Tests.csproj), where its types load from.</summary>
+        /// <summary>The client in its build output (beside the tests it is only sytabex.dll, see Tests.csproj).</summary>
         public static readonly string Exe = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(ClientProcess).Assembly.Location), "../../../006_sytabex/bin", Path.GetFileName(Path.GetDirectoryName(typeof(ClientProcess).Assembly.Location)), "sytabex.exe"));
-
-        [System.Runtime.CompilerServices.ModuleInitializer]
-        internal static void Init() => AppDomain.CurrentDomain.AssemblyResolve += (s, e) => new System.Reflection.AssemblyName(e.Name).Name == "sytabex" ? System.Reflection.Assembly.LoadFrom(Exe) : null;
 
         public readonly string Root;
         readonly bool owner;
