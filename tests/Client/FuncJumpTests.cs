@@ -78,6 +78,7 @@ namespace Tests.Client
                 Sw.App.OpenDoc6(drawing, 3, 0, "", ref e, ref w);
                 MelretraCommon.FuncJump(Sw.Client.Next(m => m.ToString().StartsWith("OpenDrawingEnd:")));
                 Assert.Equal("轴.slddrw", Storge.GetValue<Dictionary<string, string>>("watch_files", "7")[drawing]);
+                Storge.SetValue("watch_files", null, "7");
             }
             MelretraCommon.FuncJump("RewardTool:{\"id\":3}");
 

@@ -135,7 +135,7 @@ namespace Tests.Client
         public void Dispose()
         {
             if (!process.HasExited) process.Kill();
-            process.WaitForExit();
+            process.WaitForExit(10000);
             if (owner) Directory.Delete(Root, true);
         }
     }
