@@ -27,6 +27,8 @@ namespace Tests.IM
     [Collection("WinForm")]
     public class ImTests
     {
+        // no member's signature names a client (sytabex) type: the runner reads them before the tests' resolver
+        // can load the client
         // a user of its own per run, so runs at the same moment and files left by earlier runs don't meet
         static readonly string user = "t" + Guid.NewGuid().ToString("N").Substring(0, 10), peerId = user + "p";
         static BaseBrowser chat;
@@ -34,9 +36,6 @@ namespace Tests.IM
 
         static BaseBrowser Page() => Ui.Loaded(new BaseBrowser("http://local.test/web/message.html", false, new JsNetMessage(), new JsMelretra()));
 
-        static JsNetMessage Im(BaseBrowser page) => Ui.Js<JsNetMessage>(page, "im");
-
-        static JsMelretra Melretra(BaseBrowser page) => Ui.Js<JsMelretra>(page, "melretra");
 
         /// <summary>
         /// The page that logged the user in through im.login(user, "onState"); logs in again after a kick-off.
@@ -50,7 +49,7 @@ namespace Tests.IM
             }
             if (state != ECConnectStateCode.CP_ECConnectStateCode_OnConnectSuccess)
             {
-                Im(chat).Login(user, "onState");
+                Ui.Js<JsNetMessage>(chat, "im").Login(user, "onState");
                 Assert.True(Ui.Pump(() => state == ECConnectStateCode.CP_ECConnectStateCode_OnConnectSuccess));
             }
             return chat;
@@ -93,8 +92,8 @@ namespace Tests.IM
             var page = Online();
             using (var peer = new Peer(peerId))
             {
-                Im(page).RegisterSendMsgResultEvent("onSent");
-                var key = Im(page).SendTextMessage("你好", peerId, null);
+                Ui.Js<JsNetMessage>(page, "im").RegisterSendMsgResultEvent("onSent");
+                var key = Ui.Js<JsNetMessage>(page, "im").SendTextMessage("你好", peerId, null);
                 Assert.NotEqual(0u, key);
                 Assert.True(Ran(page, $"onSent({key},200,\"\")"));
                 Assert.True(peer.Got($"{user}>{peerId}:你好"));
@@ -105,7 +104,7 @@ namespace Tests.IM
         public void ReceivedTexts_ReachThePage_OnlyThoseWhoseDomainStartsWith2019() => Ui.Run(() =>
         {
             var page = Online();
-            Im(page).RegisterReceiveEvent("onMsg");
+            Ui.Js<JsNetMessage>(page, "im").RegisterReceiveEvent("onMsg");
             using (var peer = new Peer(peerId))
             {
                 // the dropped one goes first, so it has been read when the second arrives
@@ -121,7 +120,7 @@ namespace Tests.IM
         public void Group_CreateJoinQuitDismiss_CallBackAndNotify() => Ui.Run(() =>
         {
             var page = Online();
-            var im = Im(page);
+            var im = Ui.Js<JsNetMessage>(page, "im");
             im.RegisterGroupNoticeReceiveEvent("onNotice");
             using (var peer = new Peer(peerId))
             {
@@ -155,9 +154,9 @@ namespace Tests.IM
                 writer.Write(16); writer.Write((short)1); writer.Write((short)1); writer.Write(8000); writer.Write(8000);
                 writer.Write((short)1); writer.Write((short)8); writer.Write("data".ToCharArray()); writer.Write(3200); writer.Write(new byte[3200]);
             }
-            Im(page).RegisterPlayVoiceFinishedEvent("onPlayed");
+            Ui.Js<JsNetMessage>(page, "im").RegisterPlayVoiceFinishedEvent("onPlayed");
             var watch = Stopwatch.StartNew();
-            Im(page).PlayVoice(wav, "s1", "2019-v1");
+            Ui.Js<JsNetMessage>(page, "im").PlayVoice(wav, "s1", "2019-v1");
             Assert.True(Ran(page, "onPlayed(\"s1\",\"2019-v1\")"));
             Assert.True(watch.ElapsedMilliseconds >= 400);
             File.Delete(wav);
@@ -184,7 +183,7 @@ namespace Tests.IM
         public void Screenshot_CallsBackWithTheCutImageInBase64() => Ui.Run(() =>
         {
             var page = Page();
-            Melretra(page).Screenshot("onCut", false);
+            Ui.Js<JsMelretra>(page, "melretra").Screenshot("onCut", false);
             Cut(Capture(), new Rectangle(10, 20, 40, 30));
             string script = null;
             Assert.True(Ui.Pump(() => (script = Ui.Scripts(page).FirstOrDefault(s => s.StartsWith("onCut("))) != null));
@@ -201,7 +200,7 @@ namespace Tests.IM
             // as the start joins the chat frame's WM_HOTKEY to the registered actions
             chat.OnHotKeyPress += id => { if (HotKeyManage.keyActions.TryGetValue(id, out var action)) action(); };
             var keyId = HotKeyManage.keyid;
-            Melretra(chat).RegistHotKey("{\"key\":\"1\",\"ctrlKey\":true,\"altKey\":true}", "ScreenShot");
+            Ui.Js<JsMelretra>(chat, "melretra").RegistHotKey("{\"key\":\"1\",\"ctrlKey\":true,\"altKey\":true}", "ScreenShot");
             Assert.True(HotKeyManage.keyActions.ContainsKey(keyId));
 
             var hotKey = Message.Create(chat.Handle, 0x0312, (IntPtr)keyId, IntPtr.Zero);
@@ -227,8 +226,8 @@ namespace Tests.IM
                 Assert.True(Ui.Pump(() => (notice = Application.OpenForms.OfType<WindowBrowser>().FirstOrDefault(w => w.Url?.AbsolutePath.EndsWith("/offline.html") == true)) != null));
                 Assert.Null(MelretraTray.tray.ContextMenuStrip);
 
-                Assert.Equal(0u, Im(page).SendTextMessage("在吗", peerId, "2019-2"));
-                Im(page).CreateGroup("设计组", 2, "onOffline");
+                Assert.Equal(0u, Ui.Js<JsNetMessage>(page, "im").SendTextMessage("在吗", peerId, "2019-2"));
+                Ui.Js<JsNetMessage>(page, "im").CreateGroup("设计组", 2, "onOffline");
                 Assert.Contains("onOffline(0,'', '即时通讯离线，请检查网络状况！')", Ui.Scripts(page));
                 notice.Dispose();
             }
