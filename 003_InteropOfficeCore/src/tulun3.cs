@@ -385,12 +385,17 @@ namespace Interop.Office.Core
 			{
 				ones.Next.Preview = ones.Preview;
 			}
-			// The current mark moves to the previous step.
+			// The current mark moves to the previous step, or to the next one when the first is deleted.
 			if (ones.Preview != null)
 			{
 				ones.Preview.Next = ones.Next;
 				ones.bIsCurrent = false;
 				ones.Preview.bIsCurrent = true;
+			}
+			else
+			{
+				ones.bIsCurrent = false;
+				ones.Next.bIsCurrent = true;
 			}
 
 			this.panel2.Controls.Remove(ones.btn);
@@ -461,9 +466,8 @@ namespace Interop.Office.Core
 
 	
 			int j = 1;
-			// The loop stops before the last step, so that step's own angle order and start height
-			// are not checked here. Its end height seeds rdHemax instead.
-			while (ones.Next != null)
+			// Every step is checked, the last one included; only the joint check needs a next step.
+			while (ones != null)
 			{
 				// rdHhmax tracks the lowest start height.
 				if(ones.dHStart < rdHhmax)
@@ -482,7 +486,7 @@ namespace Interop.Office.Core
 					StringOperate.Alert("第" + j.ToString() + " 阶段的起始角大于结束角!");
 					return;
 				}
-				if (ones.dEndAngle != ones.Next.dStartAngle)
+				if (ones.Next != null && ones.dEndAngle != ones.Next.dStartAngle)
 				{
 					StringOperate.Alert("第" + j.ToString() + " 阶段的终止角和其下一阶段的开始角不一致!");
 					return;
@@ -495,7 +499,7 @@ namespace Interop.Office.Core
 					//dwell阶段升程必相等
 					if (ones.Preview != null)
 						ones.dHStart = ones.dHEnd = ones.Preview.dHEnd;
-					else
+					else if (ones.Next != null)
 						ones.dHStart = ones.dHEnd = ones.Next.dHStart;
 				}
 				ones = ones.Next;
@@ -719,20 +723,9 @@ namespace Interop.Office.Core
 
 							double u = ones2.P[i, 1];
 
-							if (rdoZhidong.Checked)
-							{
-								if (tlfx.Checked)
-								{
-									 x = -x;
-								}
-							}
-							else        // 摆动时要根据运动曲线转换⊙是在不同R的圆周上创建
+							if (!rdoZhidong.Checked)        // 摆动时要根据运动曲线转换⊙是在不同R的圆周上创建
 							{
 								u = rxdsu * (Math.Sin(ones2.dH_Max / 2 * Math.PI / 180) - Math.Sin(ones2.dH_Max / 2 * Math.PI / 180 - (ones2.P[i, 1])));
-								if (tlfx.Checked)
-								{
-									x = -x;
-								}
 							}
 
 							if (ones2.P[i, 0] + ones2.dStartAngle == 0)
@@ -745,6 +738,12 @@ namespace Interop.Office.Core
 							{
 								endX = x / 1000;
 								endY = u / 1000;
+							}
+
+							// The end points above are kept unmirrored; the closing lines mirror them.
+							if (tlfx.Checked)
+							{
+								x = -x;
 							}
 
 							DrawingDoc.SketchSpline(Pnum - i, (x / 1000),(u / 1000) - yzbw, 0);
@@ -801,11 +800,6 @@ namespace Interop.Office.Core
 						x = (x / 360) * (System.Convert.ToDouble(txtRb.Text) + System.Convert.ToDouble(bttt.Text)) * 2 * Math.PI;
 						double u = ones2.P[i,1];
 
-						if (tlfx.Checked)
-						{
-							x = -x;
-						}
-
 						if (!rdoZhidong.Checked)//摆动时要根据运动曲线转换⊙是在不同R的圆周上创建
 						{
 							u = rxdsu * (Math.Sin(ones2.dH_Max / 2 * Math.PI / 180) - Math.Sin(ones2.dH_Max / 2 * Math.PI / 180 - (ones2.P[i,1])));
@@ -821,6 +815,11 @@ namespace Interop.Office.Core
 						{
 							endX = x / 1000;
 							endY = u / 1000;
+						}
+
+						if (tlfx.Checked)
+						{
+							x = -x;
 						}
 										
 						DrawingDoc.SketchSpline(Pnum-i,(x / 1000),(u / 1000 - yzbw), 0);
@@ -993,10 +992,10 @@ namespace Interop.Office.Core
 			DrawingDoc.FeatureManager.InsertWrapFeature((int)swWrapType_e.swWrapDeboss, rollHolethickness / 1000, false);
 
 			double mgd = System.Convert.ToDouble(txtHole.Text);
-			double dminx = (otherRadius * 1000) / 2;
+			double dminx = otherRadius / 2;
 			if (mgd > dminx)//如果输入的孔太大，则使用标准孔
 			{
-				mgd = otherRadius * 1000 / 2;
+				mgd = otherRadius / 2;
 			}
 			double gjkb = mgd / 4;
 			double dminy = gjkb / 3;

@@ -1,9 +1,10 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Excel = Microsoft.Office.Interop.Excel;
+using SolidWorks.Interop.sldworks;
 
 namespace Interop.Office.Core
 {
@@ -578,12 +579,17 @@ namespace Interop.Office.Core
 				currStep.Next.Preview = currStep.Preview;
 			}
 			// The predecessor takes over as the current step. When the first step is removed,
-			// nothing is marked current.
+			// its successor does.
 			if (currStep.Preview != null)
 			{
 				currStep.Preview.Next = currStep.Next;
 				currStep.bIsCurrent = false;
 				currStep.Preview.bIsCurrent = true;
+			}
+			else
+			{
+				currStep.bIsCurrent = false;
+				currStep.Next.bIsCurrent = true;
 			}
 			this.panel2.Controls.Remove(currStep.btn);
 			currStep.btn.Dispose();
@@ -620,6 +626,191 @@ namespace Interop.Office.Core
 				tulun_line = new tulun_line2(this.FirstStep, true);
 			}
 			tulun_line.ShowDialog();
+		}
+		/// <summary>
+		/// 生成平面盘形沟槽凸轮: 在外圆盘 (或选中的当前面) 上切出沟槽, 沟槽两侧是滚子中心轨迹 (理论廓线)
+		/// 向外、向内各偏一个滚子半径的实际廓线; 再切出带键槽的内孔。尺寸按 mm 输入, 传给 SolidWorks 时换算为 m
+		/// </summary>
+		private void btnOK_Click(object sender, EventArgs e)
+		{
+			double rb = Convert.ToDouble(this.txtRb.Text);
+			double rr = Convert.ToDouble(this.txtWidth.Text);
+			double hole = Convert.ToDouble(this.txtHole.Text);
+			double thickness = Convert.ToDouble(this.wyhdt.Text);
+			double outer = Convert.ToDouble(this.wybjt.Text);
+			bool swing = this.rdoBaidong.Checked;
+			double center = 0.0;
+			double arm = 0.0;
+			double psi0 = 0.0;
+			if (swing)
+			{
+				center = Convert.ToDouble(this.pianju.Text);
+				arm = Convert.ToDouble(this.baidong.Text);
+				// 摆杆的初始位置角: 此时滚子中心在基圆上
+				double cos0 = (center * center + arm * arm - rb * rb) / (2.0 * center * arm);
+				if (Math.Abs(cos0) > 1.0)
+				{
+					StringOperate.Alert("中心距、摆杆长度与基圆半径不匹配");
+					return;
+				}
+				psi0 = Math.Acos(cos0);
+			}
+			OneStep first = this.FirstStep;
+			OneStep last = this.LastStep;
+			if (last.dEndAngle - first.dStartAngle != 360.0)
+			{
+				StringOperate.Alert("请检查角度综合值,角度综合值必须为360度!");
+				return;
+			}
+			int num = 1;
+			for (OneStep step = first; step != null; step = step.Next, num++)
+			{
+				if (step.dEndAngle <= step.dStartAngle)
+				{
+					StringOperate.Alert("第" + num.ToString() + " 阶段的起始角大于结束角!");
+					return;
+				}
+				if (step.Next != null && step.dEndAngle != step.Next.dStartAngle)
+				{
+					StringOperate.Alert("第" + num.ToString() + " 阶段的终止角和其下一阶段的开始角不一致!");
+					return;
+				}
+				// 停止阶段的起止升程必须相等
+				if (step.bLine_Stop && step.dHStart != step.dHEnd)
+				{
+					if (step.Preview != null)
+					{
+						step.dHStart = step.dHEnd = step.Preview.dHEnd;
+					}
+					else if (step.Next != null)
+					{
+						step.dHStart = step.dHEnd = step.Next.dHStart;
+					}
+				}
+			}
+			// 滚子中心轨迹 (反转法: 凸轮不动, 从动件绕凸轮中心反转), 转角从 y 轴起顺时针量, 反转时左右镜像
+			List<double[][]> paths = new List<double[][]>();
+			double rMin = double.MaxValue;
+			double rMax = 0.0;
+			for (OneStep step = first; step != null; step = step.Next)
+			{
+				this.tlmethod.GetPoints(step, this.cmbJd.Text, swing);
+				int count = step.P.GetLength(0);
+				double[][] path = new double[count][];
+				for (int i = 0; i < count; i++)
+				{
+					double angle = (count > 2 ? step.P[i, 0] + step.dStartAngle : step.P[i, 0]) * Math.PI / 180.0;
+					double lift = step.P[i, 1];
+					double x = swing ? center * Math.Sin(angle) - arm * Math.Sin(angle + psi0 + lift) : (rb + lift) * Math.Sin(angle);
+					double y = swing ? center * Math.Cos(angle) - arm * Math.Cos(angle + psi0 + lift) : (rb + lift) * Math.Cos(angle);
+					path[i] = new double[] { this.tlfx.Checked ? -x : x, y };
+					rMin = Math.Min(rMin, Math.Sqrt(x * x + y * y));
+					rMax = Math.Max(rMax, Math.Sqrt(x * x + y * y));
+				}
+				paths.Add(path);
+			}
+			if (rr >= rMin)
+			{
+				StringOperate.Alert("滚子半径不可大于基圆半径");
+				return;
+			}
+			// 内孔和键槽 (GB/T 1095 平键) 不能伸进沟槽, 沟槽不能超出外圆
+			float[] key = new ConstMethod().getKeyValue(Convert.ToSingle(hole * 2.0));
+			if (!this.checkBox2.Checked && hole + key[1] >= rMin - rr)
+			{
+				StringOperate.Alert("孔半径过大");
+				return;
+			}
+			if (!this.checkBox2.Checked && rMax + rr >= outer)
+			{
+				StringOperate.Alert("外圆半径过小");
+				return;
+			}
+			if (AllData.iSwApp == null)
+			{
+				return;
+			}
+			IModelDoc2 doc;
+			if (this.checkBox2.Checked)
+			{
+				doc = AllData.iSwApp.ActiveDoc;
+				if (doc == null || ((SelectionMgr)doc.SelectionManager).GetSelectedObjectCount2(-1) == 0)
+				{
+					StringOperate.Alert("请先选中要绘制凸轮沟槽的面");
+					return;
+				}
+			}
+			else
+			{
+				doc = AllData.NewDoc(true, true, "");
+				doc.Extension.SelectByID2("前视基准面", "PLANE", 0.0, 0.0, 0.0, false, 0, null, 0);
+				doc.Extension.SelectByID2("右视基准面", "PLANE", 0.0, 0.0, 0.0, true, 0, null, 0);
+				doc.InsertAxis2(true);
+				doc.ClearSelection2(true);
+				doc.SetTitle2(StringOperate.Big5Convert("凸轮") + this.txtRb.Text + "x" + this.wyhdt.Text);
+				doc.Extension.SelectByID2("上视基准面", "PLANE", 0.0, 0.0, 0.0, false, 0, null, 0);
+				doc.SketchManager.InsertSketch(true);
+				doc.CreateCircle(0.0, 0.0, 0.0, outer / 1000.0, 0.0, 0.0);
+				doc.FeatureManager.FeatureExtrusion2(true, false, false, 0, 0, thickness / 1000.0, 0.01, false, false, false, false, 0.01745329251994, 0.01745329251994, false, false, false, false, true, true, true, 0, 0.0, false);
+				// 圆盘的上表面
+				doc.Extension.SelectByID2("", "FACE", 0.0, thickness / 1000.0, 0.0, false, 0, null, 0);
+			}
+			doc.InsertSketch2(true);
+			doc.ShowNamedView2(StringOperate.CEN("*正视于"), 0);
+			// 外侧 (side = 1) 与内侧 (side = -1) 廓线: 停止阶段为圆弧; 运动阶段两端沿径向偏移以接上相邻圆弧, 中间各点沿法向偏移
+			for (int side = 1; side >= -1; side -= 2)
+			{
+				foreach (double[][] path in paths)
+				{
+					int n = path.Length - 1;
+					if (n == 1)
+					{
+						double f = (1.0 + side * rr / Math.Sqrt(path[0][0] * path[0][0] + path[0][1] * path[0][1])) / 1000.0;
+						doc.CreateArc2(0.0, 0.0, 0.0, path[0][0] * f, path[0][1] * f, 0.0, path[1][0] * f, path[1][1] * f, 0.0, (short)(this.tlfx.Checked ? 1 : -1));
+						continue;
+					}
+					doc.ClearSelection();
+					for (int i = 0; i <= n; i++)
+					{
+						double nx = path[i][0];
+						double ny = path[i][1];
+						if (i > 0 && i < n)
+						{
+							nx = path[i + 1][1] - path[i - 1][1];
+							ny = path[i - 1][0] - path[i + 1][0];
+							if (nx * path[i][0] + ny * path[i][1] < 0.0)
+							{
+								nx = -nx;
+								ny = -ny;
+							}
+						}
+						double len = Math.Sqrt(nx * nx + ny * ny);
+						doc.SketchSpline(n - i, (path[i][0] + side * rr * nx / len) / 1000.0, (path[i][1] + side * rr * ny / len) / 1000.0, 0.0);
+					}
+				}
+			}
+			// 沟槽深为外圆厚度的一半
+			doc.FeatureManager.FeatureCut(true, false, false, 0, 0, thickness / 2000.0, 0.01, false, false, false, false, 0.0, 0.0, false, false, false, false, false, true, true);
+			if (!this.checkBox2.Checked)
+			{
+				double halfWidth = key[0] / 2.0;
+				double chordHeight = Math.Sqrt(hole * hole - halfWidth * halfWidth) / 1000.0;
+				double top = (hole + key[1]) / 1000.0;
+				halfWidth /= 1000.0;
+				doc.ClearSelection2(true);
+				doc.Extension.SelectByID2("上视基准面", "PLANE", 0.0, 0.0, 0.0, false, 0, null, 0);
+				doc.InsertSketch2(true);
+				doc.CreateLine2(-halfWidth, chordHeight, 0.0, -halfWidth, top, 0.0);
+				doc.CreateLine2(-halfWidth, top, 0.0, halfWidth, top, 0.0);
+				doc.CreateLine2(halfWidth, top, 0.0, halfWidth, chordHeight, 0.0);
+				doc.CreateCircleByRadius2(0.0, 0.0, 0.0, hole / 1000.0);
+				// 剪掉键槽内的一段圆弧, 与三条直线组成一个轮廓
+				doc.SketchManager.SketchTrim(0, 0.0, hole / 1000.0, 0.0);
+				doc.FeatureManager.FeatureCut(true, false, false, 6, 0, 0.4, 0.01, false, false, false, false, 0.0, 0.0, false, false, false, false, false, true, true);
+			}
+			doc.ClearSelection2(true);
+			doc.ShowNamedView2(StringOperate.CEN("*等轴测"), 7);
+			doc.ViewZoomtofit2();
 		}
 		private void checkBox2_CheckedChanged(object sender, EventArgs e)
 		{

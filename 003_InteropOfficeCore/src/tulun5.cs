@@ -428,6 +428,11 @@ namespace Interop.Office.Core
                 step.bIsCurrent = false;
                 step.Preview.bIsCurrent = true;
             }
+            else
+            {
+                step.bIsCurrent = false;
+                step.Next.bIsCurrent = true;
+            }
             this.panel2.Controls.Remove(step.btn);
             step.btn.Dispose();
             arSteps.Remove(step);
@@ -471,9 +476,8 @@ namespace Interop.Office.Core
             }
 
             int iNo = 1;
-            // The loop stops before the tail, so the tail is never checked by it. The tail's end
-            // lift is covered only because HMax starts from it.
-            while (posStep.Next != null)
+            // Every step is checked, the tail included; only the joint check needs a next step.
+            while (posStep != null)
             {
                 //计算升程最大值和最小值
                 if (posStep.dHStart < HMin)
@@ -492,7 +496,7 @@ namespace Interop.Office.Core
                 }
 
                 //角度和下一阶段起始角对比检查
-                if (posStep.dEndAngle != posStep.Next.dStartAngle)
+                if (posStep.Next != null && posStep.dEndAngle != posStep.Next.dStartAngle)
                 {
                     StringOperate.Alert("第" + iNo + " 阶段的终止角和其下一阶段的开始角不一致!"); return;
                 }
@@ -506,7 +510,7 @@ namespace Interop.Office.Core
                         {
                             posStep.dHStart = posStep.dHEnd = posStep.Preview.dHEnd;
                         }
-                        else
+                        else if (posStep.Next != null)
                         {
                             posStep.dHStart = posStep.dHEnd = posStep.Next.dHStart;
                         }
@@ -659,6 +663,13 @@ namespace Interop.Office.Core
                     Math.Cos(a1 * Math.PI / 180);
                     Math.Sin(a2 * Math.PI / 180);
                     Math.Cos(a2 * Math.PI / 180);
+                    // Mirroring for the reversed option flips the sign of X only.
+                    if (tlfx.Checked)
+                    {
+                        iX1 = -iX1;
+                        iX2 = -iX2;
+
+                    }
                     if (a1 == 0)
                     {
                         startX = iX1 / 1000;//滚子中心面上的点in3
@@ -669,13 +680,6 @@ namespace Interop.Office.Core
                     {
                         endX = iX2 / 1000;//滚子中心面上的点in3
                         EndZ = iz2 / 1000;
-                    }
-                    // Mirroring for the reversed option flips the sign of X only.
-                    if (tlfx.Checked)
-                    {
-                        iX1 = -iX1;
-                        iX2 = -iX2;
-
                     }
                     if (!rdoZhidong.Checked)
                     {
@@ -692,14 +696,6 @@ namespace Interop.Office.Core
             }
             iLen = Convert.ToDouble(bttt.Text);
             iLen /= 1000;
-            //用反凸轮画直线
-
-            if (tlfx.Checked)
-            {
-                startX = -startX;
-                endX = -endX;
-
-            }
             //画滚子起点终点的直线
             modeldoc.CreateLine2(startX, StartZ - dHeight / 1000 / 2, 0, startX, 0, 0);
             modeldoc.CreateLine2(endX, EndZ - dHeight / 1000 / 2, 0, endX, 0, 0);

@@ -277,6 +277,11 @@ namespace Interop.Office.Core
                         currStep.bIsCurrent = false;
                         currStep.Preview.bIsCurrent = true;
                     }
+                    else
+                    {
+                        currStep.bIsCurrent = false;
+                        currStep.Next.bIsCurrent = true;
+                    }
                     this.panel2.Controls.Remove(currStep.btn);
                     currStep.btn.Dispose();
                     this.arSteps.Remove(currStep);
@@ -317,7 +322,7 @@ namespace Interop.Office.Core
                     StringOperate.Alert("请检查角度综合值,角度综合值必须为360度!");
                     return;
                 }
-                for (stepIndex = 1; firstStep.Next != null; firstStep = firstStep.Next)
+                for (stepIndex = 1; firstStep != null; firstStep = firstStep.Next, stepIndex++)
                 {
                     if (firstStep.dHStart < dHMin)
                     {
@@ -332,7 +337,7 @@ namespace Interop.Office.Core
                         StringOperate.Alert("第" + stepIndex.ToString() + " 阶段的起始角大于结束角!");
                         return;
                     }
-                    if (firstStep.dEndAngle != firstStep.Next.dStartAngle)
+                    if (firstStep.Next != null && firstStep.dEndAngle != firstStep.Next.dStartAngle)
                     {
                         StringOperate.Alert("第" + stepIndex.ToString() + " 阶段的终止角和其下一阶段的开始角不一致!");
                         return;
@@ -344,7 +349,7 @@ namespace Interop.Office.Core
                             firstStep.dHEnd = firstStep.Preview.dHEnd;
                             firstStep.dHStart = firstStep.dHEnd;
                         }
-                        else
+                        else if (firstStep.Next != null)
                         {
                             firstStep.dHEnd = firstStep.Next.dHStart;
                             firstStep.dHStart = firstStep.dHEnd;
@@ -452,6 +457,11 @@ namespace Interop.Office.Core
                             Math.Cos((angle1 * 3.1415926535897931) / 180.0);
                             Math.Sin((angle2 * 3.1415926535897931) / 180.0);
                             Math.Cos((angle2 * 3.1415926535897931) / 180.0);
+                            if (this.tlfx.Checked)
+                            {
+                                arcX1 = -arcX1;
+                                arcX2 = -arcX2;
+                            }
                             if (angle1 == 0.0)
                             {
                                 startX = arcX1 / 1000.0;
@@ -461,11 +471,6 @@ namespace Interop.Office.Core
                             {
                                 endX = arcX2 / 1000.0;
                                 endY = lift2 / 1000.0;
-                            }
-                            if (this.tlfx.Checked)
-                            {
-                                arcX1 = -arcX1;
-                                arcX2 = -arcX2;
                             }
                             if (!this.rdoZhidong.Checked)
                             {
@@ -480,11 +485,6 @@ namespace Interop.Office.Core
                     }
                     wrapDepth = Convert.ToDouble(this.bttt.Text);
                     wrapDepth /= 1000.0;
-                    if (this.tlfx.Checked)
-                    {
-                        startX = -startX;
-                        endX = -endX;
-                    }
                     document.CreateLine2(startX, startY - (cylinderHeight / 2000.0), 0.0, startX, 0.0, 0.0);
                     document.CreateLine2(endX, endY - (cylinderHeight / 2000.0), 0.0, endX, 0.0, 0.0);
                     document.CreateLine2(startX, 0.0, 0.0, endX, 0.0, 0.0);
@@ -494,9 +494,9 @@ namespace Interop.Office.Core
                     document.Extension.SelectByID2("", "FACE", 0.0, -0.003, 0.0, true, 1, null, 0);
                     document.FeatureManager.InsertWrapFeature(1, wrapDepth, true);
                     holeRadius = Convert.ToDouble(this.txtHole.Text);
-                    if (holeRadius > ((baseRadius * 1000.0) / 2.0))
+                    if (holeRadius > (baseRadius / 2.0))
                     {
-                        holeRadius = (baseRadius * 1000.0) / 2.0;
+                        holeRadius = baseRadius / 2.0;
                     }
                     double keyWidth = holeRadius / 4.0;
                     double keyDepth = keyWidth / 3.0;
@@ -520,7 +520,7 @@ namespace Interop.Office.Core
                     document.Extension.SelectByID2(StringOperate.CEN("圆弧1"), "SKETCHSEGMENT", 0.0, 0.0, 0.0, false, 0, null, 0);
                     document.SketchManager.SketchTrim(0, 0.0, ((Convert.ToDouble(this.txtRb.Text) + Convert.ToDouble(this.bttt.Text)) / 1000.0) + (holeRadius / 1000.0), 0.0);
                     double dAngles = this.FirstStep.dAngles;
-                    double halfNextAngles = this.FirstStep.Next.dAngles / 2.0;
+                    double halfNextAngles = (this.FirstStep.Next?.dAngles ?? 0.0) / 2.0;
                     document.ClearSelection2(true);
                     document.ViewZoomtofit2();
                     document.Extension.SelectByID2("Line2", "SKETCHSEGMENT", 0.0, 0.0, 0.0, false, 0, null, 0);

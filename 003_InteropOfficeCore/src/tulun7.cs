@@ -402,13 +402,18 @@ namespace Interop.Office.Core
             {
                 currStep.Next.Preview = currStep.Preview;
             }
-            // The previous step becomes current, and CreateControls then reloads it into the
-            // editors.
+            // The previous step (the next one when the first is deleted) becomes current, and
+            // CreateControls then reloads it into the editors.
             if (currStep.Preview != null)
             {
                 currStep.Preview.Next = currStep.Next;
                 currStep.bIsCurrent = false;
                 currStep.Preview.bIsCurrent = true;
+            }
+            else
+            {
+                currStep.bIsCurrent = false;
+                currStep.Next.bIsCurrent = true;
             }
 
             panel2.Controls.Remove(currStep.btn);
@@ -454,9 +459,8 @@ namespace Interop.Office.Core
                 return;
             }
             int num = 1;
-            // The loop stops before the tail. The tail's own angle order and lifts only enter
-            // through the seed values dHs and dHe taken from the first and last step.
-            while (firstStep.Next != null)
+            // Every step is checked, the tail included; only the joint check needs a next step.
+            while (firstStep != null)
             {
                 if (firstStep.dHStart < dHs)
                 {
@@ -471,7 +475,7 @@ namespace Interop.Office.Core
                     StringOperate.Alert("第" + num.ToString() + " 阶段的起始角大于结束角!");
                     return;
                 }
-                if (firstStep.dEndAngle != firstStep.Next.dStartAngle)
+                if (firstStep.Next != null && firstStep.dEndAngle != firstStep.Next.dStartAngle)
                 {
                     StringOperate.Alert("第" + num.ToString() + " 阶段的终止角和其下一阶段的开始角不一致!");
                     return;
@@ -485,12 +489,13 @@ namespace Interop.Office.Core
                     {
                         firstStep.dHStart = (firstStep.dHEnd = firstStep.Preview.dHEnd);
                     }
-                    else
+                    else if (firstStep.Next != null)
                     {
                         firstStep.dHStart = (firstStep.dHEnd = firstStep.Next.dHStart);
                     }
                 }
                 firstStep = firstStep.Next;
+                num++;
             }
             // Half the cylinder height must exceed the lift range plus the roller allowance.
             // Example with height 200, roller 20 and lowest lift 0: 100 > 20 passes. A highest
@@ -679,10 +684,6 @@ namespace Interop.Office.Core
                         double num11 = firstStep.P[j, 0] + firstStep.dStartAngle;
                         double num12 = (num11 / 360.0 * (Convert.ToDouble(txtRb.Text) + Convert.ToDouble(bttt.Text)) * 2.0 * Math.PI);
                         double num13 = firstStep.P[j, 1];
-                        if (tlfx.Checked)
-                        {
-                            num12 = -num12;
-                        }
                         if (!rdoZhidong.Checked)
                         {
                             num13 = dDistans * (Math.Sin(firstStep.dH_Max / 2.0 * Math.PI / 180.0) - Math.Sin(firstStep.dH_Max / 2.0 * Math.PI / 180.0 - firstStep.P[j, 1]));
@@ -696,6 +697,12 @@ namespace Interop.Office.Core
                         {
                             x2 = num12 / 1000.0;
                             y2 = num13 / 1000.0;
+                        }
+                        // The end points are kept unmirrored, as in the other branches; the closing
+                        // lines mirror them.
+                        if (tlfx.Checked)
+                        {
+                            num12 = -num12;
                         }
                         oModeDoc.SketchSpline(num10 - j, num12 / 1000.0, num13 / 1000.0 - num33, 0.0);
                     }
@@ -834,9 +841,9 @@ namespace Interop.Office.Core
             oModeDoc.Extension.SelectByID2("", "FACE", 0.0, 0.03, 0.0, true, 1, null, 0);
             (oModeDoc as ModelDoc2).FeatureManager.InsertWrapFeature(0, Convert.ToDouble(bttt.Text) / 1000.0, false);
             double num30 = Convert.ToDouble(txtHole.Text);
-            if (num30 > rs * 1000.0 / 2.0)
+            if (num30 > rs / 2.0)
             {
-                num30 = rs * 1000.0 / 2.0;
+                num30 = rs / 2.0;
             }
             double num31 = num30 / 4.0;
             double num32 = (num31 / 3.0);
@@ -868,7 +875,7 @@ namespace Interop.Office.Core
             // closed outline for the cut.
             oModeDoc.SketchManager.SketchTrim(0, 0.0, (Convert.ToDouble(txtRb.Text) + Convert.ToDouble(bttt.Text)) / 1000.0 + num30 / 1000.0, 0.0);
             double value = FirstStep.dAngles;
-            double value2 = FirstStep.Next.dAngles / 2.0;
+            double value2 = (FirstStep.Next?.dAngles ?? 0.0) / 2.0;
             (oModeDoc as ModelDoc2).ClearSelection2(true);
             (oModeDoc as ModelDoc2).ViewZoomtofit2();
             // The cut is built from the entities selected here by name. These must be the three

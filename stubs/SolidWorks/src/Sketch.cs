@@ -66,11 +66,11 @@ namespace SolidWorks.Interop.sldworks
     {
         /// <summary>
         /// Opens a sketch ("草图n", on the selected plane or face) when none is open, closes the open one
-        /// otherwise.
+        /// otherwise (the closed sketch stays selected, as in SolidWorks).
         /// </summary>
         internal void ToggleSketch(string baseName = "草图", string typeName = "ProfileFeature")
         {
-            if (activeSketch != null) { activeSketch = null; return; }
+            if (activeSketch != null) { selection.Select(activeSketch.feature, false, 0, (int)swSelectType_e.swSelSKETCHES); activeSketch = null; return; }
             var plane = selection.items.Select(i => i.obj).FirstOrDefault();
             var f = AddFeature(baseName, typeName);
             f.sketch = new Sketch { feature = f, plane = plane };
@@ -139,12 +139,12 @@ namespace SolidWorks.Interop.sldworks
         internal IFeatureManager(IModelDoc2 doc) { this.doc = doc; }
 
         /// <summary>
-        /// The sketch a feature is built from: the open one (closed by the feature) or the selected one;
-        /// null where there is none or it is empty.
+        /// The sketch a feature is built from: the open one (closed by the feature) or the selected one
+        /// (or the one of a selected segment); null where there is none or it is empty.
         /// </summary>
         internal Sketch TakeProfile()
         {
-            var sketch = doc.activeSketch ?? doc.selection.items.Select(i => (i.obj as Feature)?.sketch).FirstOrDefault(s => s != null);
+            var sketch = doc.activeSketch ?? doc.selection.items.Select(i => (i.obj as Feature)?.sketch ?? (i.obj as SketchSegment)?.sketch).FirstOrDefault(s => s != null);
             doc.activeSketch = null;
             return sketch != null && sketch.Segments.Count > 0 ? sketch : null;
         }
