@@ -24,6 +24,22 @@ namespace Tests.Library
         }
 
         [Fact]
+        public void MessagesSentBackToBack_AllReachTheListener_InOrder()
+        {
+            var channel = "test_channel_" + Guid.NewGuid().ToString("N");
+            var received = new System.Collections.Concurrent.BlockingCollection<object>();
+            LocalChannel.Listen(channel, received.Add);
+            for (int i = 0; i < 20; i++)
+                while (!LocalChannel.SendMessage(channel, "m" + i)) Thread.Sleep(10);
+
+            for (int i = 0; i < 20; i++)
+            {
+                Assert.True(received.TryTake(out var m, 5000), "message " + i + " was lost");
+                Assert.Equal("m" + i, m);
+            }
+        }
+
+        [Fact]
         public void SendMessage_SingleAttempt_IsFalseWhenNobodyListens()
         {
             Assert.False(LocalChannel.SendMessage("no_such_channel_" + Guid.NewGuid().ToString("N"), "x"));

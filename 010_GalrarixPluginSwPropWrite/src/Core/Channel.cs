@@ -45,11 +45,13 @@ namespace Galrarix.Plugin.SwPropWrite.Core
                         // 管道访问控制只在 Windows 上可用 (Mono 不支持, 传入即抛异常)
                         Environment.OSVersion.Platform == PlatformID.Win32NT ? pipesec : null, HandleInheritability.None))
                         {
-                            pipeServer.WaitForConnection();
-
-                            using (StreamReader sr = new StreamReader(pipeServer))
+                            // 同一个服务端依次接受连接: Mono 下管道是套接字, 释放服务端会丢掉排队中的连接
+                            while (true)
                             {
-                                callback.Invoke(Newtonsoft.Json.JsonConvert.DeserializeObject(sr.ReadToEnd()));
+                                pipeServer.WaitForConnection();
+                                var msg = new StreamReader(pipeServer).ReadToEnd();
+                                pipeServer.Disconnect();
+                                callback.Invoke(Newtonsoft.Json.JsonConvert.DeserializeObject(msg));
                             }
                         }
                     }
