@@ -66,12 +66,13 @@ namespace SolidWorks.Interop.sldworks
     {
         /// <summary>
         /// Opens a sketch ("草图n", on the selected plane or face) when none is open, closes the open one
-        /// otherwise. A 2D sketch opens only on a selected plane or face, as in SolidWorks, unless a sketch
-        /// entity is being made (SolidWorks then opens a new sketch itself).
+        /// otherwise (the closed sketch stays selected, as in SolidWorks). A 2D sketch opens only on a selected
+        /// plane or face, as in SolidWorks, unless a sketch entity is being made (SolidWorks then opens a new
+        /// sketch itself).
         /// </summary>
         internal void ToggleSketch(string baseName = "草图", string typeName = "ProfileFeature", bool anyPlane = false)
         {
-            if (activeSketch != null) { activeSketch = null; return; }
+            if (activeSketch != null) { selection.Select(activeSketch.feature, false, 0, (int)swSelectType_e.swSelSKETCHES); activeSketch = null; return; }
             var plane = selection.items.Select(i => i.obj).FirstOrDefault();
             if (!anyPlane && baseName == "草图" && !(plane is Face2 || (plane as Feature)?.TypeName == "RefPlane")) return;
             var f = AddFeature(baseName, typeName);
@@ -145,8 +146,8 @@ namespace SolidWorks.Interop.sldworks
         internal IFeatureManager(IModelDoc2 doc) { this.doc = doc; }
 
         /// <summary>
-        /// The sketch a feature is built from: the open one (closed by the feature) or the selected one;
-        /// null where there is none or it is empty.
+        /// The sketch a feature is built from: the open one (closed by the feature) or the selected one
+        /// (or the one of a selected segment); null where there is none or it is empty.
         /// </summary>
         internal Sketch TakeProfile()
         {
