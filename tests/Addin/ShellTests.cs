@@ -81,7 +81,7 @@ namespace Tests.Addin
             ((JArray)json["configurations"]).Add(new JObject { ["Name"] = "加厚" });
             File.WriteAllText(path, json.ToString());
             int e = 0, w = 0;
-            var part = Sw.App.OpenDoc6(path, 1, 0, "", ref e, ref w);
+            var part = Sw.Ui(() => Sw.App.OpenDoc6(path, 1, 0, "", ref e, ref w));
             using (Sw.ClientRunning())
             {
                 Sw.Click("检入");
@@ -123,13 +123,13 @@ namespace Tests.Addin
             using (Sw.ClientRunning())
             {
                 int e = 0, w = 0;
-                Sw.App.OpenDoc6(path, 1, 0, "", ref e, ref w);
+                Sw.Ui(() => Sw.App.OpenDoc6(path, 1, 0, "", ref e, ref w));
                 Assert.Equal(path, (string)Message("OpenDrawingEnd:")["Path"]);
 
                 Sw.Send("SetEnablePDM:False");
                 Assert.True(Sw.Until(() => !Sw.App.IsEnabled(Sw.Cookie, "AllowCheckIn")));
                 Sw.Reset();
-                Sw.App.OpenDoc6(path, 1, 0, "", ref e, ref w);
+                Sw.Ui(() => Sw.App.OpenDoc6(path, 1, 0, "", ref e, ref w));
                 Assert.Null(Sw.Client.Next(ms: 2000));
                 Sw.Send("SetEnablePDM:True");
                 Assert.True(Sw.Until(() => Sw.App.IsEnabled(Sw.Cookie, "AllowCheckIn")));

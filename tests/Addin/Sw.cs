@@ -17,8 +17,8 @@ using SolidWorks.Interop.swconst;
 namespace Tests.Addin
 {
     /// <summary>
-    /// The add-in connected once for the run to a SolidWorks stand-in, on its own UI thread (its pipe handlers
-    /// marshal to that thread), with one user plug-in (TestPlugin) added to its default menu; documents saved
+    /// The add-in connected once for the run to a SolidWorks stand-in, on the tests' UI thread (its pipe handlers
+    /// marshal to that thread, so waits pump it), with one user plug-in (TestPlugin) added to its default menu; documents saved
     /// to temp folders; the pipes the add-in talks to.
     /// </summary>
     static class Sw
@@ -39,28 +39,15 @@ namespace Tests.Addin
             File.Copy(SwToolConfig.LogoPath("more"), SwToolConfig.LogoPath(PluginKey), true);
             File.Copy(SwToolConfig.LogoPath_Big("more"), SwToolConfig.LogoPath_Big(PluginKey), true);
             File.Delete(SwToolConfig.PluginMainDirectory + "setting.json");
-            // The UI thread touches no static of this class: it is still being initialised.
-            Exception failed = null;
             var app = new SldWorks();
             var addin = new SwAddin();
-            var ready = new ManualResetEventSlim();
-            var thread = new Thread(() =>
-            {
-                try { addin.ConnectToSW(app, 7); }
-                catch (Exception e) { failed = e; }
-                finally { ready.Set(); }
-                Application.Run();
-            }) { IsBackground = true };
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            ready.Wait();
-            if (failed != null) throw failed;
+            Tests.Ui.Run(() => addin.ConnectToSW(app, 7));
             App = app;
             Addin = addin;
         }
 
-        public static T Ui<T>(Func<T> f) => (T)SwAddinGlobal.SldDelegate.Invoke(f);
-        public static void Ui(Action a) => SwAddinGlobal.SldDelegate.Invoke(a);
+        public static T Ui<T>(Func<T> f) => Tests.Ui.Get(f);
+        public static void Ui(Action a) => Tests.Ui.Run(a);
 
         /// <summary>Closes every document and empties the inboxes.</summary>
         public static void Reset()
@@ -120,13 +107,8 @@ namespace Tests.Addin
         /// <summary>Sends a message to the add-in on md_melretra_to_sw.</summary>
         public static void Send(string message) => LocalChannel.SendMessage("md_melretra_to_sw", message, 5000);
 
-        /// <summary>Waits for a pipe handler (on the listener's thread) to have done its work.</summary>
-        public static bool Until(Func<bool> done, int ms = 15000)
-        {
-            var end = DateTime.Now.AddMilliseconds(ms);
-            while (!Try(done) && DateTime.Now < end) Thread.Sleep(50);
-            return done();
-        }
+        /// <summary>Waits for a pipe handler (on the listener's thread) to have done its work, pumping the UI thread it marshals to.</summary>
+        public static bool Until(Func<bool> done, int ms = 15000) => Tests.Ui.Pump(() => Try(done), ms);
 
         static bool Try(Func<bool> f) { try { return f(); } catch (InvalidOperationException) { return false; } }
 

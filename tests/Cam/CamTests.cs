@@ -15,18 +15,6 @@ namespace Tests.Cam
     {
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
 
-        /// <summary>
-        /// The forms' pictures are missing art; Mono loads a PictureBox.ImageLocation through a file web
-        /// request whose asynchronous call keeps the test domain from unloading while a pipe listener holds a
-        /// pool thread. Here such a request fails at once, as the missing file does.
-        /// </summary>
-        class NoFile : System.Net.IWebRequestCreate
-        {
-            public System.Net.WebRequest Create(Uri uri) => throw new System.Net.WebException(uri.LocalPath);
-        }
-
-        static CamTests() => System.Net.WebRequest.RegisterPrefix("file://", new NoFile());
-
         static Form Open(string form)
         {
             AllData.iSwApp = new SldWorks();

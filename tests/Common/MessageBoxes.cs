@@ -18,10 +18,22 @@ namespace Tests
     {
         /// <summary>
         /// Each pipe listener the tests start holds a pool thread for good: enough threads from the start
-        /// that sends and replies are not starved.
+        /// that sends and replies are not starved. The forms' pictures are missing art, and Mono loads a
+        /// PictureBox.ImageLocation through an asynchronous file web request that can land in the middle of a
+        /// later test (or keep the test domain from unloading): such a request fails at once, as the missing
+        /// file does.
         /// </summary>
         [System.Runtime.CompilerServices.ModuleInitializer]
-        internal static void Init() => System.Threading.ThreadPool.SetMinThreads(32, 32);
+        internal static void Init()
+        {
+            System.Threading.ThreadPool.SetMinThreads(32, 32);
+            System.Net.WebRequest.RegisterPrefix("file://", new NoFile());
+        }
+
+        class NoFile : System.Net.IWebRequestCreate
+        {
+            public System.Net.WebRequest Create(Uri uri) => throw new System.Net.WebException(uri.LocalPath);
+        }
     }
 
     /// <summary>

@@ -33,13 +33,20 @@ namespace Tests
             while (box.TryTake(out _)) { }
         }
 
-        /// <summary>The next message that passes <paramref name="match"/> (others are dropped), or null after the timeout.</summary>
+        /// <summary>
+        /// The next message that passes <paramref name="match"/> (others are dropped), or null after the timeout;
+        /// the UI thread pumps meanwhile, for the add-in's handlers that marshal to it.
+        /// </summary>
         public static object Next(this BlockingCollection<object> box, Func<object, bool> match = null, int ms = 15000)
         {
-            var end = DateTime.Now.AddMilliseconds(ms);
-            while (box.TryTake(out var m, Math.Max(0, (int)(end - DateTime.Now).TotalMilliseconds)))
-                if (match == null || match(m)) return m;
-            return null;
+            object found = null;
+            Ui.Pump(() =>
+            {
+                while (box.TryTake(out var m))
+                    if (match == null || match(m)) { found = m; return true; }
+                return false;
+            }, ms);
+            return found;
         }
     }
 }

@@ -14,12 +14,16 @@ namespace Tests.WinForm
     /// The browser windows are driven on one thread at a time.
     /// </summary>
     [CollectionDefinition("WinForm")]
-    public class WinFormCollection : ICollectionFixture<WinFormCollection>, IDisposable
-    {
-        // the UI thread ends with the collection, so nothing is left running in the test domain
-        public void Dispose() => Ui.End();
-    }
+    public class WinFormCollection { }
+}
 
+namespace Tests
+{
+    /// <summary>
+    /// The one thread that owns the add-in's and the client's windows for the whole run. It pumps window
+    /// messages only while it runs a test's action or waits (Pump): Mono's WinForms is not safe with two
+    /// threads pumping at once, and the other tests drive their forms on the runner's thread.
+    /// </summary>
     static class Ui
     {
         static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
@@ -33,19 +37,17 @@ namespace Tests.WinForm
             thread.Start();
         }
 
-        public static void End()
-        {
-            Run(() => { foreach (var form in Application.OpenForms.Cast<Form>().ToArray()) form.Dispose(); });
-            work.CompleteAdding();
-            thread.Join();
-        }
-
         /// <summary>
         /// Runs a test on the one UI thread that owns every window, as the client's windows are
         /// owned by its main thread (the runner's own threads stay free of window state).
         /// </summary>
         public static void Run(Action test)
         {
+            if (Thread.CurrentThread == thread)
+            {
+                test();
+                return;
+            }
             ExceptionDispatchInfo error = null;
             var done = new ManualResetEventSlim();
             work.Add(() =>
@@ -58,11 +60,20 @@ namespace Tests.WinForm
             error?.Throw();
         }
 
+        public static T Get<T>(Func<T> f)
+        {
+            T result = default;
+            Run(() => result = f());
+            return result;
+        }
+
         /// <summary>
-        /// Pumps window messages until the condition holds (false after the timeout).
+        /// Pumps window messages on the UI thread until the condition holds (false after the timeout).
         /// </summary>
         public static bool Pump(Func<bool> done, int timeoutMs = 10000)
         {
+            if (Thread.CurrentThread != thread)
+                return Get(() => Pump(done, timeoutMs));
             var watch = Stopwatch.StartNew();
             while (!done())
             {
