@@ -98,16 +98,7 @@ namespace sytabex {
 			if(this.contextMenu != null) return;
 			// An unknown section name leaves contextMenu null, so callers must check it.
 			if(!this.FuncsDic.ContainsKey(this.FuncName)) return;
-			this.contextMenu = new ContextMenuStrip() {
-				AutoSize = false,
-				Width = menuEx.MenuItemWidth + 3,
-				RenderMode = ToolStripRenderMode.Professional,
-				Renderer = new ToolStripMenuItemColors(),
-				BackColor = Color.White,
-				TabStop = false,
-				Font = new System.Drawing.Font(new FontFamily("宋体"), 12, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134))),
-				AutoClose = true
-			};
+			this.contextMenu = menuEx.NewContextMenu();
 			// Removing before adding keeps the handler attached only once.
 			this.contextMenu.Closing -= ContextMenu_Closing;
 			this.contextMenu.Closing += ContextMenu_Closing;
@@ -186,14 +177,7 @@ namespace sytabex {
 		/// </summary>
 		/// <param name="from"></param>
 		public void BindMenuCloseEvent(Form from) {
-			// Hiding the form's context menu when the form moves or is shown or hidden keeps it
-			// from floating away from its owner.
-			from.LocationChanged += (object sender, EventArgs e) => {
-				from.ContextMenuStrip?.Hide();
-			};
-			from.VisibleChanged += (object sender, EventArgs e) => {
-				from.ContextMenuStrip?.Hide();
-			};
+			MenuEx.BindMenuCloseEvent(from);
 		}
 	}
 }

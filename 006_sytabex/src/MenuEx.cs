@@ -15,6 +15,37 @@ namespace sytabex
         public static int MenuItemHeight = 30;
         public int MenuItemWidth = 170 ;
 
+        /// <summary>
+        /// An empty context menu in the client's style, as wide as this instance's items.
+        /// </summary>
+        public ContextMenuStrip NewContextMenu()
+        {
+            return new ContextMenuStrip() {
+                AutoSize = false,
+                Width = MenuItemWidth + 3,
+                RenderMode = ToolStripRenderMode.Professional,
+                Renderer = new ToolStripMenuItemColors(),
+                BackColor = Color.White,
+                TabStop = false,
+                Font = new Font(new FontFamily("宋体"), 12, FontStyle.Regular, GraphicsUnit.Pixel, ((byte)(134))),
+                AutoClose = true
+            };
+        }
+
+        /// <summary>
+        /// Hiding the form's context menu when the form moves or is shown or hidden keeps it
+        /// from floating away from its owner.
+        /// </summary>
+        public static void BindMenuCloseEvent(Form from)
+        {
+            from.LocationChanged += (object sender, EventArgs e) => {
+                from.ContextMenuStrip?.Hide();
+            };
+            from.VisibleChanged += (object sender, EventArgs e) => {
+                from.ContextMenuStrip?.Hide();
+            };
+        }
+
         public object AddMenu(ContextMenuStrip contextMenuStrip, string menu, Bitmap icon = null,  bool  IsToolStripSeparator = false , object tag = null  )
         {            
             if (IsToolStripSeparator)

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.Windows.Forms;
 using Galrarix.Melretra;
 
@@ -22,16 +21,7 @@ namespace sytabex
 
         protected SettingMenu(params TrayMenuType[] items)
         {
-            this.contextMenu = new ContextMenuStrip() {
-                AutoSize = false,
-                Width = menuEx.MenuItemWidth + 3,
-                RenderMode = ToolStripRenderMode.Professional,
-                Renderer = new ToolStripMenuItemColors(),
-                BackColor = Color.White,
-                TabStop = false,
-                Font = new Font(new FontFamily("宋体"), 12, FontStyle.Regular, GraphicsUnit.Pixel, ((byte)(134))),
-                AutoClose = true
-            };
+            this.contextMenu = menuEx.NewContextMenu();
             // 菜单项在聊天窗口的界面线程上添加, 与 FuncMenu 相同
             Config.frmChat.Invoke(new Action(() => {
                 foreach (var item in items)
@@ -47,12 +37,7 @@ namespace sytabex
         /// </summary>
         public void BindMenuCloseEvent(Form from)
         {
-            from.LocationChanged += (object sender, EventArgs e) => {
-                from.ContextMenuStrip?.Hide();
-            };
-            from.VisibleChanged += (object sender, EventArgs e) => {
-                from.ContextMenuStrip?.Hide();
-            };
+            MenuEx.BindMenuCloseEvent(from);
         }
     }
 

@@ -54,7 +54,7 @@ namespace Galrarix.Melretra.SW
         /// </summary>
         public static void AddCusProps(IModelDoc2 doc, string name, string value)
         {
-            SetProp(doc.Extension.get_CustomPropertyManager(""), name, value);
+            SldHelper.SetCusProp(name, value, doc.Extension.get_CustomPropertyManager(""));
         }
 
         /// <summary>
@@ -62,13 +62,7 @@ namespace Galrarix.Melretra.SW
         /// </summary>
         public static void AddAttribute(IModelDoc2 doc, string config, string name, string value)
         {
-            SetProp(doc.Extension.get_CustomPropertyManager(config), name, value);
-        }
-
-        private static void SetProp(CustomPropertyManager manager, string name, string value)
-        {
-            if (manager.Set(name, value) != (int)swCustomInfoSetResult_e.swCustomInfoSetResult_OK)
-                manager.Add2(name, (int)swCustomInfoType_e.swCustomInfoText, value);
+            SldHelper.SetCusProp(name, value, doc.Extension.get_CustomPropertyManager(config));
         }
 
         /// <summary>

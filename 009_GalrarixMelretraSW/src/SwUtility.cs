@@ -1,8 +1,6 @@
 using Galrarix.Melretra.Library;
-using System;
 using System.Diagnostics;
 using System.IO;
-using System.Security.Cryptography;
 using System.Text.RegularExpressions;
 
 namespace Galrarix.Melretra.SW
@@ -45,16 +43,9 @@ namespace Galrarix.Melretra.SW
         }
 
         /// <summary>
-        /// 文件内容的 MD5 (大写十六进制)
+        /// 文件内容的 MD5, 与客户端页面的 getFileHash 相同
         /// </summary>
-        public static string GetFileHash(string path)
-        {
-            using (var md5 = MD5.Create())
-            using (var fs = File.OpenRead(path))
-            {
-                return BitConverter.ToString(md5.ComputeHash(fs)).Replace("-", "");
-            }
-        }
+        public static string GetFileHash(string path) => Galrarix.Utility.GetFileHash(path);
 
         /// <summary>
         /// 去掉 SolidWorks 配置名里不能用的字符
