@@ -694,6 +694,8 @@ namespace Galrarix.WinForm.BomTool
                 // gets 4 and sorts last.
                 row[1] = data.Rows.Count + 1;
                 data.Rows.Add(row);
+                // 与 MoveRow 一样重新绑定: Mono 下表格不显示新加的行
+                ReBind();
             }
         }
         private void DeleteRow(string Name)
@@ -934,6 +936,9 @@ namespace Galrarix.WinForm.BomTool
         {
             if (e.RowIndex < 0 || e.ColumnIndex < 0)
                 return;
+            // Mono 的表格在新行上结束编辑时出错: 那里先把新行提交进数据, 编辑的是数据里的行 (没有输入的空行由 CellEndEdit 删去)
+            if (propGrid.Rows[e.RowIndex].IsNewRow && Environment.OSVersion.Platform == PlatformID.Unix)
+                propGrid.BindingContext[data].EndCurrentEdit();
             var cell = propGrid.Rows[e.RowIndex].Cells[e.ColumnIndex];
             propGrid.CurrentCell = cell;
             // The grid is in EditProgrammatically mode, so a double-click is the only way into

@@ -92,6 +92,9 @@ namespace Installer
 				GetAllDisk();
 			}
 			string sysDir = System.Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
+			// Mono 下没有 Program Files 目录 (为空): 装到 /opt 下
+			if (sysDir == "")
+				sysDir = "/opt";
 			if (listDisk != null && listDisk.Count > 0)
 			{
 				// This takes the first partition, in GetDrives order, whose IsPrimary is false.
@@ -99,11 +102,11 @@ namespace Installer
 				if (hdw != null)
 				{
 					// For example, "D:" gives "D:\" + ProgramDirName + "\". Both returns end with
-					// a backslash.
+					// a separator.
 					return hdw.PartitionName + "\\" + Config.ProgramDirName + "\\";
 				}
 			}
-			return Path.Combine(sysDir, Config.ProgramDirName) + "\\";
+			return Path.Combine(sysDir, Config.ProgramDirName) + Path.DirectorySeparatorChar;
 		}
 		/// <summary>
 		/// 是否是系统盘

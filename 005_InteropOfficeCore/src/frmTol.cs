@@ -317,7 +317,7 @@ namespace Interop.Office.Core
         #region 动态显示页面
         /// <summary>
         /// Replaces panel1's content with a page panel. The window size becomes the page size plus
-        /// the xadd and yadd margins.
+        /// the xadd and yadd margins, and at least as wide as the whole menu.
         /// </summary>
         private void SetDynamicForm(string strName, Control ctl)
         {
@@ -325,7 +325,7 @@ namespace Interop.Office.Core
             panel1.Controls.Add(ctl);
             this.Text = baseText + "-" + strName;
             ctl.Location = new System.Drawing.Point(0, 0);
-            this.Size = new System.Drawing.Size(ctl.Width + xadd, ctl.Height + yadd);
+            this.Size = new System.Drawing.Size(Math.Max(ctl.Width, menuStrip1.PreferredSize.Width) + xadd, ctl.Height + yadd);
             StringOperate.Big5Convert(this.FindForm());
         }
 

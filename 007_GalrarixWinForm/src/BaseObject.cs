@@ -646,10 +646,11 @@ namespace Galrarix.WinForm
         {
             var result = Owner.Invoke(new JsAction(() => {
                 var list = new List<dynamic>();
-                var paths = Clipboard.GetFileDropList();
-                if(paths != null && paths.Count > 0)
+                // GetFileDropList 在 Mono 下抛出 InvalidCastException; 取 FileDrop 数据在两个平台上都得到路径
+                var paths = Clipboard.GetData(DataFormats.FileDrop) as string[];
+                if(paths != null && paths.Length > 0)
                 {
-                    list = PathToFileObj(paths.Cast<string>());
+                    list = PathToFileObj(paths);
                 }
                 return JsonConvert.SerializeObject(list);
             }));

@@ -1053,8 +1053,8 @@ namespace Galrarix.Melretra.SW
                     // box of 20, 300, 50 gives 300, 50, 20.
                     double[] arrSort = arr == null ? null : arr.ToList().OrderByDescending(s => s).ToArray();
                     // The drawing is looked for beside the model, under the same base name with
-                    // the .SLDDRW extension.
-                    string drawingPath = Path.GetDirectoryName(doc2.GetPathName()) + "\\" + Path.GetFileNameWithoutExtension(doc2.GetPathName()) + ".SLDDRW";
+                    // the .slddrw extension.
+                    string drawingPath = Path.GetDirectoryName(doc2.GetPathName()) + "\\" + Path.GetFileNameWithoutExtension(doc2.GetPathName()) + ".slddrw";
 
                     switch (c)
                     {

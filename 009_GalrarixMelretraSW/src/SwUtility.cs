@@ -1,4 +1,5 @@
 using Galrarix.Melretra.Library;
+using System;
 using System.Diagnostics;
 using System.IO;
 using System.Text.RegularExpressions;
@@ -15,7 +16,27 @@ namespace Galrarix.Melretra.SW
         /// </summary>
         public static bool IsClientOpened()
         {
-            return Process.GetProcessesByName(SwAddinConst.ProcessName).Length > 0;
+            return Process.GetProcessesByName(SwAddinConst.ProcessName).Length > 0 || IsClientLocked();
+        }
+
+        /// <summary>
+        /// Mono 下客户端的进程名是 mono-sgen: 以客户端单实例的锁文件 (临时目录下的 sytabex.lock) 是否被锁住判断
+        /// </summary>
+        static bool IsClientLocked()
+        {
+            var path = Path.Combine(Path.GetTempPath(), SwAddinConst.ProcessName + ".lock");
+            if (Environment.OSVersion.Platform != PlatformID.Unix || !File.Exists(path))
+                return false;
+            try
+            {
+                using (var file = new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite))
+                    file.Lock(0, 1);
+                return false;
+            }
+            catch (IOException)
+            {
+                return true;
+            }
         }
 
         /// <summary>

@@ -102,6 +102,7 @@ namespace NetDimension.NanUI
         public void ExecuteJavascript(string code)
         {
             lock (ExecutedScripts) ExecutedScripts.Add(code);
+            PageConsole.Executed(Url, code);
         }
 
         public void ShowDevTools() { }

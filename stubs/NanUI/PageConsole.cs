@@ -3,7 +3,8 @@
 // the arguments written as in JSON. The function of that JS object runs on the last loaded window whose
 // address contains the part and that has the object, off the window's thread as the browser's JS binding
 // runs it (missing arguments are their type's default); its result, or an empty line, is printed.
-// "?" prints the loaded windows, one a line: address, shown or hidden, JS objects.
+// "?" prints the loaded windows, one a line: address, shown or hidden, JS objects. Each script a window is
+// asked to run (the events and callbacks the client hands its pages) is printed too, one a line: address, script.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -51,13 +52,20 @@ namespace NetDimension.NanUI
             }
         }
 
+        /// <summary>A script a window is asked to run, on standard output: its address, a tab, the script on one line.</summary>
+        internal static void Executed(Uri address, string code)
+        {
+            Console.Out.WriteLine(address + "\t" + code.Replace("\r", "").Replace("\n", " "));
+            Console.Out.Flush();
+        }
+
         static string Run(string line)
         {
             Formium[] loaded;
             lock (windows) loaded = windows.Where(w => w.Url != null && !w.IsDisposed).ToArray();
             if (line == "?")
                 return string.Join(Environment.NewLine, loaded.Select(w => w.Url + "\t" + (w.Visible ? "shown" : "hidden") + "\t" + string.Join(",", w.GlobalObject.Keys)));
-            var call = Regex.Match(line, @"^(?:(\S+)\s+)?([\w$]+)\.(\w+)\((.*)\)$");
+            var call = Regex.Match(line, @"^(?:(\S+)\s+)?([\w$]+)\.([\w$]+)\((.*)\)$");
             if (!call.Success) throw new ArgumentException("写法: [地址的一部分] 对象.函数(参数)");
             string part = call.Groups[1].Value, name = call.Groups[2].Value, function = call.Groups[3].Value;
             var window = loaded.LastOrDefault(w => w.Url.ToString().Contains(part) && w.GlobalObject.ContainsKey(name));

@@ -88,6 +88,22 @@ namespace Tests.Addin
         }
 
         [Fact]
+        public void Init_ReadsTheSheetSizeAndTheNameOfTheModelsDrawing()
+        {
+            var dir = Sw.NewDir();
+            var seat = Sw.Part(dir, "底座").GetPathName();
+            var drawing = Sw.Drawing(dir, "底座.slddrw");
+            drawing.SetupSheet5("图纸1", 9, 12, 1, 1, true, "", 0.594, 0.42, "", false);
+            drawing.Save();
+            Sw.App.CloseDoc(drawing.GetPathName());
+            Sw.Assembly(dir, "机座", a => a.AddComponent4(seat, "默认", 0, 0, 0));
+            var config = new LoadConfig { Properties = { "$纸张大小", "$.slddrw" }, ReadType = ReadPropType.Both };
+            var row = Rows(Ask(new InitCommand { LoadConfig = config }, ResultType.InitResult)).Single(r => r.Name == "底座");
+            Assert.Equal("A2", row.PropList["$纸张大小"]);
+            Assert.Equal("底座.slddrw", row.PropList["$.slddrw"]);
+        }
+
+        [Fact]
         public void Start_CountsEachInstanceOnce_AndExpandsASuppressedSubAssembly()
         {
             var machine = Machine(Sw.NewDir());

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using Galrarix.Melretra.SW;
@@ -87,18 +88,24 @@ namespace Tests.Addin
             template.Equations.Add("\"D1@草图1\" = 10");
             template.Save();
             var templatePath = template.GetPathName();
+            // a length dimension with the default type and an angle (swDimensionParamType_e 1)
+            var json = JObject.Parse(File.ReadAllText(templatePath));
+            json["dimensions"] = JArray.Parse("[{\"FullName\":\"D1@草图1\",\"SystemValue\":0.01},{\"FullName\":\"D2@草图1\",\"SystemValue\":0.1,\"ParamType\":1}]");
+            File.WriteAllText(templatePath, json.ToString());
             var templateText = File.ReadAllText(templatePath);
             Sw.Reset();
             var savePath = Path.Combine(dir, "M8x20.SLDPRT");
             Sw.Send("DriveModel:" + Json(new DriveModelEntity
             {
                 ModelPath = templatePath, SavePath = savePath, SkuName = "M8x20",
-                DimensionParams = { new DimensionParamEntity { N = "凸台-拉伸1", T = "OffFeature" } },
+                DimensionParams = { new DimensionParamEntity { N = "凸台-拉伸1", T = "OffFeature" }, new DimensionParamEntity { N = "D1@草图1", T = "Dimension", V = "200" }, new DimensionParamEntity { N = "D2@草图1", T = "Dimension", V = "30" } },
                 LectoParams = { new LectoParamEntity { N = "国标号", V = "GB/T 70.1" } }
             }));
             Assert.True(Sw.Until(() => File.Exists(savePath) && File.ReadAllText(savePath).Contains("GB/T 70.1")));
             var driven = Sw.App.IGetOpenDocumentByName2(savePath);
             Assert.True(driven.FindFeature("凸台-拉伸1").IsSuppressed());
+            Assert.Equal(0.2, ((Dimension)driven.Parameter("D1@草图1")).SystemValue, 9);
+            Assert.Equal(Math.PI / 6, ((Dimension)driven.Parameter("D2@草图1")).SystemValue, 9);
             Assert.Empty(driven.Equations);
             Assert.Equal("M8x20", driven.IGetActiveConfiguration().Name);
             Assert.Equal("GB/T 70.1", driven.Extension.CustomPropertyManager["M8x20"].Get("代号"));

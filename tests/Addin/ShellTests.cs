@@ -73,6 +73,20 @@ namespace Tests.Addin
         }
 
         [Fact]
+        public void CheckIn_SeesTheClientAsItRunsUnderMono_ByItsSingleCopyLock()
+        {
+            var part = Sw.Part(Sw.NewDir(), "端盖");
+            // the client runs as mono-sgen and holds its lock in this temp folder; before its login it listens on no pipe
+            using (var client = new Tests.Client.ClientProcess(temp: Path.GetTempPath()))
+            {
+                Assert.True(client.Window("/web/testnet.html"), "the client did not start");
+                Assert.Empty(Sw.Ui(() => MessageBoxes.Capture(() => Sw.App.RunCallback(Sw.Cookie, Sw.Callback("检入")))));
+                Assert.Equal(part.GetPathName(), (string)Message("CheckIn:")["Path"]);
+                Assert.True(part.IsOpenedReadOnly());
+            }
+        }
+
+        [Fact]
         public void CheckIn_TwoConfigurations_EachSendsItsOwnTree()
         {
             var path = Sw.Part(Sw.NewDir(), "垫片").GetPathName();

@@ -100,6 +100,33 @@ namespace Tests.BomTool
             material.Checked = false;
             front.CheckState = CheckState.Unchecked;
             Assert.Equal(new[] { "$钣金厚度" }, Rows(form));
+
+            // every ticked node shows as a row in the grid (besides its new row)
+            foreach (var name in new[] { "$文件名", "$路径", "$配置名", "$材质", "$单重", "$总重", "$表面积", "$体积" })
+                Node(form, "commonSettingTree", name).Checked = true;
+            Application.DoEvents();
+            Assert.Equal(9, Rows(form).Length);
+            Assert.Equal(Rows(form), Grid(form).Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value?.ToString()).Where(v => !string.IsNullOrEmpty(v)));
+        }
+
+        [Fact]
+        public void TypingANameIntoTheNewRow_AddsItToTheList_AndSaveKeepsItInItsPlace()
+        {
+            Saved("$文件名", "$路径");
+            var form = Open();
+            var grid = Grid(form);
+            // as a user does: the new row becomes current, a double click edits it, the name is typed and Enter ends the edit
+            grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[0];
+            typeof(DataGridView).GetMethod("OnCellDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, grid.CurrentCell.RowIndex) });
+            grid.EditingControl.Text = "规格";
+            grid.EndEdit();
+            Application.DoEvents();
+            Assert.Equal(new[] { "$文件名", "$路径", "规格" }, Rows(form));
+
+            Assert.Equal("提示", ClickThroughMessageBox(Get<Button>(form, "btnSave")));
+            Assert.Equal(new[] { "$文件名", "$路径", "规格" }, LoadConfig.Load(SettingPath).Properties);
+            Assert.Equal(new[] { "$文件名", "$路径", "规格" }, Rows(Open()));
         }
 
         [Fact]

@@ -62,6 +62,22 @@ namespace Tests.Cam
         }
 
         [Fact]
+        public void Pictures_ShipForEachFormAndEachMotionLaw()
+        {
+            foreach (var form in new[] { "tulun3", "tulun4", "tulun5", "tulun6", "tulun7" })
+                using (var f = Open(form))
+                {
+                    var law = Get<ComboBox>(f, "camf1");
+                    foreach (string name in law.Items)
+                    {
+                        law.Text = name;
+                        Assert.EndsWith(name + ".png", Get<PictureBox>(f, "picG").ImageLocation);
+                        Pictures.Ship(f);
+                    }
+                }
+        }
+
+        [Fact]
         public void DiscGrooveCam_GrooveHasBothSidesAndKeyway()
         {
             using (var f = Open("tulun4"))

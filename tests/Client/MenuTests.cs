@@ -51,15 +51,22 @@ namespace Tests.Client
             {
                 var chat = Client.Chat();
                 var melretra = Ui.Js<JsMelretra>(chat, "melretra");
-                melretra.OpenHeaderMenu();
-                Assert.True(Ui.Pump(() => chat.ContextMenuStrip?.Visible == true));
+                // the page calls off the UI thread, as the browser's JS binding runs it: each menu shows at its full size
+                void Shows(Action call, int items)
+                {
+                    var page = System.Threading.Tasks.Task.Run(call);
+                    Assert.True(Ui.Pump(() => page.IsCompleted && chat.ContextMenuStrip?.Visible == true && chat.ContextMenuStrip.Items.Count == items));
+                    Assert.True(chat.ContextMenuStrip.Height >= items * MenuEx.MenuItemHeight, chat.ContextMenuStrip.Size.ToString());
+                }
+                Shows(melretra.OpenHeaderMenu, 3);
+                Assert.Equal(chat.Left + 1, chat.ContextMenuStrip.Left);
                 Assert.Equal("张工", ((UserInfoMenu)chat.ContextMenuStrip.Items[0]).UserName);
                 Assert.Equal(new[] { "主窗口", "工作台" }, Names(chat.ContextMenuStrip).Skip(1));
-                melretra.OpenSettingMenu();
-                Assert.True(Ui.Pump(() => Names(chat.ContextMenuStrip).SequenceEqual(new[] { "设置", "退出" }) && chat.ContextMenuStrip.Visible));
+                Shows(melretra.OpenSettingMenu, 2);
+                Assert.Equal(new[] { "设置", "退出" }, Names(chat.ContextMenuStrip));
 
-                melretra.OpenFuncMenu("PDM", 10);
-                Assert.True(Ui.Pump(() => melretra.CloseFuncMenu()));
+                Shows(() => melretra.OpenFuncMenu("PDM", 10), 3);
+                Assert.True(melretra.CloseFuncMenu());
                 var items = chat.ContextMenuStrip.Items.OfType<ToolStripMenuItem>().ToArray();
                 Assert.Equal(new[] { "三维图纸", "零件库", "云盘" }, items.Select(i => i.Text));
                 items[1].PerformClick();

@@ -89,7 +89,8 @@ namespace Tests.Client
         readonly Process process;
         readonly List<string> output = new List<string>();
 
-        public ClientProcess(string root = null, string exe = null, string args = "")
+        /// <param name="temp">The temp folder (pipes, lock file) when not its own.</param>
+        public ClientProcess(string root = null, string exe = null, string args = "", string temp = null)
         {
             owner = root == null;
             Root = root ?? Path.Combine(Path.GetTempPath(), "client_" + Guid.NewGuid().ToString("N"));
@@ -100,7 +101,7 @@ namespace Tests.Client
                 RedirectStandardInput = true,
                 RedirectStandardOutput = true,
             };
-            info.EnvironmentVariables["TMPDIR"] = Path.Combine(Root, "tmp");
+            info.EnvironmentVariables["TMPDIR"] = temp ?? Path.Combine(Root, "tmp");
             info.EnvironmentVariables["XDG_CONFIG_HOME"] = Path.Combine(Root, "config");
             info.EnvironmentVariables["MONO_IOMAP"] = "all";
             info.EnvironmentVariables["MONO_PATH"] = Path.GetDirectoryName(Exe);

@@ -18,10 +18,9 @@ namespace Tests
     {
         /// <summary>
         /// Each pipe listener the tests start holds a pool thread for good: enough threads from the start
-        /// that sends and replies are not starved. The forms' pictures are missing art, and Mono loads a
-        /// PictureBox.ImageLocation through an asynchronous file web request that can land in the middle of a
-        /// later test (or keep the test domain from unloading): such a request fails at once, as the missing
-        /// file does.
+        /// that sends and replies are not starved. Mono loads a PictureBox.ImageLocation through an
+        /// asynchronous file web request that can land in the middle of a later test (or keep the test domain
+        /// from unloading): such a request fails at once, and the tests check the pictures with Pictures.Ship.
         /// </summary>
         [System.Runtime.CompilerServices.ModuleInitializer]
         internal static void Init()
@@ -34,6 +33,18 @@ namespace Tests
         {
             public System.Net.WebRequest Create(Uri uri) => throw new System.Net.WebException(uri.LocalPath);
         }
+    }
+
+    public static class Pictures
+    {
+        /// <summary>Every picture box of the form that names a picture names one that ships and loads (a blank placeholder).</summary>
+        public static void Ship(Control form)
+        {
+            foreach (var box in All(form).OfType<PictureBox>().Where(b => !string.IsNullOrEmpty(b.ImageLocation)))
+                using (System.Drawing.Image.FromFile(box.ImageLocation.Replace('\\', '/'))) { }
+        }
+
+        static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
     }
 
     /// <summary>

@@ -40,7 +40,8 @@ namespace Tests.Installer
             try
             {
                 listDisk.SetValue(null, new List<HardDiskPartition>());
-                Assert.Equal(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), "Melretra") + "\\", Utility.DefaultInstallerDir());
+                // no Program Files folder here: an absolute folder, ending with the platform's separator
+                Assert.Equal("/opt/Melretra/", Utility.DefaultInstallerDir());
 
                 listDisk.SetValue(null, new List<HardDiskPartition> { new HardDiskPartition { PartitionName = "C:" }, new HardDiskPartition { PartitionName = "D:" } });
                 using (var main = Open())
@@ -56,6 +57,23 @@ namespace Tests.Installer
                     Assert.Equal(@"c:\Program Files\Melretra\", Config.InstallPath);
                     txtDir.Text = @"E:\Melretra\";
                     Assert.False(Find<Control>(main, "lblWarn").Visible);
+
+                    // 浏览: the folder picked (the desktop) with the program's folder in it, ending with the platform's separator
+                    using (var pick = new System.Windows.Forms.Timer { Interval = 200 })
+                    {
+                        pick.Tick += (s, e) =>
+                        {
+                            var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Browse For Folder" && f.Visible);
+                            if (dialog == null) return;
+                            pick.Stop();
+                            var tree = dialog.Controls.OfType<TreeView>().Single();
+                            tree.SelectedNode = tree.Nodes[0];
+                            ((Button)dialog.AcceptButton).PerformClick();
+                        };
+                        pick.Start();
+                        Click(Find<Control>(main, "btnBrowse"));
+                    }
+                    Assert.Equal(Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "/Melretra/", txtDir.Text);
                 }
             }
             finally

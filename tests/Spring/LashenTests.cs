@@ -27,6 +27,7 @@ namespace Tests.Spring
 
                 f.Press("工作图");
                 var drawing = Application.OpenForms.Cast<Form>().Single(x => x.GetType().Name == "lashentu");
+                Pictures.Ship(drawing);
                 Assert.Equal("444.99", drawing.Value("pj"));
                 Assert.Equal("84", drawing.Value("h0"));
                 drawing.Close();

@@ -30,7 +30,11 @@ namespace Tests.Spring
                     try
                     {
                         foreach (var b in new[] { "板弹簧", "拉伸弹簧", "蜗卷弹簧", "圆锥弹簧", "压缩弹簧", "扭转弹簧" })
-                            opened.Add(chooser.Open(b).GetType().Name);
+                        {
+                            var form = chooser.Open(b);
+                            Pictures.Ship(form);
+                            opened.Add(form.GetType().Name);
+                        }
                     }
                     catch (Exception ex) { error = ex; }
                     chooser.Close();

@@ -46,6 +46,7 @@ namespace Tests.Spring
 
                 f.Press("button3");
                 var drawing = Application.OpenForms.Cast<Form>().Single(x => x.GetType().Name == "yasuotu");
+                Pictures.Ship(drawing);
                 Assert.Equal(new[] { "645.69", "69.75", "5.3", "19.5" }, new[] { "pj", "h0", "t", "dm2" }.Select(drawing.Value));
                 drawing.Close();
             }
@@ -118,6 +119,7 @@ namespace Tests.Spring
 
                 f.Press("jbutton3");
                 var drawing = Application.OpenForms.Cast<Form>().Single(x => x.GetType().Name == "juxingtu");
+                Pictures.Ship(drawing);
                 Assert.Equal("95.448", drawing.Value("h0"));
                 drawing.Close();
             }
@@ -160,6 +162,7 @@ namespace Tests.Spring
                     new[] { "nt", "ppt", "tjt", "f1t", "fnt", "fjt", "tt", "hm0t", "lt" }.Select(f.Value));
                 f.Press("工作图");
                 var drawing = Application.OpenForms.Cast<Form>().Single(x => x.GetType().Name == "niuzhuantu");
+                Pictures.Ship(drawing);
                 Assert.Equal(new[] { "1000", "3750", "90.12", "85", "28", "90°", "30" }, new[] { "t1", "tj", "fn", "h0", "dm2", "oo", "l2" }.Select(drawing.Value));
                 drawing.Close();
 

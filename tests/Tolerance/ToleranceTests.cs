@@ -56,6 +56,18 @@ namespace Tests.Tolerance
         }
 
         [Fact]
+        public void EveryPage_ShowsTheWholeMenu()
+        {
+            var menu = form.Controls.OfType<MenuStrip>().Single();
+            foreach (var page in new[] { "轴偏差", "孔偏差", "基孔制配合", "基轴制配合", "形位公差" })
+            {
+                Page(page);
+                Pump(100);
+                Assert.All(menu.Items.Cast<ToolStripItem>(), i => Assert.Equal(ToolStripItemPlacement.Main, i.Placement));
+            }
+        }
+
+        [Fact]
         public void HoleDeviationIsWrittenToTheSelectedDimension()
         {
             string path = Path.Combine(Path.GetTempPath(), "tol_" + Guid.NewGuid().ToString("N") + ".SLDDRW");

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using Galrarix.WinForm;
 using ICSharpCode.SharpZipLib.Zip;
@@ -59,6 +60,17 @@ namespace Tests.WinForm
             Assert.False(Directory.Exists(Path.Combine(dir, "a")));
             Assert.Equal("[{\"Path\":" + JsonConvert.SerializeObject(copy) + ",\"FileType\":1},{\"Path\":" + JsonConvert.SerializeObject(dir) + ",\"FileType\":2}]",
                 JsonConvert.SerializeObject(BaseObject.PathToFileObj(new[] { copy, dir, Path.Combine(dir, "none") })));
+        });
+
+        [Fact]
+        public void CopyFilesThenGetClipboardFiles_GivesTheCopiedFiles() => Ui.Run(() =>
+        {
+            Directory.CreateDirectory(dir);
+            string a = Path.Combine(dir, "图.png"), b = Path.Combine(dir, "轴.SLDPRT");
+            File.WriteAllBytes(a, new byte[] { 1 });
+            File.WriteAllBytes(b, new byte[] { 2 });
+            Md.CopyFiles(JsonConvert.SerializeObject(new[] { a, b, Path.Combine(dir, "none") }));
+            Assert.Equal(new[] { a + " 1", b + " 1" }, JArray.Parse(Md.GetClipboardFile()).Select(f => f["Path"] + " " + f["FileType"]));
         });
 
         [Fact]

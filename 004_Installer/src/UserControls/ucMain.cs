@@ -55,7 +55,7 @@ namespace Installer.UserControls
             {
                 if (dialog.ShowDialog(this) == DialogResult.OK)
                 {
-                    txtDir.Text = Path.Combine(dialog.SelectedPath, Config.ProgramDirName) + "\\";
+                    txtDir.Text = Path.Combine(dialog.SelectedPath, Config.ProgramDirName) + Path.DirectorySeparatorChar;
                 }
             }
         }

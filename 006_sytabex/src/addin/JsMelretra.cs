@@ -439,6 +439,8 @@ namespace sytabex.addin
         {
             bool isChatForm = Owner.Url.Query == "?type=chat";
             FrameBrowser frame = isChatForm ? Config.frmChat : BrowserSetting.DefaultBrowser;
+            // 菜单在界面线程上创建: 在页面调用的线程上创建的菜单, Mono 下布局为空
+            Owner.RequireUIThread(() =>
             {
                 if (headerMenu == null)
                 {
@@ -459,10 +461,6 @@ namespace sytabex.addin
 
                 frame.ContextMenuStrip = headerMenu.contextMenu;
                 headerMenu.BindMenuCloseEvent(frame);
-            }
-
-            Owner.RequireUIThread(() =>
-            {
                
                 int x = Owner.Location.X;
                 int y = Owner.Location.Y + frame.Controls[1].Height;
@@ -479,6 +477,7 @@ namespace sytabex.addin
         {
             bool isChatForm = Owner.Url.Query == "?type=chat";
             FrameBrowser frame = isChatForm ? Config.frmChat : BrowserSetting.DefaultBrowser;
+            Owner.RequireUIThread(() =>
             {
                 if (settingMenu == null)
                 {
@@ -499,10 +498,6 @@ namespace sytabex.addin
 
                 frame.ContextMenuStrip = settingMenu.contextMenu;
                 settingMenu.BindMenuCloseEvent(frame);
-            }
-
-            Owner.RequireUIThread(() =>
-            {
 
                 int x = Owner.Location.X;
                 int y = Owner.Location.Y + frame.Controls[1].Height;
@@ -520,6 +515,8 @@ namespace sytabex.addin
         {
             bool isChatForm = Owner.Url.Query == "?type=chat";
             FrameBrowser frame = isChatForm ? Config.frmChat : BrowserSetting.DefaultBrowser;
+            Owner.RequireUIThread(() =>
+            {
              FuncMenu funcMenu;
              if (!funcMenuDic.TryGetValue(funcName, out funcMenu))
              {
@@ -541,9 +538,6 @@ namespace sytabex.addin
 
             frame.ContextMenuStrip = funcMenu.contextMenu;
             funcMenu.BindMenuCloseEvent(frame);
-
-            Owner.RequireUIThread(() =>
-            {
 
                 int x = Owner.Location.X;
                 if (x < 0)

@@ -427,8 +427,8 @@ namespace SolidWorks.Interop.sldworks
 
     public partial class IDimension
     {
-        /// <summary>swDimensionParamType_e (1 linear, 2 angular).</summary>
-        public int ParamType { get; set; } = 1;
+        /// <summary>swDimensionParamType_e (0 linear, 1 angular, 2 integer).</summary>
+        public int ParamType { get; set; }
         public new int GetType() => ParamType;
     }
 
