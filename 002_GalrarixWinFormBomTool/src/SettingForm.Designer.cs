@@ -232,6 +232,8 @@ namespace Galrarix.WinForm.BomTool
             this.propGrid.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.propGrid_CellDoubleClick);
             this.propGrid.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.propGrid_CellEndEdit);
             this.propGrid.RowPrePaint += new System.Windows.Forms.DataGridViewRowPrePaintEventHandler(this.propGrid_RowPrePaint);
+            this.propGrid.RowEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.propGrid_RowEnter);
+            this.propGrid.CellBeginEdit += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this.propGrid_CellBeginEdit);
             // 
             // panel4
             // 

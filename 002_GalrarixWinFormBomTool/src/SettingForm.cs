@@ -8,6 +8,7 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace Galrarix.WinForm.BomTool
@@ -20,6 +21,8 @@ namespace Galrarix.WinForm.BomTool
         public static ProNode SpecialNode { get; }
         static List<string> AllProps = new List<string>();
         public static string[] ScreenShotProps = {"$展开截图","$三维截图","$正视图","$前视图","$后视图","$左视图","$右视图","$上视图","$下视图" };
+        // Mono 的表格的私有字段 (见 propGrid_RowEnter), Windows 的表格没有
+        static readonly FieldInfo MonoNewRowEditing = typeof(DataGridView).GetField("new_row_editing", BindingFlags.NonPublic | BindingFlags.Instance);
         /// <summary>
         /// Runs once per process, before the first use of SettingForm. A file that exists but fails
         /// to parse throws here, and an exception in a static constructor leaves the type unusable
@@ -693,8 +696,9 @@ namespace Galrarix.WinForm.BomTool
                 // Count + 1 is above every position index. With rows at 0, 1 and 2, the new row
                 // gets 4 and sorts last.
                 row[1] = data.Rows.Count + 1;
+                // 与 MoveRow 一样重新绑定: Mono 下表格不显示新加的行。先解绑再加: 表格绑着时, Mono 把加进空表的第一行的位置当作新行
+                propGrid.DataSource = null;
                 data.Rows.Add(row);
-                // 与 MoveRow 一样重新绑定: Mono 下表格不显示新加的行
                 ReBind();
             }
         }
@@ -936,15 +940,34 @@ namespace Galrarix.WinForm.BomTool
         {
             if (e.RowIndex < 0 || e.ColumnIndex < 0)
                 return;
-            // Mono 的表格在新行上结束编辑时出错: 那里先把新行提交进数据, 编辑的是数据里的行 (没有输入的空行由 CellEndEdit 删去)
-            if (propGrid.Rows[e.RowIndex].IsNewRow && Environment.OSVersion.Platform == PlatformID.Unix)
-                propGrid.BindingContext[data].EndCurrentEdit();
+            // Mono 的表格的新行在数据里没有行 (见 propGrid_RowEnter): 双击它时先向数据加一行空行, 编辑的是那一行 (没有输入的空行由 CellEndEdit 删去)
+            if (propGrid.Rows[e.RowIndex].IsNewRow && MonoNewRowEditing != null)
+                AddRow("");
             var cell = propGrid.Rows[e.RowIndex].Cells[e.ColumnIndex];
             propGrid.CurrentCell = cell;
             // The grid is in EditProgrammatically mode, so a double-click is the only way into
             // edit. Negative indices come from header clicks.
             propGrid.BeginEdit(true);
 
+        }
+
+        private void propGrid_RowEnter(object sender, DataGridViewCellEventArgs e)
+        {
+            // Mono 的表格一进新行就向数据加一行未提交的行; 当前行原是最后一行时它还加第二行, 把第一行作为空行提交。
+            // 标记新行已在编辑 (new_row_editing), 它就不加; 离开新行或重新绑定时它自己清掉这个标记
+            if (e.RowIndex >= data.Rows.Count && MonoNewRowEditing != null)
+            {
+                MonoNewRowEditing.SetValue(propGrid, true);
+                // 进新行时绑定的位置变了的话, 表格已把当前单元格移到数据的最后一行; 移回新行
+                if (propGrid.CurrentCell.RowIndex != e.RowIndex)
+                    propGrid.CurrentCell = propGrid.Rows[e.RowIndex].Cells[e.ColumnIndex];
+            }
+        }
+
+        private void propGrid_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+        {
+            // Mono 的表格单击当前单元格也开始编辑, 双击新行的第二下便落进编辑框。新行不在表格里编辑 (见 CellDoubleClick)
+            e.Cancel = MonoNewRowEditing != null && e.RowIndex >= data.Rows.Count;
         }
 
         private void cbWeldPic_CheckedChanged(object sender, EventArgs e)

@@ -46,6 +46,28 @@ namespace Tests.BomTool
 
         static void Select(Form form, int row) => Grid(form).CurrentCell = Grid(form).Rows[row].Cells[0];
 
+        static void Call(DataGridView grid, string method, object args) =>
+            typeof(DataGridView).GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new[] { args });
+
+        // As a user does: the two clicks of a double click on the empty row, which make it current and start no edit there,
+        // the double click itself, the name typed and Enter.
+        static void TypeIntoNewRow(DataGridView grid, string name)
+        {
+            var bounds = grid.GetCellDisplayRectangle(0, grid.NewRowIndex, false);
+            var click = new MouseEventArgs(MouseButtons.Left, 1, bounds.X + 5, bounds.Y + 5, 0);
+            for (int i = 0; i < 2; i++)
+            {
+                Call(grid, "OnMouseDown", click);
+                Call(grid, "OnMouseUp", click);
+                Assert.Equal(grid.NewRowIndex, grid.CurrentCell.RowIndex);
+                Assert.False(grid.IsCurrentCellInEditMode);
+            }
+            Call(grid, "OnCellDoubleClick", new DataGridViewCellEventArgs(0, grid.NewRowIndex));
+            grid.EditingControl.Text = name;
+            Call(grid, "ProcessDialogKey", Keys.Enter);
+            Application.DoEvents();
+        }
+
         // Runs a click that ends in the dialog's message box ("提示" or "错误"), closes the box from a
         // timer and gives its caption.
         static string ClickThroughMessageBox(Button button)
@@ -114,19 +136,37 @@ namespace Tests.BomTool
         {
             Saved("$文件名", "$路径");
             var form = Open();
-            var grid = Grid(form);
-            // as a user does: the new row becomes current, a double click edits it, the name is typed and Enter ends the edit
-            grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[0];
-            typeof(DataGridView).GetMethod("OnCellDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, grid.CurrentCell.RowIndex) });
-            grid.EditingControl.Text = "规格";
-            grid.EndEdit();
-            Application.DoEvents();
+            TypeIntoNewRow(Grid(form), "规格");
             Assert.Equal(new[] { "$文件名", "$路径", "规格" }, Rows(form));
 
             Assert.Equal("提示", ClickThroughMessageBox(Get<Button>(form, "btnSave")));
             Assert.Equal(new[] { "$文件名", "$路径", "规格" }, LoadConfig.Load(SettingPath).Properties);
             Assert.Equal(new[] { "$文件名", "$路径", "规格" }, Rows(Open()));
+        }
+
+        [Fact]
+        public void TickingAndTypingInTurn_TheGridShowsTheListAndOneEmptyRow_AndSaveKeepsTheOrder()
+        {
+            Saved();
+            var form = Open();
+            var grid = Grid(form);
+            void Shows(params string[] names)
+            {
+                Assert.Equal(names, Rows(form));
+                Assert.Equal(names.Append(""), grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value?.ToString() ?? ""));
+            }
+            foreach (var name in new[] { "$路径", "$材质", "$单重" })
+                Node(form, "commonSettingTree", name).Checked = true;
+            Shows("$路径", "$材质", "$单重");
+            TypeIntoNewRow(grid, "gg");
+            Shows("$路径", "$材质", "$单重", "gg");
+            Node(form, "commonSettingTree", "$总重").Checked = true;
+            Shows("$路径", "$材质", "$单重", "gg", "$总重");
+            TypeIntoNewRow(grid, "hh");
+            Shows("$路径", "$材质", "$单重", "gg", "$总重", "hh");
+
+            Assert.Equal("提示", ClickThroughMessageBox(Get<Button>(form, "btnSave")));
+            Assert.Equal(new[] { "$路径", "$材质", "$单重", "gg", "$总重", "hh" }, LoadConfig.Load(SettingPath).Properties);
         }
 
         [Fact]
