@@ -92,7 +92,7 @@ namespace sytabex.addin
                     break;
             }
 
-            // Sends this instance's callback name to every page registered under "login".
+            // Sends this instance's callback name to its own page, if registered under "login".
             noticeEvent("login", String.Format("{0}({1})", loginChanged, (Int32)code));
 
             //如果为开发模式或者未被踢下线
@@ -313,13 +313,14 @@ namespace sytabex.addin
             if (registForms.TryGetValue(key, out forms))
             {
                 // Walks backwards so RemoveAt does not skip the next entry. Disposed pages are
-                // pruned only when an event fires.
+                // pruned only when an event fires. Every page's instance handles the event, so
+                // each runs the command on its own page only.
                 for (Int32 i = forms.Count - 1; i >= 0; i--)
                 {
                     var form = forms[i];
                     if (form.IsDisposed == true)
                         forms.RemoveAt(i);
-                    else
+                    else if (form == Owner)
                         form.ExecuteJavascript(command);
                 }
             }
