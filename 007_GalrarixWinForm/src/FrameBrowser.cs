@@ -101,6 +101,7 @@ namespace Galrarix.WinForm
         {
             // Returns null when the key is unknown and the URL is empty, and also when the request
             // is queued before the header has loaded.
+            if (key == null) key = Guid.NewGuid().ToString("N");
             if (!MyFrameObject.BrowserContents.TryGetValue(key, out Lazy<FrameContentBrowser> lazyValue))
             {
                 if (string.IsNullOrEmpty(url))
