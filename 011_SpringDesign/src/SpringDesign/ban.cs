@@ -63,12 +63,10 @@ namespace SpringDesign
             em = 205800;
             a = 800;
             hm0 = 1.8;
-            p = Convert.ToDouble(pt.Text);
-            q = Convert.ToDouble(qt.Text);
-            d = Convert.ToDouble(dt.Text);
-            fc = Convert.ToDouble(fct.Text);
-            s = Convert.ToDouble(st.Text);
-            l = Convert.ToDouble(lt.Text);
+            if (!double.TryParse(pt.Text, out p) || !double.TryParse(qt.Text, out q) ||
+                !double.TryParse(dt.Text, out d) || !double.TryParse(fct.Text, out fc) ||
+                !double.TryParse(st.Text, out s) || !double.TryParse(lt.Text, out l))
+                return;
             lc = l - s;
             h = lc*lc*o*oop/6/em/fc;
             // h is rounded before b, fc1 and everything after derive from it, so the shown results
@@ -196,6 +194,7 @@ namespace SpringDesign
             modDoc.Extension.SelectByID2(StringOperate.CEN("Line1@草图1"), "EXTSKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
             modDoc.FeatureManager.FeatureExtrusion2(true, false, false, 0, 0, b, 0.01, false, false, false, false, 0.01745329251994, 0.01745329251994, false, false, false, false, true, true, true, 0, 0, false);
             modDoc.Extension.SelectByID2("上视基准面", "PLANE", 0, 0, 0, false, 0, null, 0);
+            modDoc.SketchManager.InsertSketch(true);
             modDoc.SketchRectangle(lk - h, 0, 0, lk, -b, 0, true);
             modDoc.ClearSelection2(true);
             modDoc.CreateCenterLineVB(lk + d, 0, 0, lk + d, -b, 0);
