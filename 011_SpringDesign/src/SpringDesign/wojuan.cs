@@ -47,16 +47,13 @@ namespace SpringDesign
         bool xx123;
         private void jisuan1()
         {
-            b = Convert.ToDouble(bt.Text);
-            h = Convert.ToDouble(ht.Text);
-            r2 = Convert.ToDouble(r2t.Text);
-            r1 = Convert.ToDouble(r1t.Text);
-            pp = Convert.ToDouble(ppt.Text);
-            pb = Convert.ToDouble(pbt.Text);
-            n2 = Convert.ToDouble(n2t.Text);
-            n1 = Convert.ToDouble(n1t.Text);
+            if (!double.TryParse(bt.Text, out b) || !double.TryParse(ht.Text, out h) ||
+                !double.TryParse(r2t.Text, out r2) || !double.TryParse(r1t.Text, out r1) ||
+                !double.TryParse(ppt.Text, out pp) || !double.TryParse(pbt.Text, out pb) ||
+                !double.TryParse(n2t.Text, out n2) || !double.TryParse(n1t.Text, out n1) ||
+                !double.TryParse(tt.Text, out t))
+                return;
             x1 = b / h;
-            t = Convert.ToDouble(tt.Text);
             gm = 80000;
             if (xx.Text == "右旋") xx123 = false;
             else if (xx.Text == "左旋") xx123 = true;
@@ -64,8 +61,10 @@ namespace SpringDesign
             // Rounds the ratio up to the next tabulated row: the smallest b/h in the table that is
             // at or above b/h. With the defaults, 28/4 = 7. The table must hold a row at or above
             // the ratio for Rows[0] to exist.
+            if (double.IsInfinity(x1) || double.IsNaN(x1)) return;
             string com = "select  * from [Spring_蜗卷弹簧] where [b/h] =(select min([b/h]) from [Spring_蜗卷弹簧] where [b/h] >=" + x1.ToString(CultureInfo.InvariantCulture) + ")";
             DataTable dt = db1.DBTable(com);
+            if (dt == null || dt.Rows.Count == 0) return;
             // x1 is replaced by the exact tabulated value so the equality query below matches. The
             // invariant culture keeps a dot decimal point in the SQL whatever the locale.
             x1 = Convert.ToDouble(dt.Rows[0]["b/h"]);
