@@ -340,10 +340,8 @@ namespace SpringDesign
         internal void jisuan1()
         {
 
-            p1 = Convert.ToDouble(p1t.Text);
-            pn = Convert.ToDouble(pnt.Text);
-            h = Convert.ToDouble(ht.Text);
-            dm2x = Convert.ToDouble(dm2t.Text);
+            if (!double.TryParse(p1t.Text, out p1) || !double.TryParse(pnt.Text, out pn) || !double.TryParse(ht.Text, out h) || !double.TryParse(dm2t.Text, out dm2x))
+                return;
 
             // Required stiffness is the load difference over the stroke.
             ppp = (pn - p1) / h; //弹簧刚度
@@ -385,6 +383,11 @@ namespace SpringDesign
                 // tried from the smallest fitting load upwards, 30 rows at most.
                 string sqlx1 = "select * from [Spring_TH1] where[Pj/N] = (select min([Pj/N]) from[Spring_TH1] where[Pj/N] >  " + pj2 + " )";
                 var tablex1 = db1.DBTable(sqlx1);
+                if (tablex1 == null || tablex1.Rows.Count == 0)
+                {
+                    StringOperate.Alert("输入不正确,载荷过大", "提示对话框", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    return;
+                }
 
                 pj2 = Convert.ToDouble(tablex1.Rows[0]["Pj/N"]);
 
