@@ -330,7 +330,7 @@ partial class yasuo : System.Windows.Forms.Form
         }
         else
         {
-            hmn1 = Convert.ToDouble(hmn1t.Text);
+            if (!double.TryParse(hmn1t.Text, out hmn1)) hmn1 = double.NegativeInfinity;
         }
         // The accepted range is hmn to hm0 inclusive. A value outside it only raises the alert,
         // and nothing is drawn.
