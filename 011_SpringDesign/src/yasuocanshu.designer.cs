@@ -109,9 +109,10 @@ internal partial class yasuo : Form
 
 	private void jisuan()
 	{
-		dm2 = Convert.ToDouble(jdm2t.Text);
-		pn = Convert.ToDouble(jpnt.Text);
-		fn = Convert.ToDouble(jfnt.Text);
+		if (!double.TryParse(jdm2t.Text, out dm2) || !double.TryParse(jpnt.Text, out pn) || !double.TryParse(jfnt.Text, out fn))
+		{
+			return;
+		}
 		gm = 79000.0;
 		rp = 590.0;
 		c = 5.0;
@@ -464,7 +465,7 @@ internal partial class yasuo : Form
 			}
 			else
 			{
-				t = Convert.ToDouble(hmn2t.Text);
+				if (!double.TryParse(hmn2t.Text, out t)) t = double.NegativeInfinity;
 			}
 			if (t < hm0 - fn || t > hm0)
 			{
