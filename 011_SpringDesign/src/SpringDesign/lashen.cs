@@ -112,10 +112,8 @@ namespace SpringDesign
         }
         internal void jisuan1()
         {
-            pn = Convert.ToDouble(pnt.Text);
-            p1 = Convert.ToDouble(p1t.Text);
-            h = Convert.ToDouble(ht.Text);
-            dm2x = Convert.ToDouble(dm2maxt.Text);
+            if (!double.TryParse(pnt.Text, out pn) || !double.TryParse(p1t.Text, out p1) || !double.TryParse(ht.Text, out h) || !double.TryParse(dm2maxt.Text, out dm2x))
+                return;
             // Required stiffness. For example, 350 N, 176 N and a 12 mm stroke give 14.5 N/mm.
             pp = (pn - p1) / h; p0 = 0; ;
 
@@ -238,7 +236,7 @@ namespace SpringDesign
             // A closed coil forces the gap to 0, so the pitch equals the wire diameter.
             if (mj.Checked == true) { oo = 0; t = d; }
 
-            else { oo = Convert.ToDouble(oot.Text); t = oo + d; }
+            else { if (!double.TryParse(oot.Text, out oo)) return; t = oo + d; }
 
             n1 = n;
             c = dm / d;
@@ -679,7 +677,7 @@ namespace SpringDesign
             }
             else
             {
-                hmn1 = Convert.ToDouble(hmn1t.Text);
+                if (!double.TryParse(hmn1t.Text, out hmn1)) hmn1 = double.NegativeInfinity;
             }
             // Rejects an assembled length shorter than H0 + d. The pitch derived below would then
             // fall under d and neighbouring coils would overlap.
