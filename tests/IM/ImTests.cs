@@ -101,17 +101,23 @@ namespace Tests.IM
         });
 
         [Fact]
-        public void ReceivedTexts_ReachThePage_OnlyThoseWhoseDomainStartsWith2019() => Ui.Run(() =>
+        public void ReceivedTexts_ReachEachRegisteredPageOnce_OnlyThoseWhoseDomainStartsWith2019() => Ui.Run(() =>
         {
             var page = Online();
             Ui.Js<JsNetMessage>(page, "im").RegisterReceiveEvent("onMsg");
+            using (var other = Page())
             using (var peer = new Peer(peerId))
             {
+                Ui.Js<JsNetMessage>(other, "im").RegisterReceiveEvent("onOther");
                 // the dropped one goes first, so it has been read when the second arrives
                 peer.Client.SendTextMessage(user, "旧消息", "2018-1", out var first);
                 Assert.True(peer.Got($"sent {first} 200"));
                 peer.Client.SendTextMessage(user, "在吗", "2019-1", out _);
                 Assert.True(Ran(page, $"onMsg(\"{peerId}\",\"{user}\",\"在吗\",\"2019-1\")"));
+                Assert.True(Ran(other, $"onOther(\"{peerId}\",\"{user}\",\"在吗\",\"2019-1\")"));
+                // each page runs its own callback, and only once
+                Assert.Single(Ui.Scripts(page), s => s.Contains("在吗"));
+                Assert.Single(Ui.Scripts(other), s => s.Contains("在吗"));
                 Assert.DoesNotContain(Ui.Scripts(page), s => s.Contains("旧消息"));
             }
         });

@@ -71,6 +71,13 @@ namespace Tests.Spring
                 var docs = Interop.Office.Core.AllData.iSwApp.OpenDocuments.Count;
                 f.Set("hmn1t", "80");
                 Assert.Equal(new[] { "输入不正确" }, MessageBoxes.Capture(() => f.Press("装配状态")));
+                f.Set("hmn1t", "8o");
+                Assert.Equal(new[] { "输入不正确" }, MessageBoxes.Capture(() => f.Press("装配状态")));
+                // a cleared box while another is typed
+                f.Set("oot", "");
+                f.Retype("p1t");
+                f.Set("ht", "");
+                f.Retype("p1t");
                 Assert.Equal(docs, Interop.Office.Core.AllData.iSwApp.OpenDocuments.Count);
             }
         }

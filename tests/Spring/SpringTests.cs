@@ -64,6 +64,10 @@ namespace Tests.Spring
                 ((CheckBox)f.Get("houdubutong")).Checked = true;
                 f.Retype("pt");
                 Assert.Equal("0.81", f.Value("i1t"));   // b h^3 / 12
+                // a cleared box leaves the results as they were while another box is typed
+                f.Set("lt", "");
+                f.Retype("pt");
+                Assert.Equal("0.81", f.Value("i1t"));
             }
         }
 
@@ -85,6 +89,14 @@ namespace Tests.Spring
 
                 f.Set("bt", "9");                          // b/h = 2.25 -> row 2.5 (ξ1 0.249)
                 Assert.Equal("1.31", f.Value("nt"));
+                // a thickness typed as 0.5 starts with 0 (b/h infinite); 0.5 gives b/h 18, past the table's 10
+                f.Set("ht", "0");
+                f.Set("ht", "0.5");
+                f.Set("n1t", "");
+                f.Retype("r1t");
+                Assert.Equal("1.31", f.Value("nt"));
+                f.Set("n1t", "0.75");
+                f.Set("ht", "4");
                 f.Press("生成报表");
                 Assert.Contains("有效圈数n                       1.31", File.ReadAllText(Path.Combine(AllData.StartUpPath, "WYX", "Spring", "report.txt")));
             }

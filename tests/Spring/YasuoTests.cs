@@ -43,6 +43,8 @@ namespace Tests.Spring
                 Assert.Equal((60 - 3.5) / 12.5 / 1000, Pitch, 9);   // installed height between Hn and H0
                 f.Set("hmn1t", "80");
                 Assert.Equal(new[] { "输入不正确" }, MessageBoxes.Capture(() => f.Press("button10")));
+                f.Set("hmn1t", "6o");
+                Assert.Equal(new[] { "输入不正确" }, MessageBoxes.Capture(() => f.Press("button10")));
 
                 f.Press("button3");
                 var drawing = Application.OpenForms.Cast<Form>().Single(x => x.GetType().Name == "yasuotu");
@@ -70,6 +72,10 @@ namespace Tests.Spring
                 Assert.Equal(new[] { "输入不正确,外径最大值过小" }, MessageBoxes.Capture(() => f.Retype("p1t")));
                 f.Set("dm2t", "100");
                 Assert.Equal(new[] { "输入不正确,外径最大值过大" }, MessageBoxes.Capture(() => f.Set("pnt", "103000")));
+                Assert.Equal(new[] { "输入不正确,载荷过大" }, MessageBoxes.Capture(() => f.Set("pnt", "200000")));   // Pj past the table's 129361
+                // the first box typed while another is still empty
+                f.Set("ht", "");
+                Assert.Empty(MessageBoxes.Capture(() => f.Retype("p1t")));
             }
         }
 
@@ -110,6 +116,11 @@ namespace Tests.Spring
                 Assert.Equal((68.2 - 1.5 * 4.8) / 9 / 1000, Pitch, 9);
                 f.Set("hmn2t", "100");
                 Assert.Equal(new[] { "输入不正确" }, MessageBoxes.Capture(() => f.Press("jbutton4")));
+                f.Set("hmn2t", "6o");
+                Assert.Equal(new[] { "输入不正确" }, MessageBoxes.Capture(() => f.Press("jbutton4")));
+                f.Set("jfnt", "");
+                f.Retype("jpnt");
+                f.Set("jfnt", "20");
 
                 f.Set("jdb", "端部并紧、不磨平，支撑圈为1圈");
                 f.Retype("jpnt");
