@@ -82,7 +82,7 @@ namespace Tests.Client
     sealed class ClientProcess : IDisposable
     {
         /// <summary>The client in its build output (beside the tests it is only sytabex.dll, see Tests.csproj).</summary>
-        public static readonly string Exe = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(ClientProcess).Assembly.Location), "../../../006_sytabex/bin", Path.GetFileName(Path.GetDirectoryName(typeof(ClientProcess).Assembly.Location)), "sytabex.exe"));
+        public static readonly string Exe = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(ClientProcess).Assembly.Location), "../../../sytabex/bin", Path.GetFileName(Path.GetDirectoryName(typeof(ClientProcess).Assembly.Location)), "sytabex.exe"));
 
         public readonly string Root;
         readonly bool owner;

@@ -1,4 +1,4 @@
-// Stand-in for the SolidWorks document members the add-in (009) calls: windows and views, summary info,
+// Stand-in for the SolidWorks document members the add-in (Galrarix.Melretra.SW) calls: windows and views, summary info,
 // configurations renamed, equations, suppress/delete of the selection, mass properties and material (from
 // the volume, area and density a document carries; no geometry), part boxes, drawing sheets and views, cut lists,
 // the FeatureManager tree, component flags, image export (a blank picture: no rendering) and bodies saved

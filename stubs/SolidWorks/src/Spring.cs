@@ -1,4 +1,4 @@
-// Stand-in for the SolidWorks members the spring tool (011) calls: helixes, reference planes, projected
+// Stand-in for the SolidWorks members the spring tool (SpringDesign) calls: helixes, reference planes, projected
 // and composite curves, sweeps, mirror and flex features, sketch dimensions, hiding and inserted objects.
 using System.Collections.Generic;
 using System.IO;
