@@ -116,43 +116,43 @@ internal partial class yasuo : Form
         switch (this.xxx1)
         {
             case "2.5":
-                this.x2 = 3.141592653589793;
+                this.x2 = Math.PI;
                 break;
             case "3.5":
-                this.x2 = 3.141592653589793;
+                this.x2 = Math.PI;
                 break;
             case "4.5":
-                this.x2 = 3.141592653589793;
+                this.x2 = Math.PI;
                 break;
             case "5.5":
-                this.x2 = 3.141592653589793;
+                this.x2 = Math.PI;
                 break;
             case "6.5":
-                this.x2 = 3.141592653589793;
+                this.x2 = Math.PI;
                 break;
             case "7.5":
-                this.x2 = 3.141592653589793;
+                this.x2 = Math.PI;
                 break;
             case "8.5":
-                this.x2 = 3.141592653589793;
+                this.x2 = Math.PI;
                 break;
             case "9.5":
-                this.x2 = 3.141592653589793;
+                this.x2 = Math.PI;
                 break;
             case "10.5":
-                this.x2 = 3.141592653589793;
+                this.x2 = Math.PI;
                 break;
             case "11.5":
-                this.x2 = 3.141592653589793;
+                this.x2 = Math.PI;
                 break;
             case "12.5":
-                this.x2 = 3.141592653589793;
+                this.x2 = Math.PI;
                 break;
             case "13.5":
-                this.x2 = 3.141592653589793;
+                this.x2 = Math.PI;
                 break;
             case "14.5":
-                this.x2 = 3.141592653589793;
+                this.x2 = Math.PI;
                 break;
             default:
                 this.x2 = 0.0;
@@ -284,43 +284,43 @@ internal partial class yasuo : Form
         switch (this.xxx1)
         {
             case "2.5":
-                this.x2 = 3.141592653589793;
+                this.x2 = Math.PI;
                 break;
             case "3.5":
-                this.x2 = 3.141592653589793;
+                this.x2 = Math.PI;
                 break;
             case "4.5":
-                this.x2 = 3.141592653589793;
+                this.x2 = Math.PI;
                 break;
             case "5.5":
-                this.x2 = 3.141592653589793;
+                this.x2 = Math.PI;
                 break;
             case "6.5":
-                this.x2 = 3.141592653589793;
+                this.x2 = Math.PI;
                 break;
             case "7.5":
-                this.x2 = 3.141592653589793;
+                this.x2 = Math.PI;
                 break;
             case "8.5":
-                this.x2 = 3.141592653589793;
+                this.x2 = Math.PI;
                 break;
             case "9.5":
-                this.x2 = 3.141592653589793;
+                this.x2 = Math.PI;
                 break;
             case "10.5":
-                this.x2 = 3.141592653589793;
+                this.x2 = Math.PI;
                 break;
             case "11.5":
-                this.x2 = 3.141592653589793;
+                this.x2 = Math.PI;
                 break;
             case "12.5":
-                this.x2 = 3.141592653589793;
+                this.x2 = Math.PI;
                 break;
             case "13.5":
-                this.x2 = 3.141592653589793;
+                this.x2 = Math.PI;
                 break;
             case "14.5":
-                this.x2 = 3.141592653589793;
+                this.x2 = Math.PI;
                 break;
             default:
                 this.x2 = 0.0;

@@ -156,10 +156,10 @@ internal partial class yasuo : Form
 			hm0 = n * t + 3.0 * b + b / 100.0;
 			hmb = (n + 3.0) * b;
 		}
-		aa = Math.Atan(t / 3.1415926535897931 / dm);
-		aa = aa * 180.0 / 3.1415926535897931;
+		aa = Math.Atan(t / Math.PI / dm);
+		aa = aa * 180.0 / Math.PI;
 		aa = Math.Round(aa, 2);
-		l = n1 * 3.1415926535897931 * dm;
+		l = n1 * Math.PI * dm;
 		l = Math.Round(l, 2);
 		h = Math.Round(h, 2);
 		a = Math.Round(a, 2);
