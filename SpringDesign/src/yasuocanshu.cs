@@ -57,21 +57,7 @@ internal partial class yasuo : Form
 	private void button3_Click(object sender, EventArgs e)
 	{
 		jisuan1();
-		aa1 = pj;
-		aa2 = pn;
-		aa3 = p1;
-		aa4 = hmj;
-		aa5 = hmn;
-		aa6 = hm1;
-		aa7 = hm0;
-		aa8 = t;
-		aa9 = d;
-		aa0 = dm2;
-		bb1 = xx.Text;
-		bb2 = n;
-		bb3 = n1;
-		bb4 = l;
-		SpringDesign.yasuotu yasuotu = new SpringDesign.yasuotu(aa1, aa2, aa3, aa4, aa5, aa6, aa7, aa8, aa9, aa0, bb1, bb2, bb3, bb4);
+		SpringDesign.yasuotu yasuotu = new SpringDesign.yasuotu(pj, pn, p1, hmj, hmn, hm1, hm0, t, d, dm2, xx.Text, n, n1, l);
 		yasuotu.Show();
 	}
 
@@ -432,24 +418,7 @@ internal partial class yasuo : Form
 	private void jbutton3_Click(object sender, EventArgs e)
 	{
 		jisuan();
-		aa1 = pj;
-		aa2 = pn;
-		aa3 = p1;
-		aa4 = f1;
-		aa5 = fn;
-		aa6 = fj;
-		aa7 = hm0;
-		aa8 = t;
-		aa9 = dm1;
-		aa0 = dm2;
-		aa11 = dm;
-		aa12 = a;
-		aa13 = b;
-		bb1 = jxx.Text;
-		bb2 = n;
-		bb3 = n1;
-		bb4 = l;
-		SpringDesign.juxingtu juxingtu = new SpringDesign.juxingtu(aa1, aa2, aa3, aa4, aa5, aa6, aa7, aa8, aa9, aa0, aa11, aa12, aa13, bb1, bb2, bb3, bb4);
+		SpringDesign.juxingtu juxingtu = new SpringDesign.juxingtu(pj, pn, p1, f1, fn, fj, hm0, t, dm1, dm2, dm, a, b, jxx.Text, n, n1, l);
 		juxingtu.Show();
 	}
 

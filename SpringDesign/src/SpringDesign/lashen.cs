@@ -9,19 +9,6 @@ namespace SpringDesign
 {
     partial class lashen : Form
     {
-        double aa1;
-        double aa2;
-        double aa3;
-        double aa4;
-        double aa5;
-        double aa6;
-        double aa7;
-        double aa8;
-        double aa9;
-        double aa0;
-        double bb2;
-        double bb3;
-        double bb4;
         double pn;
         double p1;
         double h;
@@ -79,7 +66,6 @@ namespace SpringDesign
         /// </summary>
         double t;
         string xxx1;
-        string bb1;
      
         /// <summary>
         /// True only while a model button writes the report for insertion, so button2_Click doesn't
@@ -772,9 +758,8 @@ namespace SpringDesign
         private void button3_Click(object sender, EventArgs e)
         {
             jisuan1();
-            aa1 = pj; aa2 = pn; aa3 = p1; aa4 = hm1; aa5 = hmn; aa6 = hmj; aa7 = dm2; aa8 = d; aa9 = hm0; aa0 = l; bb1 = xx.Text; bb2 = n; bb3 = n1; bb4 =l;
             // Positional arguments; the order must match the lashentu constructor.
-            SpringDesign.lashentu d1 = new SpringDesign.lashentu(aa1, aa2, aa3, aa4, aa5, aa6, aa7, aa8, aa9, aa0, bb1, bb2, bb3, bb4);
+            SpringDesign.lashentu d1 = new SpringDesign.lashentu(pj, pn, p1, hm1, hmn, hmj, dm2, d, hm0, l, xx.Text, n, n1, l);
 
             d1.Show();
         }

@@ -5,27 +5,27 @@ namespace SpringDesign
 {
     internal partial class niuzhuantu : Form
     {
-        internal niuzhuantu(double x1,double x2,double x3,double x4,double x5,double x6,double x7,double x8,
-            double x9,double x0,string x11,double x12,double x13,string x14,double x15)
+        internal niuzhuantu(double minTorque,double maxTorque,double limitTorque,double minTorqueAngle,double maxTorqueAngle,double limitTorqueAngle,double freeLength,double outerDiameter,
+            double pitch,double wireDiameter,string armAngle,double armLength,double activeCoils,string direction,double developedLength)
         {
             InitializeComponent();
-            // The developed length stays partly symbolic: x15 is printed followed by "+L0".
-            textBox1.Text="技术要求"+Environment.NewLine+Environment.NewLine+"1.有效圈数 n = "+x13+Environment.NewLine+Environment.NewLine+"2.旋向为"+
-                 x14+Environment.NewLine+Environment.NewLine+"3.展开长度 L = "+x15+"+L0"+Environment.NewLine+Environment.NewLine+"4.硬度45~50HRC";
-            t1.Text =x1.ToString();
-            tn.Text = x2.ToString();
-            tj.Text=x3.ToString();
-            f1.Text = x4.ToString();
-            fn.Text = x5.ToString();
-            fj.Text = x6.ToString();
-            h0.Text = x7.ToString();
-            dm2.Text = x8.ToString();
-            t.Text=x9.ToString();
-            d.Text = x0.ToString();
-            // x11 arrives as text, so the degree sign is appended rather than formatted.
-            oo.Text =x11+"°";
-            l1.Text=x12.ToString();
-            // l2 mirrors l1, so both labels always show x12.
+            // The developed length stays partly symbolic: developedLength is printed followed by "+L0".
+            textBox1.Text="技术要求"+Environment.NewLine+Environment.NewLine+"1.有效圈数 n = "+activeCoils+Environment.NewLine+Environment.NewLine+"2.旋向为"+
+                 direction+Environment.NewLine+Environment.NewLine+"3.展开长度 L = "+developedLength+"+L0"+Environment.NewLine+Environment.NewLine+"4.硬度45~50HRC";
+            t1.Text =minTorque.ToString();
+            tn.Text = maxTorque.ToString();
+            tj.Text=limitTorque.ToString();
+            f1.Text = minTorqueAngle.ToString();
+            fn.Text = maxTorqueAngle.ToString();
+            fj.Text = limitTorqueAngle.ToString();
+            h0.Text = freeLength.ToString();
+            dm2.Text = outerDiameter.ToString();
+            t.Text=pitch.ToString();
+            d.Text = wireDiameter.ToString();
+            // armAngle arrives as text, so the degree sign is appended rather than formatted.
+            oo.Text =armAngle+"°";
+            l1.Text=armLength.ToString();
+            // l2 mirrors l1, so both labels always show armLength.
             l2.Text=l1.Text;
         }
 
