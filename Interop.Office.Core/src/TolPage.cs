@@ -53,7 +53,7 @@ namespace Interop.Office.Core
             return box;
         }
 
-        internal void Form1_Load(object sender, EventArgs e)
+        internal void TolPage_Load(object sender, EventArgs e)
         {
             txtN.Text = defN;
             if (bFit)

@@ -101,7 +101,7 @@ namespace Interop.Office.Core
             isChanged = true;
         }
 
-        internal void Form1_Load(object sender, EventArgs e)
+        internal void XingWei_Load(object sender, EventArgs e)
         {
             foreach (Control c in panel2.Controls)
                 if (c is ComboBox)

@@ -107,7 +107,7 @@ namespace Interop.Office.Core
                 return 0;
 
             // Maps selIndex 0–13 to a symbol code. Any other index keeps the previous symbol.
-            switch (g6.selIndex)
+            switch (geoTolPage.selIndex)
             {
                 case 0:
                     strGeoSymbol = "<IGTOL-STRAIGHT>";
@@ -257,11 +257,9 @@ namespace Interop.Office.Core
                 MyGtol.SetBetweenTwoPoints(false, "", "");
                 SolidWorks.Interop.sldworks.Annotation s = (SolidWorks.Interop.sldworks.Annotation)MyGtol.GetAnnotation();
                 s.SetLeader3(intLeaderStyle, intLeaderSide, false, bIsPerpen, bIsAllaround, false);
-                int count2 = s.GetLeaderCount();
-                string sd = count2.ToString();
                 // Arrow indices 0–10 are passed through unchanged as the style. Other indices
                 // leave the arrow as SetLeader3 made it.
-                switch (g6.selArrowIndex)
+                switch (geoTolPage.selArrowIndex)
                 {
                     case 0:
                         s.SetArrowHeadStyleAtIndex(-1, 0);
@@ -270,8 +268,7 @@ namespace Interop.Office.Core
                         s.SetArrowHeadStyleAtIndex(-1, 1);
                         break;
                     case 2:
-                        int cur = s.SetArrowHeadStyleAtIndex(-1, 2);
-                        string ss = cur.ToString();
+                        s.SetArrowHeadStyleAtIndex(-1, 2);
                         break;
                     case 3:
                         s.SetArrowHeadStyleAtIndex(-1, 3);
@@ -304,7 +301,6 @@ namespace Interop.Office.Core
                 // its own frame.
                 if (intAutoMod == 1)
                 {
-                    int cout1 = s.GetLeaderCount();
                     MyGtol = null;
                 }
                 else
@@ -334,74 +330,74 @@ namespace Interop.Office.Core
             idx = 1;
             // Each page is built once and kept. Its load handler is called by hand because only
             // its panel2 is moved into this window and the page form itself is never shown.
-            if (g1 == null)
+            if (shaftPage == null)
             {
-                g1 = new Tolerance1();
-                g1.Form1_Load(null, null);
+                shaftPage = new Tolerance1();
+                shaftPage.TolPage_Load(null, null);
             }
-            SetDynamicForm("轴偏差", g1.panel2);
+            SetDynamicForm("轴偏差", shaftPage.panel2);
         }
 
         private void 孔偏差ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             idx = 2;
-            if (g2 == null)
+            if (holePage == null)
             {
-                g2 = new Tolerance2();
-                g2.Form1_Load(null, null);
+                holePage = new Tolerance2();
+                holePage.TolPage_Load(null, null);
             }
-            SetDynamicForm("孔偏差", g2.panel2);
+            SetDynamicForm("孔偏差", holePage.panel2);
         }
 
         private void 轴配合ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             idx = 4;
-            if (g4 == null)
+            if (shaftBasisPage == null)
             {
-                g4 = new Tolerance4();
-                g4.Form1_Load(null, null);
+                shaftBasisPage = new Tolerance4();
+                shaftBasisPage.TolPage_Load(null, null);
             }
-            SetDynamicForm("基轴制配合", g4.panel2);
+            SetDynamicForm("基轴制配合", shaftBasisPage.panel2);
         }
 
         private void 孔配合ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             idx = 3;
-            if (g3 == null)
+            if (holeBasisPage == null)
             {
-                g3 = new Tolerance3();
-                g3.Form1_Load(null, null);
+                holeBasisPage = new Tolerance3();
+                holeBasisPage.TolPage_Load(null, null);
             }
-            SetDynamicForm("基孔制配合", g3.panel2);
+            SetDynamicForm("基孔制配合", holeBasisPage.panel2);
         }
 
         private void 设置toolitem_Click(object sender, EventArgs e)
         {
             idx = 5;
-            if (g5 == null)
+            if (settingsPage == null)
             {
-                g5 = new TolInfo();
-                g5.TolInfo_Load(null, null);
+                settingsPage = new TolInfo();
+                settingsPage.TolInfo_Load(null, null);
             }
-            SetDynamicForm("设置", g5.panel2);
+            SetDynamicForm("设置", settingsPage.panel2);
         }
 
         private void 形位公差ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             idx = 6;
-            if (g6 == null)
+            if (geoTolPage == null)
             {
-                g6 = new XingWei();
-                g6.Form1_Load(null, null);
+                geoTolPage = new XingWei();
+                geoTolPage.XingWei_Load(null, null);
             }
-            SetDynamicForm("形位公差", g6.panel2);
+            SetDynamicForm("形位公差", geoTolPage.panel2);
         }
-        private Tolerance1 g1;
-        private Tolerance2 g2;
-        private Tolerance3 g3;
-        private Tolerance4 g4;
-        private TolInfo g5;
-        private XingWei g6;
+        private Tolerance1 shaftPage;
+        private Tolerance2 holePage;
+        private Tolerance3 holeBasisPage;
+        private Tolerance4 shaftBasisPage;
+        private TolInfo settingsPage;
+        private XingWei geoTolPage;
         #endregion
 
         #region 主要事件 定时器 确定按钮
@@ -410,27 +406,27 @@ namespace Interop.Office.Core
         /// </summary>
         private void timer1_Tick(object sender, EventArgs e)
         {
-            // While the geometric page is open, its inputs are copied on every 200 ms tick that g6
-            // reports a change. g6 exists here because idx becomes 6 only after the menu handler
+            // While the geometric page is open, its inputs are copied on every 200 ms tick that geoTolPage
+            // reports a change. geoTolPage exists here because idx becomes 6 only after the menu handler
             // creates it.
             if (idx == 6)
             {
-                if (g6.isChanged)
+                if (geoTolPage.isChanged)
                 {
-                    strGeoValue = g6.preSymbol + g6.TolVal.Text;
-                    strDatum1 = g6.txtDatum1.Text;
-                    strDatum2 = g6.txtDatum2.Text;
-                    strDatum3 = g6.txtDatum3.Text;
-                    intLeaderStyle = g6.leaderType2;
-                    intLeaderSide = g6.leaderSide;
-                    bIsAllaround = g6.isAllaround;
-                    bIsPerpen = g6.isPerpen;
-                    intAutoMod = g6.leaderType1;
+                    strGeoValue = geoTolPage.preSymbol + geoTolPage.TolVal.Text;
+                    strDatum1 = geoTolPage.txtDatum1.Text;
+                    strDatum2 = geoTolPage.txtDatum2.Text;
+                    strDatum3 = geoTolPage.txtDatum3.Text;
+                    intLeaderStyle = geoTolPage.leaderType2;
+                    intLeaderSide = geoTolPage.leaderSide;
+                    bIsAllaround = geoTolPage.isAllaround;
+                    bIsPerpen = geoTolPage.isPerpen;
+                    intAutoMod = geoTolPage.leaderType1;
 
-                    strTolMc = g6.TolMaterialCondition;
-                    strDatum1Mc = g6.Dt1MaterialCondition;
-                    strDatum2Mc = g6.Dt2MaterialCondition;
-                    strDatum3Mc = g6.Dt3MaterialCondition;
+                    strTolMc = geoTolPage.TolMaterialCondition;
+                    strDatum1Mc = geoTolPage.Dt1MaterialCondition;
+                    strDatum2Mc = geoTolPage.Dt2MaterialCondition;
+                    strDatum3Mc = geoTolPage.Dt3MaterialCondition;
                 }
             }
             if (bHasNewValue)
@@ -440,31 +436,31 @@ namespace Interop.Office.Core
                 bHasNewValue = false;
                 if (idx == 1)
                 {
-                    g1.txtB.Text = strDimValue;
-                    g1.txtS.Text = strTolMax;
-                    g1.txtX.Text = strTolMin;
-                    g1.txtN.Text = strShaftFit;
+                    shaftPage.txtB.Text = strDimValue;
+                    shaftPage.txtS.Text = strTolMax;
+                    shaftPage.txtX.Text = strTolMin;
+                    shaftPage.txtN.Text = strShaftFit;
                 }
                 else if (idx == 2)
                 {
-                    g2.txtB.Text = strDimValue;
-                    g2.txtS.Text = strTolMax;
-                    g2.txtX.Text = strTolMin;
-                    g2.txtN.Text = strHoleFit;
+                    holePage.txtB.Text = strDimValue;
+                    holePage.txtS.Text = strTolMax;
+                    holePage.txtX.Text = strTolMin;
+                    holePage.txtN.Text = strHoleFit;
                 }
                 else if (idx == 3)
                 {
-                    g3.txtB.Text = strDimValue;
-                    g3.txtS.Text = strTolMax;
-                    g3.txtX.Text = strTolMin;
-                    g3.txtN.Text = strHoleFit;
+                    holeBasisPage.txtB.Text = strDimValue;
+                    holeBasisPage.txtS.Text = strTolMax;
+                    holeBasisPage.txtX.Text = strTolMin;
+                    holeBasisPage.txtN.Text = strHoleFit;
                 }
                 else if (idx == 4)
                 {
-                    g4.txtB.Text = strDimValue;
-                    g4.txtS.Text = strTolMax;
-                    g4.txtX.Text = strTolMin;
-                    g4.txtN.Text = strShaftFit;
+                    shaftBasisPage.txtB.Text = strDimValue;
+                    shaftBasisPage.txtS.Text = strTolMax;
+                    shaftBasisPage.txtX.Text = strTolMin;
+                    shaftBasisPage.txtN.Text = strShaftFit;
                 }
                 else if (idx == 5)
                 {
@@ -472,7 +468,7 @@ namespace Interop.Office.Core
                 }
                 else if (idx == 6)
                 {
-                    g6.txtB0.Text = strDimValue;
+                    geoTolPage.txtB0.Text = strDimValue;
                 }
             }
         }
@@ -490,27 +486,27 @@ namespace Interop.Office.Core
             string txtN = "", txtS = "", txtX = "";
             if (idx == 1)
             {
-                txtN = g1.txtN.Text;
-                txtS = g1.txtS.Text;
-                txtX = g1.txtX.Text;
+                txtN = shaftPage.txtN.Text;
+                txtS = shaftPage.txtS.Text;
+                txtX = shaftPage.txtX.Text;
             }
             else if (idx == 2)
             {
-                txtN = g2.txtN.Text;
-                txtS = g2.txtS.Text;
-                txtX = g2.txtX.Text;
+                txtN = holePage.txtN.Text;
+                txtS = holePage.txtS.Text;
+                txtX = holePage.txtX.Text;
             }
             else if (idx == 3)
             {
-                txtN = g3.txtN.Text;
-                txtS = g3.txtS.Text;
-                txtX = g3.txtX.Text;
+                txtN = holeBasisPage.txtN.Text;
+                txtS = holeBasisPage.txtS.Text;
+                txtX = holeBasisPage.txtX.Text;
             }
             else if (idx == 4)
             {
-                txtN = g4.txtN.Text;
-                txtS = g4.txtS.Text;
-                txtX = g4.txtX.Text;
+                txtN = shaftBasisPage.txtN.Text;
+                txtS = shaftBasisPage.txtS.Text;
+                txtX = shaftBasisPage.txtX.Text;
             }
             // Without valid limits on the page (settings or geometric page, nothing looked up)
             // the dimension is left as it is.
