@@ -288,7 +288,7 @@ namespace Interop.Office.Core
             // Element 6 of CylinderParams is the radius, in metres like every SolidWorks length.
             // Rounding to 6 places keeps micrometre precision. The static BNInfo.dbRadius is the
             // copy frmAll reads.
-            double dbRad = (double)((double[])swSurf1.CylinderParams)[6];
+            double dbRad = ((double[])swSurf1.CylinderParams)[6];
             dbRad = Math.Round(dbRad,6);
             BNInfo.dbRadius = dbRad;
             dbRadius = dbRad;
@@ -301,7 +301,7 @@ namespace Interop.Office.Core
                     Curve cv = edge.GetCurve() as Curve;
                     if (cv.IsCircle())
                     {
-                        double dbRad1 = (double)((double[])cv.CircleParams)[6];
+                        double dbRad1 = ((double[])cv.CircleParams)[6];
                         // An edge counts as the hole rim when its radius is within 5% of the
                         // cylinder's. For a 5 mm hole radius, that means strictly between 4.75 and
                         // 5.25 mm. This search runs only for an end where the user picked a face
@@ -322,7 +322,7 @@ namespace Interop.Office.Core
                     Curve cv = edge.GetCurve() as Curve;
                     if (cv.IsCircle())
                     {
-                        double dbRad1 = (double)((double[])cv.CircleParams)[6];
+                        double dbRad1 = ((double[])cv.CircleParams)[6];
                         if (dbRad1 > dbRad * 0.95 && dbRad1 < dbRad * 1.05)
                         {
                             swEdge2 = edge;
@@ -1153,13 +1153,13 @@ namespace Interop.Office.Core
             swDoc.ClearSelection2(true);
             ent1.Select4(false, null);
             ent2.Select4(true, null);
-            Mate2 swMT2 = swAsm.AddMate2((int)swMateType_e.swMateDISTANCE, (int)swMateAlign_e.swMateAlignANTI_ALIGNED, false, (double)dist, (double)dist, (double)dist, 0, 0, 0, 0, 0, out iErrors);
+            Mate2 swMT2 = swAsm.AddMate2((int)swMateType_e.swMateDISTANCE, (int)swMateAlign_e.swMateAlignANTI_ALIGNED, false, dist, dist, dist, 0, 0, 0, 0, 0, out iErrors);
             if (swMT2 == null)
             {
                 swDoc.ClearSelection2(true);
                 ent1.Select4(false, null);
                 ent2.Select4(true, null);
-                swMT2 = swAsm.AddMate2((int)swMateType_e.swMateCOINCIDENT, (int)swMateAlign_e.swMateAlignANTI_ALIGNED, false, (double)dist, (double)dist, (double)dist, 0, 0, 0, 0, 0, out iErrors);
+                swMT2 = swAsm.AddMate2((int)swMateType_e.swMateCOINCIDENT, (int)swMateAlign_e.swMateAlignANTI_ALIGNED, false, dist, dist, dist, 0, 0, 0, 0, 0, out iErrors);
                 if (iErrors != 1)
                 {
                     Feature fition = (Feature)swMT2;
@@ -1168,7 +1168,7 @@ namespace Interop.Office.Core
                     swDoc.Extension.SelectByID2(fition.Name, "MATE", 0, 0, 0, false, 0, null, 0);
                     ent1.SelectByMark(true, 1);
                     ent2.SelectByMark(true, 1);
-                    swAsm.EditMate2((int)swMateType_e.swMateCOINCIDENT, (int)swMateAlign_e.swMateAlignALIGNED, false, (double)dist, (double)dist, (double)dist, 0, 0, 0, 0, 0, out iErrors);
+                    swAsm.EditMate2((int)swMateType_e.swMateCOINCIDENT, (int)swMateAlign_e.swMateAlignALIGNED, false, dist, dist, dist, 0, 0, 0, 0, 0, out iErrors);
                 }
             }
             else
@@ -1608,7 +1608,7 @@ namespace Interop.Office.Core
                 { }
             }
             catch (System.Exception ex)
-            { StringOperate.Alert(ex.Message.ToString()); }
+            { StringOperate.Alert(ex.Message); }
 
         }
     }
