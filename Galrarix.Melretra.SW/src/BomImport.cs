@@ -29,7 +29,7 @@ namespace Galrarix.Melretra.SW
         {
             
             List<TreeModel> settingList = new List<TreeModel>();
-            ISldWorks sldWorks = (ISldWorks)SwAddinGlobal.SldWorksApp;
+            ISldWorks sldWorks = SwAddinGlobal.SldWorksApp;
             for (int i = 0; i < openCommand.FilePath.Count; i++)
             {
                 List<TreeModel> src = new List<TreeModel>();
@@ -37,7 +37,7 @@ namespace Galrarix.Melretra.SW
                 // The file is opened and made active first, because RefreshData reads the active
                 // document.
                 OpenSwFile(openCommand.FilePath[i]);
-                IModelDoc2 swDoc = (IModelDoc2)sldWorks.IActiveDoc2;
+                IModelDoc2 swDoc = sldWorks.IActiveDoc2;
 
                 // The display style is set before RefreshData so the screenshots taken during the
                 // load use it.
@@ -81,8 +81,8 @@ namespace Galrarix.Melretra.SW
         {
             if (drawCommand == null || drawCommand.PropertyName == null || drawCommand.Nodes == null)
                 return 0;
-            ISldWorks swApp = (ISldWorks)SwAddinGlobal.SldWorksApp;
-            IModelDoc2 swDoc = (IModelDoc2)swApp.IActiveDoc2;
+            ISldWorks swApp = SwAddinGlobal.SldWorksApp;
+            IModelDoc2 swDoc = swApp.IActiveDoc2;
            
 
             if (swApp == null)
@@ -183,7 +183,7 @@ namespace Galrarix.Melretra.SW
             int result = 0;
             foreach (var model in writeCommand.Nodes)
             {
-                ISldWorks sldWorks = (ISldWorks)SwAddinGlobal.SldWorksApp;
+                ISldWorks sldWorks = SwAddinGlobal.SldWorksApp;
 
                 IModelDoc2 modelDoc2 = SwHelper.OpenDoc6(sldWorks, model.FilePath);
                 // The value goes to the file-level custom properties only when the name exists
@@ -244,9 +244,9 @@ namespace Galrarix.Melretra.SW
 
         private static void InsertProps(string propKey, string propValue, TreeModel treeModel, PropType type)
         {
-            ISldWorks sldWorks = (ISldWorks)SwAddinGlobal.SldWorksApp;
+            ISldWorks sldWorks = SwAddinGlobal.SldWorksApp;
 
-            IModelDoc2 swDoc = (IModelDoc2)sldWorks.IActiveDoc2;
+            IModelDoc2 swDoc = sldWorks.IActiveDoc2;
 
             if (sldWorks == null)
                 return;
@@ -262,9 +262,9 @@ namespace Galrarix.Melretra.SW
 
         private static string GetWriteProp(string key, TreeModel treeModel)
         {
-            ISldWorks sldWorks = (ISldWorks)SwAddinGlobal.SldWorksApp;
+            ISldWorks sldWorks = SwAddinGlobal.SldWorksApp;
 
-            IModelDoc2 swDoc = (IModelDoc2)sldWorks.IActiveDoc2;
+            IModelDoc2 swDoc = sldWorks.IActiveDoc2;
             string result = "";
             IModelDoc2 modelDoc2 = swDoc;
             double[] arr;
@@ -360,7 +360,7 @@ namespace Galrarix.Melretra.SW
             // document is active.
             if (!File.Exists(filePath))
                 return;
-            ISldWorks sldWorks = (ISldWorks)SwAddinGlobal.SldWorksApp;
+            ISldWorks sldWorks = SwAddinGlobal.SldWorksApp;
             if (sldWorks == null)
                 throw new Exception("当前没有正在运行的SolidWorks进程，无法打开指定的文件！");
             IModelDoc2 swDoc = SwHelper.OpenDoc6(sldWorks, filePath);
@@ -379,16 +379,13 @@ namespace Galrarix.Melretra.SW
 
         public static List < TreeModel > LoadResource()
         {
-            List<TreeModel> resList = new List<TreeModel>();
             TreeModel treeModel = GetActiveModel();
             #region 载入资源
             startResult.Clear();
             GetTreeModel(treeModel, 1, 0);
             #endregion
             // The result is the shared static list, not a copy.
-            resList = (startResult);
-
-            return resList;
+            return startResult;
         }
 
         public static TreeModel GetActiveModel()
@@ -468,7 +465,7 @@ namespace Galrarix.Melretra.SW
         /// <param name="parentModel"></param>
         private static void InitSupressComt(Component2 component, TreeModel parentModel)
         {
-            ModelDoc2 child_model = (ModelDoc2)component.IGetModelDoc();
+            ModelDoc2 child_model = component.IGetModelDoc();
             string child_path = component.GetPathName();
             string child_config = component.ReferencedConfiguration;
             // Children are deduplicated per parent by file path and referenced configuration,
@@ -649,7 +646,7 @@ namespace Galrarix.Melretra.SW
                     // shows becomes the root.
                     object[] views1 = (object[])views[0];
                     SolidWorks.Interop.sldworks.View view1 = (SolidWorks.Interop.sldworks.View)views1[1];
-                    modelDoc2 = (IModelDoc2)view1.ReferencedDocument;
+                    modelDoc2 = view1.ReferencedDocument;
                 }
                 string configName = modelDoc2?.ConfigurationManager.ActiveConfiguration.Name;
                 TreeModel treeModel = new TreeModel {
@@ -760,7 +757,7 @@ namespace Galrarix.Melretra.SW
                             // The prefix handed to the next level is this row's ComPath, so a row's
                             // ComPath is its full path in the tree. ResortTreemodel matches rows on
                             // this value against Name2 read from the feature tree.
-                            GetChildData(result, temp, ((IModelDoc2)component.IGetModelDoc()), level + 1, config, temp.ComPath);
+                            GetChildData(result, temp, component.IGetModelDoc(), level + 1, config, temp.ComPath);
                         }
 
                     }else
@@ -774,7 +771,7 @@ namespace Galrarix.Melretra.SW
                             {
                                 temp.PropList["$是否钣金件"] = "否";
                             }
-                            GetChildData(result, temp, ((IModelDoc2)component.IGetModelDoc()), level + 1, config, temp.ComPath);
+                            GetChildData(result, temp, component.IGetModelDoc(), level + 1, config, temp.ComPath);
                         }
                     }
 
@@ -802,7 +799,7 @@ namespace Galrarix.Melretra.SW
 
         private static TreeModel GetTreeModel(Component2 component, string parentKey, int index, int level, LoadConfig config, List<TreeModel> modelList,string parentComPath,bool isZipComp)
         {
-            ModelDoc2 childModel = (ModelDoc2)component.IGetModelDoc();
+            ModelDoc2 childModel = component.IGetModelDoc();
             string childPath = component.GetPathName();
             string childConfig = component.ReferencedConfiguration;
             TreeModel treeModel = new TreeModel {
@@ -1216,7 +1213,7 @@ namespace Galrarix.Melretra.SW
                         case "$纸张大小":
                             if (File.Exists(drawingPath))
                             {
-                                ISldWorks sldWorks2 = (ISldWorks)SwAddinGlobal.SldWorksApp;
+                                ISldWorks sldWorks2 = SwAddinGlobal.SldWorksApp;
                                 // The drawing is opened only to read its sheet size and is closed
                                 // right after.
                                 IModelDoc2 modelPart = SwHelper.OpenDoc6(sldWorks2, drawingPath);
@@ -1373,7 +1370,7 @@ namespace Galrarix.Melretra.SW
                             Directory.CreateDirectory(newPath);
                         }
 
-                        ISldWorks sldWorks2 = (ISldWorks)SwAddinGlobal.SldWorksApp;
+                        ISldWorks sldWorks2 = SwAddinGlobal.SldWorksApp;
                         // SaveWeldPart is expected to leave the saved body file active. The
                         // screenshot must be taken before that file is closed by its name, which
                         // is the folder name plus ".SLDPRT".
