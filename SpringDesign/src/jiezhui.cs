@@ -21,7 +21,7 @@ class jiezhui : Form
     /// <summary>
     /// inserttxt is true only while a button builds a model, and it keeps the report from opening.
     /// </summary>
-    bool xx123 = false, inserttxt = false;
+    bool leftHand = false, inserttxt = false;
     private TabPage ysjs;
     private Label label1;
     private Label label3;
@@ -132,10 +132,10 @@ class jiezhui : Form
     #region 计算
     void jisuan1()
     {
-        // Any other text leaves xx123 as it was. True means left-handed, and the value is passed
+        // Any other text leaves leftHand as it was. True means left-handed, and the value is passed
         // as the helix direction to the modelling calls.
-        if (xx.Text == "右旋") xx123 = false;
-        else if (xx.Text == "左旋") xx123 = true;
+        if (xx.Text == "右旋") leftHand = false;
+        else if (xx.Text == "左旋") leftHand = true;
         // jisuan2 uses 80000 for gm, so the two modes give different loads for the same inputs.
         gm = 78500;
         d = Convert.ToDouble(dt.Text);
@@ -224,8 +224,8 @@ class jiezhui : Form
 
     void jisuan2()
     {
-        if (xx.Text == "右旋") xx123 = false;
-        else if (xx.Text == "左旋") xx123 = true;
+        if (xx.Text == "右旋") leftHand = false;
+        else if (xx.Text == "左旋") leftHand = true;
         gm = 80000;
         d = Convert.ToDouble(dt.Text);
         r2 = Convert.ToDouble(r2t.Text);
@@ -303,7 +303,7 @@ class jiezhui : Form
         circle.Select2(false, 0);
 
         // Helix of height t·n, pitch t and n turns, tapered by a2.
-        modDoc.InsertHelix(false, xx123, true, true, 0, t * n / 1000, t / 1000, n, a2, 0);
+        modDoc.InsertHelix(false, leftHand, true, true, 0, t * n / 1000, t / 1000, n, a2, 0);
         modDoc.ClearSelection2(true);
         //草图2
         modDoc.InsertSketch2(true);
@@ -347,7 +347,7 @@ class jiezhui : Form
         SketchSegment circle = modDoc.SketchManager.CreateCircle(0, 0, 0, r1 / 1000, 0, 0);
         circle.Select2(false, 0);
 
-        FeatureMgr.InsertVariablePitchHelix(false, xx123, 0, 0);
+        FeatureMgr.InsertVariablePitchHelix(false, leftHand, 0, 0);
 
         // The first segment starts at turn 0 on the small-end diameter.
         FeatureMgr.AddVariablePitchHelixSegment(0, r1 / 1000 * 2, firstPitch / 1000);
@@ -405,7 +405,7 @@ class jiezhui : Form
         modDoc.CreateCircle(0, 0, 0, r1 / 1000, 0, 0);
         modDoc.ClearSelection2(true);
         // Helix height hmb - d, split evenly over n turns.
-        modDoc.InsertHelix(false, xx123, true, true, 0, (hmb - d) / 1000, (hmb - d) / n / 1000, n, a2, 0);
+        modDoc.InsertHelix(false, leftHand, true, true, 0, (hmb - d) / 1000, (hmb - d) / n / 1000, n, a2, 0);
         modDoc.ClearSelection2(true);
         modDoc.Extension.SelectByID2("上视基准面", "PLANE", 0, 0, 0, false, 0, null, 0);
 
@@ -437,7 +437,7 @@ class jiezhui : Form
         modDoc.CreateCircle(0, 0, 0, r1 / 1000, 0, 0);
         modDoc.ClearSelection2(true);
         // Height 0, no taper and pitch t over n turns, so the coils lie in one plane.
-        modDoc.InsertHelix(false, xx123, false, true, 3, 0, t / 1000, n, 0, 0);
+        modDoc.InsertHelix(false, leftHand, false, true, 3, 0, t / 1000, n, 0, 0);
         modDoc.ClearSelection2(true);
         modDoc.Extension.SelectByID2("螺旋线/涡状线1".CEN(), "REFERENCECURVES", 0, 0, 0, true, 0, null, 0);
         modDoc.InsertSketch2(true);

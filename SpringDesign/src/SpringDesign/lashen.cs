@@ -16,7 +16,7 @@ namespace SpringDesign
         /// <summary>
         /// Stays 1 until a table row fits the outer-diameter limit.
         /// </summary>
-        double x1111;
+        double noFit;
         double hmn1;
         double dm2;
         double n1;
@@ -46,7 +46,7 @@ namespace SpringDesign
         /// <summary>
         /// Helix direction flag passed to InsertHelix: false for right-hand, true for left-hand.
         /// </summary>
-        bool xx1;
+        bool leftHand;
         double l2;
         double c;
         /// <summary>
@@ -120,7 +120,7 @@ namespace SpringDesign
 
             // Lowered slightly so the strict ">" query can still return a row whose Pj equals pn
             // times the class factor exactly.
-            pj2 -= 0.001; x1111 = 1;
+            pj2 -= 0.001; noFit = 1;
             // Walks up the table one row at a time, from the smallest Pj above the target, until d
             // + Dm fits within the outer-diameter limit. It gives up after 30 rows.
             for (int i = 30; i > 0; i--)
@@ -148,7 +148,7 @@ namespace SpringDesign
                 pj1 = d + dm;
                 if (pj1 <= dm2x)
                 {
-                    i = 0; x1111 = 0;
+                    i = 0; noFit = 0;
                 }
                 // Reached only on the last pass. A fit on that pass has already set i to 0, so no
                 // alert is shown.
@@ -161,7 +161,7 @@ namespace SpringDesign
                 }
                 // Stops with the same alert when the candidate Pj equals 129361 and still does not
                 // fit.
-                if (pj2 == 129361 & x1111 == 1)
+                if (pj2 == 129361 & noFit == 1)
                 {
                     StringOperate.Alert("输入不正确", "提示对话框",
                      System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
@@ -266,8 +266,8 @@ namespace SpringDesign
             int r;
             // Handedness flips the side the hooks are drawn on (symbol) and the arc direction (r),
             // so the hooks follow the helix ends.
-            if (xx.Text == "右旋") { xx1 = false; symbol = -1; r = 2; }
-            else { xx1 = true; symbol = 1; r = 4; }
+            if (xx.Text == "右旋") { leftHand = false; symbol = -1; r = 2; }
+            else { leftHand = true; symbol = 1; r = 4; }
 
             // From here d and dm hold the wire radius and the mean coil radius in metres, e.g. d =
             // 3 mm becomes 0.0015. Callers must already have t in metres. These fields are
@@ -281,7 +281,7 @@ namespace SpringDesign
             modDoc.Extension.SelectByID2("前视基准面", "PLANE", 0, 0, 0, false, 0, null, 0);
             modDoc.CreateCircle(0, 0, 0, dm, 0, 0);
             // Height n·t with pitch t, so the helix spans exactly n turns.
-            modDoc.InsertHelix(false, xx1, false, false, 0, n * t, t, n, 0, 0);
+            modDoc.InsertHelix(false, leftHand, false, false, 0, n * t, t, n, 0, 0);
             modDoc.ClearSelection2(true);
 
             modDoc.Extension.SelectByID2("上视基准面", "PLANE", 0, 0, 0, false, 0, null, 0);
@@ -371,8 +371,8 @@ namespace SpringDesign
             double symbol;
             short r, r1;
             double x2;
-            if (xx.Text == "右旋") {symbol = -1; r1 = -1; r = 1; xx1 = false; }
-            else {symbol = 1;r1=1;r=-1; xx1 = true; }
+            if (xx.Text == "右旋") {symbol = -1; r1 = -1; r = 1; leftHand = false; }
+            else {symbol = 1;r1=1;r=-1; leftHand = true; }
 
             d = d / 1000 / 2; dm = dm / 1000 / 2;
             IFeatureManager swFeatMgr = modDoc.FeatureManager;
@@ -389,7 +389,7 @@ namespace SpringDesign
             modDoc.Extension.SelectByID2("Arc1@草图1", "EXTSKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
 
 
-            modDoc.InsertHelix(false, xx1, false, true, 0, n * t, t, n, 0, 0);
+            modDoc.InsertHelix(false, leftHand, false, true, 0, n * t, t, n, 0, 0);
 
             t111 = t * n;
 
@@ -477,8 +477,8 @@ namespace SpringDesign
             // leaves the preference switched off.
             AllData.iSwApp.SetUserPreferenceToggle(10, false);
             double symbol;
-            if (xx.Text == "右旋") { symbol = -1; xx1 = false; }
-            else { symbol = 1; xx1 = true; }
+            if (xx.Text == "右旋") { symbol = -1; leftHand = false; }
+            else { symbol = 1; leftHand = true; }
 
             d = d / 1000 / 2; dm = dm / 1000 / 2;
             IFeatureManager swFeatMgr = modDoc.FeatureManager;
@@ -489,7 +489,7 @@ namespace SpringDesign
             modDoc.CreateCircle(0, 0, 0, dm, 0, 0);
 
 
-            modDoc.InsertHelix(false, xx1, false, false, 0, n * t, t, n, 0, 0);
+            modDoc.InsertHelix(false, leftHand, false, false, 0, n * t, t, n, 0, 0);
             modDoc.ClearSelection2(true);
 
 

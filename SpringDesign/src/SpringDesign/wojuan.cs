@@ -38,13 +38,13 @@ namespace SpringDesign
         internal wojuan()
         {
             InitializeComponent();
-            // This runs before Load sets the handedness text, so xx123 starts as false
+            // This runs before Load sets the handedness text, so leftHand starts as false
             // (right-hand).
             jisuan1();
         }
 
         double t, hm0, b, h, r2, r1, pp, pb, n2, n1, n, a, ri, hmi, li, l2, l1, pi, fmi, zz1, zz2, gm, rri, ni, a1, x1;
-        bool xx123;
+        bool leftHand;
         private void jisuan1()
         {
             if (!double.TryParse(bt.Text, out b) || !double.TryParse(ht.Text, out h) ||
@@ -55,8 +55,8 @@ namespace SpringDesign
                 return;
             x1 = b / h;
             gm = 80000;
-            if (xx.Text == "右旋") xx123 = false;
-            else if (xx.Text == "左旋") xx123 = true;
+            if (xx.Text == "右旋") leftHand = false;
+            else if (xx.Text == "左旋") leftHand = true;
 
             // Rounds the ratio up to the next tabulated row: the smallest b/h in the table that is
             // at or above b/h. With the defaults, 28/4 = 7. The table must hold a row at or above
@@ -135,7 +135,7 @@ namespace SpringDesign
             modDoc.ClearSelection2(true);
 
             modDoc.CreateCircle(0, 0, 0, r2 / 1000, 0, 0);
-            modDoc.InsertHelix(false, xx123, true, false, 1, (hm0 - b) / 1000, ((hm0 - b) / 1000) / n, n, a1, 0);
+            modDoc.InsertHelix(false, leftHand, true, false, 1, (hm0 - b) / 1000, ((hm0 - b) / 1000) / n, n, a1, 0);
             modDoc.ClearSelection2(true);
             modDoc.ClearSelection2(true);
 
@@ -179,7 +179,7 @@ namespace SpringDesign
             modDoc.ClearSelection2(true);
 
             modDoc.Extension.SelectByID2(StringOperate.CEN("草图1"), "SKETCH", 0, 0, 0, false, 0, null, 0);
-            featureManager.InsertVariablePitchHelix(false, xx123, 0, 0);
+            featureManager.InsertVariablePitchHelix(false, leftHand, 0, 0);
             // ni takes whole values 0, 1, 2, … below n, so a fractional n adds one last segment.
             // The radius shrinks linearly from R2 toward R1.
             for (ni = 0; ni < n; ni++)

@@ -55,7 +55,7 @@ namespace SpringDesign
         private double pj2;
         private double pj3;
         private double b;
-        private double x1111;
+        private double noFit;
         private double c;
         private double rr;
         private double aa;
@@ -359,7 +359,7 @@ namespace SpringDesign
 
 
 
-            x1111 = 1;
+            noFit = 1;
             for (int a = 30; a > 0; a--)
             {
                 // Each pass takes the next row up in Pj/N order. Wire, coil and limit data are
@@ -407,7 +407,7 @@ namespace SpringDesign
                     // found in the last pass. This local "a" hides the field of the same name.
                     a = 0;
 
-                    x1111 = 0;
+                    noFit = 0;
                 }
 
 
@@ -423,9 +423,9 @@ namespace SpringDesign
 
 
 
-                // x1111 is cleared in the same pass that finds a fit, so this check only applies
+                // noFit is cleared in the same pass that finds a fit, so this check only applies
                 // before a fit.
-                if (pj2 == 129361 & x1111 == 1)
+                if (pj2 == 129361 & noFit == 1)
                 {
 
                     StringOperate.Alert("输入不正确,外径最大值过大", "提示对话框", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
