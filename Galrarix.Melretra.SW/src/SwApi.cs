@@ -66,8 +66,7 @@ namespace Galrarix.Melretra.SW
 
         public static IModelDoc2 GetOpenedDoc(string path)
         {
-            IModelDoc2 doc = SwAddinGlobal.SldWorksApp.IGetOpenDocumentByName2(path);
-            return doc;
+            return SwAddinGlobal.SldWorksApp.IGetOpenDocumentByName2(path);
         }
         /// <summary>
         /// need_close is true only when this call opened the file silently, so the caller becomes
@@ -93,8 +92,7 @@ namespace Galrarix.Melretra.SW
         }
         public static IModelDoc2 GetRootDoc()
         {
-            var modelDoc = (IModelDoc2)SwAddinGlobal.SldWorksApp.ActiveDoc;
-            return modelDoc;
+            return (IModelDoc2)SwAddinGlobal.SldWorksApp.ActiveDoc;
         }
         public static Drawing GetActiveDrawing(DrawingPropKind kind = DrawingPropKind.Config)
         {
@@ -385,21 +383,21 @@ namespace Galrarix.Melretra.SW
                 {
                     using (Image image = Image.FromHbitmap(new IntPtr(previewBitmap.Handle)))
                     {
-                        float num = 260f / (float)image.Width;
-                        float num2 = 260f / (float)image.Height;
+                        float scaleX = 260f / (float)image.Width;
+                        float scaleY = 260f / (float)image.Height;
                         // Takes the larger ratio so the image covers the whole 260x260 square,
                         // with overflow cropped evenly. For example, 200x100 gives ratios 1.3 and
                         // 2.6, so it is drawn at 520x260 starting at x = -130.
-                        float rateV = (num2 < num) ? num : num2;
-                        int num3 = (int)(image.Width * rateV);
-                        int num4 = (int)(image.Height * rateV);
+                        float rateV = (scaleY < scaleX) ? scaleX : scaleY;
+                        int width = (int)(image.Width * rateV);
+                        int height = (int)(image.Height * rateV);
 
                         using (Bitmap bitmap = new Bitmap(260, 260))//新缩略图宽高
                         {
                             using (Graphics g = Graphics.FromImage(bitmap))
                             {
                                 g.Clear(Color.White);
-                                g.DrawImage(image, (260f - num3) / 2f, (260f - num4) / 2f, (float)num3, (float)num4);
+                                g.DrawImage(image, (260f - width) / 2f, (260f - height) / 2f, (float)width, (float)height);
                                 bitmap.Save(saveTo, ImageFormat.Jpeg);
                             }
                         }
