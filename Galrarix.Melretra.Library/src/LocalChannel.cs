@@ -72,15 +72,15 @@ namespace Galrarix.Melretra.Library
         {
             System.Threading.Tasks.Task sendTask = System.Threading.Tasks.Task.Factory.StartNew(() =>
             {
-                bool success1 = false;
+                bool sent = false;
                 // The lock lets only one sender retry at a time.
                 lock (lock_send_message)
                 {
-                    DateTime start2 = DateTime.Now;
+                    DateTime start = DateTime.Now;
                     while (timeOut == -1 ||
-                        (int)(DateTime.Now - start2).TotalMilliseconds < timeOut)
+                        (int)(DateTime.Now - start).TotalMilliseconds < timeOut)
                     {
-                        if (success1 = SendMessage(serverChannelName, msgObj))
+                        if (sent = SendMessage(serverChannelName, msgObj))
                         {
                             break;
                         }
@@ -88,7 +88,7 @@ namespace Galrarix.Melretra.Library
                     }
                 }
                 // The callbacks run on the background task, after the lock is released.
-                if (success1)
+                if (sent)
                     success?.Invoke();
                 else failed?.Invoke();
             });

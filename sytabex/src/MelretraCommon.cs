@@ -107,15 +107,15 @@ namespace sytabex
 
                     if (key == "CheckIn:")
                     {                                              
-                        var obj2 = new Galrarix.WinForm.BaseObject(null);                    
-                        obj2.EmitEvent("swCheckIn", JsonConvert.SerializeObject(swret));
+                        var emitter = new Galrarix.WinForm.BaseObject(null);                    
+                        emitter.EmitEvent("swCheckIn", JsonConvert.SerializeObject(swret));
                     }
                     else
                     {
-                        var obj2 = new Galrarix.WinForm.BaseObject(null);                    
+                        var emitter = new Galrarix.WinForm.BaseObject(null);                    
                         // The key prefix lets the receiver tell "OpenDrawingEnd:" from
                         // "CheckOut:"; the check-in event has no prefix.
-                        obj2.EmitEvent("swCheckUpdate", key + JsonConvert.SerializeObject(swret));
+                        emitter.EmitEvent("swCheckUpdate", key + JsonConvert.SerializeObject(swret));
                     }
 
                     break;
@@ -127,12 +127,12 @@ namespace sytabex
                     break;
 
                 case "WinMenuCmd:":
-                    var obj1 = JsonConvert.DeserializeObject<GetDirDataObj>(data);
+                    var request = JsonConvert.DeserializeObject<GetDirDataObj>(data);
                     var dic = new Dictionary<string, int> { { "DwgLib", 104 }, { "PartLib", 105 }, { "DataLib", 110 } }; // DwgLib--图纸  PartLib--标准件 DataLib--素材
                     // Any DataType other than these three keys throws KeyNotFoundException.
-                    obj1.CategoryID = dic[obj1.DataType];
+                    request.CategoryID = dic[request.DataType];
 
-                    if (obj1.IsCheckIn)
+                    if (request.IsCheckIn)
                     {                       
                         // Marshalled to frmChat's UI thread. The WinForms timer needs it, and its
                         // Tick then runs on the same thread as the merges below.
@@ -150,8 +150,8 @@ namespace sytabex
                                         // Directories come first, then entries ordered by name
                                         // with FileNameSort.
                                         checkinData.Data = checkinData.Data.OrderBy(x => x.IsDir ? 0 : 1).ThenBy(x => x.Name, new FileNameSort()).ToList();
-                                        var obj3 = new Galrarix.WinForm.BaseObject(null);                                    
-                                        obj3.EmitEvent("melretraLocalUpload", "LocalUpload:" + JsonConvert.SerializeObject(checkinData));
+                                        var emitter = new Galrarix.WinForm.BaseObject(null);                                    
+                                        emitter.EmitEvent("melretraLocalUpload", "LocalUpload:" + JsonConvert.SerializeObject(checkinData));
                                     }
 
                                     timer.Enabled = false;
@@ -167,7 +167,7 @@ namespace sytabex
                             timer.Enabled = true;
                             timer.Interval = 800;
 
-                            var temp = DirData.GetDirDatas(obj1);
+                            var temp = DirData.GetDirDatas(request);
                             if (checkinData == null)
                             {
                                 checkinData = temp;
@@ -185,14 +185,14 @@ namespace sytabex
                         {
                             new LocalUploadBaseObj()
                             {
-                                Name = Path.GetFileName(obj1.Path),
-                                Path = obj1.Path,
+                                Name = Path.GetFileName(request.Path),
+                                Path = request.Path,
                                 IsDir = true
                             }
                         };
 
-                        var obj3 = new Galrarix.WinForm.BaseObject(null);                       
-                        obj3.EmitEvent("melretraLocalDownload", "LocalDownload:" + JsonConvert.SerializeObject(new { CategoryID = obj1.CategoryID, Data = arr, IsSelect = obj1.IsSelect }));
+                        var emitter = new Galrarix.WinForm.BaseObject(null);                       
+                        emitter.EmitEvent("melretraLocalDownload", "LocalDownload:" + JsonConvert.SerializeObject(new { CategoryID = request.CategoryID, Data = arr, IsSelect = request.IsSelect }));
                     }
 
                     break;

@@ -19,7 +19,7 @@ namespace sytabex
     {
         public static NotifyIcon tray = new NotifyIcon();
         private static Icon icon;
-        private static Icon icon2;
+        private static Icon blankIcon;
         private static BaseObject baseObject;
         private static Timer msgtimer = null;
         private static bool isVisibleIcon = false;
@@ -33,9 +33,9 @@ namespace sytabex
             // namespace or the icon files breaks the lookup.
             var stream = asm.GetManifestResourceStream(typeof(MelretraTray).Namespace + ".mdyun.ico");
             icon = new Icon(stream);
-            var stream2 = asm.GetManifestResourceStream(typeof(MelretraTray).Namespace + ".null.ico");
+            var blankStream = asm.GetManifestResourceStream(typeof(MelretraTray).Namespace + ".null.ico");
             // The second icon is swapped in on alternate timer ticks to make the tray icon blink.
-            icon2 = new Icon(stream2);
+            blankIcon = new Icon(blankStream);
             tray.Icon = icon;
             tray.Text = GetText();
             tray.Visible = true;
@@ -185,7 +185,7 @@ namespace sytabex
                 }
                 else
                 {
-                    tray.Icon = icon2;
+                    tray.Icon = blankIcon;
                     isVisibleIcon = true;
                 }
             }

@@ -113,8 +113,8 @@ namespace Galrarix.Plugin.SwPropWrite.Core
                     {
                         var str = Newtonsoft.Json
                             .JsonConvert.SerializeObject(msgObj);
-                        var xx = Encoding.UTF8.GetBytes(str);
-                        pipeClient.Write(xx, 0, xx.Length);
+                        var bytes = Encoding.UTF8.GetBytes(str);
+                        pipeClient.Write(bytes, 0, bytes.Length);
                         return true;
                     }
                 }
