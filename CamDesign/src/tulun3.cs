@@ -18,7 +18,7 @@ namespace Interop.Office.Core
 		/// back into the step.
 		/// </summary>
 		private bool bIsOperating = false;//是否正处于操作中
-		private System.Windows.Forms.Button btn11;
+		private System.Windows.Forms.Button btnCurrStep;
 
 		private TLMethod tlmethod=new TLMethod(); //各种运动规律方法
 		
@@ -116,9 +116,9 @@ namespace Interop.Office.Core
 
 		
 		#region 界面初始化
-		private bool isbtn111=false;
+		private bool bLoadingStep=false;
 
-		private bool btnt1111=false;
+		private bool bKeepStepName=false;
 
 		/// <summary>
 		/// 初始化，将默认参数设置到相应界面元素中
@@ -250,9 +250,9 @@ namespace Interop.Office.Core
 				Button btn = new Button();
 				if (ones.bIsCurrent)
 				{
-					// btn11 must point to the current step's button, because the combo handlers
+					// btnCurrStep must point to the current step's button, because the combo handlers
 					// read the step through its Tag.
-					btn11 = btn;
+					btnCurrStep = btn;
 					btn.BackColor = Color.FromArgb(255, 224, 192);
 					SetValues(ones);
 				}
@@ -307,11 +307,11 @@ namespace Interop.Office.Core
 
 		private void btnSetp_Click(object sender, EventArgs e)
 		{
-			// isbtn111 tells camf1_SelectedIndexChanged that the change comes from picking a step,
+			// bLoadingStep tells camf1_SelectedIndexChanged that the change comes from picking a step,
 			// so it keeps that step's name.
-			isbtn111 = true;
+			bLoadingStep = true;
 			Button btn = (Button)sender;
-			btn11 = (System.Windows.Forms.Button)sender;
+			btnCurrStep = (System.Windows.Forms.Button)sender;
 			OneStep ones = (OneStep)btn.Tag;
 			if (ones.StepName == "停止")
 			{
@@ -325,7 +325,7 @@ namespace Interop.Office.Core
 			SetValues(ones);
 			//设置阶段为当前
 			CurrStep = ones;
-			isbtn111 = false;
+			bLoadingStep = false;
 		}
 
 		private void btnAddStep_Click(object sender, EventArgs e)
@@ -349,11 +349,11 @@ namespace Interop.Office.Core
 			{
 				cmbStep11.Items.Clear();
 				cmbStep11.Items.Add("停止");
-				// btnt1111 stops cmbStep11_TextChanged from renaming the still-current step's
+				// bKeepStepName stops cmbStep11_TextChanged from renaming the still-current step's
 				// button to 停止 while the combo is forced to dwell.
-				btnt1111 = true;
+				bKeepStepName = true;
 				cmbStep11.Text = "停止";
-				btnt1111 = false;
+				bKeepStepName = false;
 				camf1.Text = "停止";
 			}
 			bIsOperating = false;
@@ -402,11 +402,11 @@ namespace Interop.Office.Core
 			ones.btn.Dispose();
 			arSteps.Remove(ones);
 			CreateControls();
-			// isbtn111 keeps camf1_SelectedIndexChanged from forcing the step name to 推程 while it
+			// bLoadingStep keeps camf1_SelectedIndexChanged from forcing the step name to 推程 while it
 			// resyncs the combos.
-			isbtn111 = true;
+			bLoadingStep = true;
 			camf1_SelectedIndexChanged(null, null);
-			isbtn111 = false;
+			bLoadingStep = false;
 		}
 
 		#endregion
@@ -414,7 +414,7 @@ namespace Interop.Office.Core
 
 		private void btnOK_Click(object sender, System.EventArgs e)
 		{
-			double rxdsu=0;
+			double armLength=0;
 
 			double rollHolethickness;
 			rollHolethickness = System.Convert.ToDouble(txtRolThickness.Text);
@@ -427,11 +427,11 @@ namespace Interop.Office.Core
 
 			if(rdoZhidong.Checked)
 			{
-				rxdsu = System.Convert.ToDouble(pianju.Text);
+				armLength = System.Convert.ToDouble(pianju.Text);
 			}
 			else
 			{
-				rxdsu = System.Convert.ToDouble(pianju.Text);
+				armLength = System.Convert.ToDouble(pianju.Text);
 			}
 			
 			if(System.Convert.ToDouble(txtRb.Text) <= System.Convert.ToDouble(txtHole.Text))
@@ -531,25 +531,25 @@ namespace Interop.Office.Core
 				return;
 			}
 
-			IModelDoc2 DrawingDoc;//图形文档对象
+			IModelDoc2 partDoc;//图形文档对象
 
-			DrawingDoc = AllData.NewDoc( true,true,"");
+			partDoc = AllData.NewDoc( true,true,"");
 
-			DrawingDoc.Extension.SelectByID2("上视基准面", "PLANE", 0, 0, 0, false, 0, null, 0);
-			DrawingDoc.Extension.SelectByID2("右视基准面","PLANE",0,0,0,true,0,null,0);
-			DrawingDoc.InsertAxis2(true);
-			DrawingDoc.ClearSelection2(true);
-			DrawingDoc.SetTitle2(StringOperate.Big5Convert("凸轮") + txtRb.Text + "x" + txtHS.Text);
+			partDoc.Extension.SelectByID2("上视基准面", "PLANE", 0, 0, 0, false, 0, null, 0);
+			partDoc.Extension.SelectByID2("右视基准面","PLANE",0,0,0,true,0,null,0);
+			partDoc.InsertAxis2(true);
+			partDoc.ClearSelection2(true);
+			partDoc.SetTitle2(StringOperate.Big5Convert("凸轮") + txtRb.Text + "x" + txtHS.Text);
 
-			DrawingDoc.Extension.SelectByID2("上视基准面", "PLANE", 0, 0, 0, false,0 , null, 0);
-			DrawingDoc.SketchManager.InsertSketch(true);
+			partDoc.Extension.SelectByID2("上视基准面", "PLANE", 0, 0, 0, false,0 , null, 0);
+			partDoc.SketchManager.InsertSketch(true);
 
 			// The centre is at (0, R) with a point at the origin, where R = Rb + bttt in metres,
 			// so the circle touches the origin. The bore sketch later uses the same centre.
-			DrawingDoc.CreateCircle(0,((System.Convert.ToDouble(txtRb.Text) + System.Convert.ToDouble(bttt.Text))/ 1000),0, 0, 0, 0);
-			DrawingDoc.SketchManager.InsertSketch(true);
+			partDoc.CreateCircle(0,((System.Convert.ToDouble(txtRb.Text) + System.Convert.ToDouble(bttt.Text))/ 1000),0, 0, 0, 0);
+			partDoc.SketchManager.InsertSketch(true);
 
-			SelectionMgr thisSelectionMgr = (SelectionMgr)DrawingDoc.SelectionManager;
+			SelectionMgr thisSelectionMgr = (SelectionMgr)partDoc.SelectionManager;
 			Feature thisSelectedObject = (Feature)thisSelectionMgr.GetSelectedObject5(1);
 			if(thisSelectedObject==null)
 			{
@@ -557,22 +557,22 @@ namespace Interop.Office.Core
 				thisSelectedObject = (Feature)thisSelectionMgr.GetSelectedObject5(1);
 			}	
 
-			DrawingDoc.Extension.SelectByID2("Arc1@"+thisSelectedObject.Name, "EXTSKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
+			partDoc.Extension.SelectByID2("Arc1@"+thisSelectedObject.Name, "EXTSKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
 
 			double hs = System.Convert.ToDouble(yzhd.Text);
 			// End condition 6 is mid plane, so the cylinder spans ±hs/2 about the top plane. This
 			// is why the height checks compare against yzhd / 2.
-			DrawingDoc.FeatureManager.FeatureExtrusion2(true, false, false, 6, 0, (hs / 1000), 0.04, false, false, false, false, 0.01745329251994, 0.01745329251994, false, false, false, false, true, true, true, 0, 0, false);
+			partDoc.FeatureManager.FeatureExtrusion2(true, false, false, 6, 0, (hs / 1000), 0.04, false, false, false, false, 0.01745329251994, 0.01745329251994, false, false, false, false, true, true, true, 0, 0, false);
 
-			DrawingDoc.Extension.SelectByID2("前视基准面", "PLANE", 0, 0, 0, false, 0, null, 0);
+			partDoc.Extension.SelectByID2("前视基准面", "PLANE", 0, 0, 0, false, 0, null, 0);
 
-			DrawingDoc.InsertSketch2(true);
+			partDoc.InsertSketch2(true);
 			
-			DrawingDoc.ShowNamedView2(StringOperate.CEN("*正视于"), 0);
+			partDoc.ShowNamedView2(StringOperate.CEN("*正视于"), 0);
 
 			double otherRadius = System.Convert.ToDouble(txtRb.Text);
 
-			Sketch skMgr = (Sketch)DrawingDoc.GetActiveSketch2();
+			Sketch skMgr = (Sketch)partDoc.GetActiveSketch2();
 
 			double firstX = 0; // 起始点X坐标
 			double firstY = 0; // 起始点Y坐标
@@ -599,7 +599,7 @@ namespace Interop.Office.Core
 				if (ones1.P.Length > 4)
 				{
 					int Pnum = ones1.P.GetLength(0) - 1;
-					DrawingDoc.ClearSelection();
+					partDoc.ClearSelection();
 
 					for (int i = 0; i <= Pnum; i++)
 					{
@@ -621,8 +621,8 @@ namespace Interop.Office.Core
 						else        // 摆动时要根据运动曲线转换⊙是在不同R的圆周上创建
 						{
 							// For a swing follower the value from GetPoints is turned into a
-							// linear offset through the arm length rxdsu taken from pianju.
-							u = rxdsu * (Math.Sin(ones1.dH_Max / 2 * Math.PI / 180) - Math.Sin(ones1.dH_Max / 2 * Math.PI / 180 - (ones1.P[i, 1])));
+							// linear offset through the arm length armLength taken from pianju.
+							u = armLength * (Math.Sin(ones1.dH_Max / 2 * Math.PI / 180) - Math.Sin(ones1.dH_Max / 2 * Math.PI / 180 - (ones1.P[i, 1])));
 							if (tlfx.Checked)
 							{
 								x = -x;
@@ -646,7 +646,7 @@ namespace Interop.Office.Core
 						// The first argument is how many points still follow. It reaches 0 on the
 						// last point (i == Pnum), which ends the spline, so each step becomes one
 						// spline of Pnum + 1 points.
-						DrawingDoc.SketchSpline(Pnum - i, (x / 1000),(u / 1000), 0);
+						partDoc.SketchSpline(Pnum - i, (x / 1000),(u / 1000), 0);
 					}
 				}
 				else if (ones1.P.Length > 0)
@@ -678,11 +678,11 @@ namespace Interop.Office.Core
 
 					if (!rdoZhidong.Checked)
 					{
-						dis1 = rxdsu * (Math.Sin(ones1.dH_Max / 2 * Math.PI / 180) - Math.Sin(ones1.dH_Max / 2 * Math.PI / 180 - (ones1.P[0, 1])));
-					    dis2 = rxdsu * (Math.Sin(ones1.dH_Max / 2 * Math.PI / 180) - Math.Sin(ones1.dH_Max / 2 * Math.PI / 180 - (ones1.P[1, 1])));
+						dis1 = armLength * (Math.Sin(ones1.dH_Max / 2 * Math.PI / 180) - Math.Sin(ones1.dH_Max / 2 * Math.PI / 180 - (ones1.P[0, 1])));
+					    dis2 = armLength * (Math.Sin(ones1.dH_Max / 2 * Math.PI / 180) - Math.Sin(ones1.dH_Max / 2 * Math.PI / 180 - (ones1.P[1, 1])));
 					}
 
-					DrawingDoc.CreateLine2(x2 / 1000, dis1 / 1000, 0, x1 / 1000, dis2 / 1000, 0);
+					partDoc.CreateLine2(x2 / 1000, dis1 / 1000, 0, x1 / 1000, dis2 / 1000, 0);
 				}
 				ones1 = ones1.Next;
 			}
@@ -690,8 +690,8 @@ namespace Interop.Office.Core
 
 			//====压力角最优化的作图区===
 
-			double yzbw = System.Convert.ToDouble(bttt.Text);
-			yzbw = yzbw / 1000;	
+			double rollerWidth = System.Convert.ToDouble(bttt.Text);
+			rollerWidth = rollerWidth / 1000;	
 			
 			OneStep ones2 = FirstStep;
 			
@@ -706,7 +706,7 @@ namespace Interop.Office.Core
 					tlmethod.GetPoints(ones2, cmbJd.Text, true);
 				}
 
-				// Below a 30 mm radius every law is offset by a plain downward shift of yzbw. From
+				// Below a 30 mm radius every law is offset by a plain downward shift of rollerWidth. From
 				// 30 mm up only constant-velocity steps are shifted, and the other laws are offset
 				// along the normal.
 				if (System.Convert.ToDouble(txtRb.Text) < 30)//压力角优化
@@ -714,7 +714,7 @@ namespace Interop.Office.Core
 					if (ones2.P.Length > 4)
 					{
 						int Pnum = ones2.P.GetLength(0) - 1;
-						DrawingDoc.ClearSelection();
+						partDoc.ClearSelection();
 
 						for (int i = 0; i <= Pnum; i++)
 						{
@@ -725,7 +725,7 @@ namespace Interop.Office.Core
 
 							if (!rdoZhidong.Checked)        // 摆动时要根据运动曲线转换⊙是在不同R的圆周上创建
 							{
-								u = rxdsu * (Math.Sin(ones2.dH_Max / 2 * Math.PI / 180) - Math.Sin(ones2.dH_Max / 2 * Math.PI / 180 - (ones2.P[i, 1])));
+								u = armLength * (Math.Sin(ones2.dH_Max / 2 * Math.PI / 180) - Math.Sin(ones2.dH_Max / 2 * Math.PI / 180 - (ones2.P[i, 1])));
 							}
 
 							if (ones2.P[i, 0] + ones2.dStartAngle == 0)
@@ -746,7 +746,7 @@ namespace Interop.Office.Core
 								x = -x;
 							}
 
-							DrawingDoc.SketchSpline(Pnum - i, (x / 1000),(u / 1000) - yzbw, 0);
+							partDoc.SketchSpline(Pnum - i, (x / 1000),(u / 1000) - rollerWidth, 0);
 
 						}
 					}
@@ -779,20 +779,20 @@ namespace Interop.Office.Core
 
 						if (!rdoZhidong.Checked)
 						{
-							dis1 = rxdsu * (Math.Sin(ones2.dH_Max / 2 * Math.PI / 180) - Math.Sin(ones2.dH_Max / 2 * Math.PI / 180 - (ones2.P[0, 1])));
-							dis2 = rxdsu * (Math.Sin(ones2.dH_Max / 2 * Math.PI / 180) - Math.Sin(ones2.dH_Max / 2 * Math.PI / 180 - (ones2.P[1, 1])));
+							dis1 = armLength * (Math.Sin(ones2.dH_Max / 2 * Math.PI / 180) - Math.Sin(ones2.dH_Max / 2 * Math.PI / 180 - (ones2.P[0, 1])));
+							dis2 = armLength * (Math.Sin(ones2.dH_Max / 2 * Math.PI / 180) - Math.Sin(ones2.dH_Max / 2 * Math.PI / 180 - (ones2.P[1, 1])));
 						}
 
-						double yFilletOne = dis1 / 1000 - yzbw;
-						double yFilletTwo = dis2 / 1000 - yzbw;
+						double yFilletOne = dis1 / 1000 - rollerWidth;
+						double yFilletTwo = dis2 / 1000 - rollerWidth;
 
-						DrawingDoc.CreateLineDB(x2 / 1000, yFilletOne, 0, x1 / 1000, yFilletTwo, 0);
+						partDoc.CreateLineDB(x2 / 1000, yFilletOne, 0, x1 / 1000, yFilletTwo, 0);
 					}
 				}
 				else if (ones2.LineName == "等速（直线）")
 				{
 					int Pnum = ones2.P.GetLength(0) - 1;
-					DrawingDoc.ClearSelection();
+					partDoc.ClearSelection();
 					for (int i = 0; i <= Pnum; i++)
 					{
 						
@@ -802,7 +802,7 @@ namespace Interop.Office.Core
 
 						if (!rdoZhidong.Checked)//摆动时要根据运动曲线转换⊙是在不同R的圆周上创建
 						{
-							u = rxdsu * (Math.Sin(ones2.dH_Max / 2 * Math.PI / 180) - Math.Sin(ones2.dH_Max / 2 * Math.PI / 180 - (ones2.P[i,1])));
+							u = armLength * (Math.Sin(ones2.dH_Max / 2 * Math.PI / 180) - Math.Sin(ones2.dH_Max / 2 * Math.PI / 180 - (ones2.P[i,1])));
 						}
 
 						if (ones2.P[i, 0] + ones2.dStartAngle == 0)
@@ -822,7 +822,7 @@ namespace Interop.Office.Core
 							x = -x;
 						}
 										
-						DrawingDoc.SketchSpline(Pnum-i,(x / 1000),(u / 1000 - yzbw), 0);
+						partDoc.SketchSpline(Pnum-i,(x / 1000),(u / 1000 - rollerWidth), 0);
 						
 						
 					}
@@ -831,7 +831,7 @@ namespace Interop.Office.Core
 				{
 					int Pnum = ones2.P.GetLength(0) - 1;
 					
-					DrawingDoc.ClearSelection();
+					partDoc.ClearSelection();
 																
 					for (int i = 0; i <= Pnum; i++)
 					{
@@ -866,9 +866,9 @@ namespace Interop.Office.Core
 
 						   if (!rdoZhidong.Checked)
 						   {
-						       u = rxdsu * (Math.Sin(ones2.dH_Max / 2 * Math.PI / 180) - Math.Sin(ones2.dH_Max / 2 * Math.PI / 180 - (ones2.P[i, 1])));
+						       u = armLength * (Math.Sin(ones2.dH_Max / 2 * Math.PI / 180) - Math.Sin(ones2.dH_Max / 2 * Math.PI / 180 - (ones2.P[i, 1])));
 						   }
-						  DrawingDoc.SketchSpline(Pnum - i, (x / 1000),(u / 1000 - yzbw), 0);
+						  partDoc.SketchSpline(Pnum - i, (x / 1000),(u / 1000 - rollerWidth), 0);
 						}
 				        else
 				        {
@@ -888,13 +888,13 @@ namespace Interop.Office.Core
 				            double yPlus;
 				            double xPlus;
 				            // Slope of the centre profile at point i, taken from its two
-				            // neighbours. The interior point is then moved yzbw along the normal,
+				            // neighbours. The interior point is then moved rollerWidth along the normal,
 				            // so the second edge stays one roller width from the first even on
 				            // steep flanks. The neighbours lie at different angles, so x2 - xt is
 				            // not zero.
 				            double yPlu = Math.Atan(((y2 - yt) / (x2 - xt)));
-				            xPlus = x1 + Math.Sin(yPlu) * yzbw;
-				            yPlus = y1 - Math.Cos(yPlu) * yzbw;
+				            xPlus = x1 + Math.Sin(yPlu) * rollerWidth;
+				            yPlus = y1 - Math.Cos(yPlu) * rollerWidth;
 				            if (tlfx.Checked)
 				            {
 								xPlus = -xPlus;
@@ -902,15 +902,15 @@ namespace Interop.Office.Core
 
 				            if (rdoZhidong.Checked)
 				            {
-								DrawingDoc.SketchSpline(Pnum - i, xPlus, yPlus, 0);
+								partDoc.SketchSpline(Pnum - i, xPlus, yPlus, 0);
 				                           
 				            }
 				            else
 				            {
 								// In swing mode the sideways shift from the normal is kept, but
-								// the height is the converted value dropped straight down by yzbw.
-								u = rxdsu * (Math.Sin(ones2.dH_Max / 2 * Math.PI / 180) - Math.Sin(ones2.dH_Max / 2 * Math.PI / 180 - (ones2.P[i, 1])));
-				              	DrawingDoc.SketchSpline(Pnum - i, xPlus, u / 1000 - yzbw, 0);
+								// the height is the converted value dropped straight down by rollerWidth.
+								u = armLength * (Math.Sin(ones2.dH_Max / 2 * Math.PI / 180) - Math.Sin(ones2.dH_Max / 2 * Math.PI / 180 - (ones2.P[i, 1])));
+				              	partDoc.SketchSpline(Pnum - i, xPlus, u / 1000 - rollerWidth, 0);
 				            }
 				
 				        }
@@ -946,17 +946,17 @@ namespace Interop.Office.Core
 
 					if (!rdoZhidong.Checked)
 					{
-						dis1 = rxdsu * (Math.Sin(ones2.dH_Max / 2 * Math.PI / 180) - Math.Sin(ones2.dH_Max / 2 * Math.PI / 180 - (ones2.P[0, 1])));
-						dis2 = rxdsu * (Math.Sin(ones2.dH_Max / 2 * Math.PI / 180) - Math.Sin(ones2.dH_Max / 2 * Math.PI / 180 - (ones2.P[1, 1])));
+						dis1 = armLength * (Math.Sin(ones2.dH_Max / 2 * Math.PI / 180) - Math.Sin(ones2.dH_Max / 2 * Math.PI / 180 - (ones2.P[0, 1])));
+						dis2 = armLength * (Math.Sin(ones2.dH_Max / 2 * Math.PI / 180) - Math.Sin(ones2.dH_Max / 2 * Math.PI / 180 - (ones2.P[1, 1])));
 					}
 
 
-					DrawingDoc.ViewZoomTo2(x2 / 1000,dis1 / 1000 - yzbw,0,x1 / 1000,dis2 / 1000 - yzbw,0);
+					partDoc.ViewZoomTo2(x2 / 1000,dis1 / 1000 - rollerWidth,0,x1 / 1000,dis2 / 1000 - rollerWidth,0);
 
-					double yXsiY = dis1 / 1000 - yzbw;
-					double yXsiN = dis2 / 1000 - yzbw;
+					double yXsiY = dis1 / 1000 - rollerWidth;
+					double yXsiN = dis2 / 1000 - rollerWidth;
 
-					DrawingDoc.CreateLineDB(x2 / 1000, yXsiY, 0, x1 / 1000, yXsiN, 0);
+					partDoc.CreateLineDB(x2 / 1000, yXsiY, 0, x1 / 1000, yXsiN, 0);
 					}
 				
 				
@@ -971,25 +971,25 @@ namespace Interop.Office.Core
 				endX = -endX;
 			}
 
-			// Two vertical lines of length yzbw at the 0° and 360° ends join the two profiles into
+			// Two vertical lines of length rollerWidth at the 0° and 360° ends join the two profiles into
 			// a closed band for the wrap.
-			DrawingDoc.CreateLine2(firstX, firstY, 0, firstX, firstY - yzbw, 0);
+			partDoc.CreateLine2(firstX, firstY, 0, firstX, firstY - rollerWidth, 0);
 			
-			DrawingDoc.CreateLine2(endX, endY, 0, endX, endY - yzbw, 0);
+			partDoc.CreateLine2(endX, endY, 0, endX, endY - rollerWidth, 0);
 			
-			DrawingDoc.Insert3DSketch2(true);
+			partDoc.Insert3DSketch2(true);
 
-			DrawingDoc.ClearSelection2(true);
-			DrawingDoc.Extension.SelectByID2(StringOperate.CEN("草图2"), "SKETCH", 0, 0, 0, false, 4, null, 0);
+			partDoc.ClearSelection2(true);
+			partDoc.Extension.SelectByID2(StringOperate.CEN("草图2"), "SKETCH", 0, 0, 0, false, 4, null, 0);
 			// The point (0, 0.03, 0) lies on the cylinder's side face, because the base circle
 			// passes through the origin and the extrusion runs both ways from the top plane. It
 			// only hits that face while half the cylinder height exceeds 30 mm. Mark 4 on the
 			// sketch and mark 1 on the face tell the wrap which is profile and which is target.
-			DrawingDoc.Extension.SelectByID2("", "FACE", 0, 0.03, 0, true, 1, null, 0);
+			partDoc.Extension.SelectByID2("", "FACE", 0, 0.03, 0, true, 1, null, 0);
 
 			// Deboss depth equals the roller thickness in metres, which is why the thickness was
 			// checked against the radius and the bore above.
-			DrawingDoc.FeatureManager.InsertWrapFeature((int)swWrapType_e.swWrapDeboss, rollHolethickness / 1000, false);
+			partDoc.FeatureManager.InsertWrapFeature((int)swWrapType_e.swWrapDeboss, rollHolethickness / 1000, false);
 
 			double mgd = System.Convert.ToDouble(txtHole.Text);
 			double dminx = otherRadius / 2;
@@ -997,70 +997,70 @@ namespace Interop.Office.Core
 			{
 				mgd = otherRadius / 2;
 			}
-			double gjkb = mgd / 4;
-			double dminy = gjkb / 3;
+			double keyWidth = mgd / 4;
+			double keyDepth = keyWidth / 3;
             ConstMethod cm=new ConstMethod();;
 			// Key width and depth come from a table keyed on the bore diameter and replace the
 			// estimates above.
 			float[] lineConst = cm.getKeyValue((float)mgd * 2);
-			gjkb = lineConst[0];
-			dminy = lineConst[1];
+			keyWidth = lineConst[0];
+			keyDepth = lineConst[1];
 
-			double zklmxksz = gjkb / 2;
+			double keyHalfWidth = keyWidth / 2;
 			// Height above the bore centre where the keyway flanks meet the bore circle. Example:
 			// radius 20 and key width 6 give sqrt(400 − 9) ≈ 19.77.
-			double zklmy = Math.Sqrt((mgd * mgd) - (zklmxksz * zklmxksz));
+			double chordHeight = Math.Sqrt((mgd * mgd) - (keyHalfWidth * keyHalfWidth));
 			// Top of the keyway: bore radius plus key depth.
-			double zklmyy = mgd + dminy;
+			double keyTopY = mgd + keyDepth;
 
 			// This check runs after the groove is wrapped, so on failure the part is left with the
 			// groove but no bore.
-			if (rollHolethickness >= System.Convert.ToDouble(txtRb.Text) - zklmyy)
+			if (rollHolethickness >= System.Convert.ToDouble(txtRb.Text) - keyTopY)
 			{
 				StringOperate.Alert("滚子厚度与内孔键槽干涉，键槽无法生成，请检查尺寸后重新生成");
 				return;
 			}
-			zklmxksz = zklmxksz / 1000;
-			zklmy = zklmy / 1000;
-			zklmyy = zklmyy / 1000;
+			keyHalfWidth = keyHalfWidth / 1000;
+			chordHeight = chordHeight / 1000;
+			keyTopY = keyTopY / 1000;
 			
-			DrawingDoc.ClearSelection2(true);
-			DrawingDoc.Extension.SelectByID2("上视基准面", "PLANE", 0, 0, 0, false, 0, null, 0);
-			DrawingDoc.ShowNamedView2(StringOperate.CEN("*正视于"), 0);
+			partDoc.ClearSelection2(true);
+			partDoc.Extension.SelectByID2("上视基准面", "PLANE", 0, 0, 0, false, 0, null, 0);
+			partDoc.ShowNamedView2(StringOperate.CEN("*正视于"), 0);
 			if (mgd < 7)
 			{
-				DrawingDoc.ViewZoomTo2(-0.0171958370190529,0.064281529781724,0, 0.0163029883601554,0.0256522536687631,0);
+				partDoc.ViewZoomTo2(-0.0171958370190529,0.064281529781724,0, 0.0163029883601554,0.0256522536687631,0);
 			}
-			DrawingDoc.InsertSketch2(true);	
-			DrawingDoc.CreateLine2(-zklmxksz, zklmy + ((System.Convert.ToDouble(txtRb.Text) + System.Convert.ToDouble(bttt.Text)) / 1000), 0, -zklmxksz, zklmyy + ((System.Convert.ToDouble(txtRb.Text) + System.Convert.ToDouble(bttt.Text)) / 1000), 0);
+			partDoc.InsertSketch2(true);	
+			partDoc.CreateLine2(-keyHalfWidth, chordHeight + ((System.Convert.ToDouble(txtRb.Text) + System.Convert.ToDouble(bttt.Text)) / 1000), 0, -keyHalfWidth, keyTopY + ((System.Convert.ToDouble(txtRb.Text) + System.Convert.ToDouble(bttt.Text)) / 1000), 0);
 
-			DrawingDoc.CreateLine2(-zklmxksz, zklmyy + ((System.Convert.ToDouble(txtRb.Text) + System.Convert.ToDouble(bttt.Text)) / 1000), 0, zklmxksz, zklmyy + ((System.Convert.ToDouble(txtRb.Text) + System.Convert.ToDouble(bttt.Text)) / 1000), 0);
+			partDoc.CreateLine2(-keyHalfWidth, keyTopY + ((System.Convert.ToDouble(txtRb.Text) + System.Convert.ToDouble(bttt.Text)) / 1000), 0, keyHalfWidth, keyTopY + ((System.Convert.ToDouble(txtRb.Text) + System.Convert.ToDouble(bttt.Text)) / 1000), 0);
 
-			DrawingDoc.CreateLine2(zklmxksz, zklmyy + ((System.Convert.ToDouble(txtRb.Text) + System.Convert.ToDouble(bttt.Text)) / 1000), 0, zklmxksz, zklmy + ((System.Convert.ToDouble(txtRb.Text) + System.Convert.ToDouble(bttt.Text)) / 1000), 0);
+			partDoc.CreateLine2(keyHalfWidth, keyTopY + ((System.Convert.ToDouble(txtRb.Text) + System.Convert.ToDouble(bttt.Text)) / 1000), 0, keyHalfWidth, chordHeight + ((System.Convert.ToDouble(txtRb.Text) + System.Convert.ToDouble(bttt.Text)) / 1000), 0);
 
-			DrawingDoc.CreateCircleByRadius2(0, 0 + ((System.Convert.ToDouble(txtRb.Text) + System.Convert.ToDouble(bttt.Text)) / 1000), 0, (mgd / 1000));
+			partDoc.CreateCircleByRadius2(0, 0 + ((System.Convert.ToDouble(txtRb.Text) + System.Convert.ToDouble(bttt.Text)) / 1000), 0, (mgd / 1000));
 
-			DrawingDoc.Extension.SelectByID2(StringOperate.CEN("圆弧1"), "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
+			partDoc.Extension.SelectByID2(StringOperate.CEN("圆弧1"), "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
 			// Trims the bore circle at its top point, between the flanks, leaving an arc that
 			// closes with Line1–Line3 into one profile.
-			DrawingDoc.SketchManager.SketchTrim((int)swSketchTrimChoice_e.swSketchTrimClosest,0,((System.Convert.ToDouble(txtRb.Text) + System.Convert.ToDouble(bttt.Text)) / 1000) + (mgd / 1000),0);
+			partDoc.SketchManager.SketchTrim((int)swSketchTrimChoice_e.swSketchTrimClosest,0,((System.Convert.ToDouble(txtRb.Text) + System.Convert.ToDouble(bttt.Text)) / 1000) + (mgd / 1000),0);
 
-			DrawingDoc.ClearSelection2(true);
-			DrawingDoc.ViewZoomtofit2();
-			DrawingDoc.Extension.SelectByID2("Line2", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
-			DrawingDoc.Extension.SelectByID2("Line1", "SKETCHSEGMENT", 0, 0, 0, true, 0, null, 0);
-			DrawingDoc.Extension.SelectByID2("Line3", "SKETCHSEGMENT", 0, 0, 0, true, 0, null, 0);
-			DrawingDoc.Extension.SelectByID2("Arc1", "SKETCHSEGMENT", 0, 0, 0, true, 0, null, 0);
+			partDoc.ClearSelection2(true);
+			partDoc.ViewZoomtofit2();
+			partDoc.Extension.SelectByID2("Line2", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
+			partDoc.Extension.SelectByID2("Line1", "SKETCHSEGMENT", 0, 0, 0, true, 0, null, 0);
+			partDoc.Extension.SelectByID2("Line3", "SKETCHSEGMENT", 0, 0, 0, true, 0, null, 0);
+			partDoc.Extension.SelectByID2("Arc1", "SKETCHSEGMENT", 0, 0, 0, true, 0, null, 0);
 			// A mid-plane cut 0.4 m long, so the bore passes through any cylinder up to 400 mm
 			// high.
-			DrawingDoc.FeatureManager.FeatureCut(true, false, false, 6, 0, 0.4, 0.01, false, false, false, false, 0, 0, false, false, false, false, false, true, true);
-			DrawingDoc.ClearSelection2(true);
-			DrawingDoc.ShowNamedView2(StringOperate.CEN("*等轴测"), 7);
-			DrawingDoc.ViewZoomtofit2();
-			DrawingDoc.SetUserPreferenceToggle(198, true);
+			partDoc.FeatureManager.FeatureCut(true, false, false, 6, 0, 0.4, 0.01, false, false, false, false, 0, 0, false, false, false, false, false, true, true);
+			partDoc.ClearSelection2(true);
+			partDoc.ShowNamedView2(StringOperate.CEN("*等轴测"), 7);
+			partDoc.ViewZoomtofit2();
+			partDoc.SetUserPreferenceToggle(198, true);
 			// Wrap features have 包覆 in their names. If none is found the wrap failed, and another
 			// precision in cmbJd may let it succeed.
-			string[] featNames = (string[])((FeatureStatistics)(DrawingDoc.FeatureManager.FeatureStatistics)).FeatureNames;
+			string[] featNames = (string[])partDoc.FeatureManager.FeatureStatistics.FeatureNames;
 			int acc = 0;
 			foreach (string featName in featNames)
 			{
@@ -1178,7 +1178,7 @@ namespace Interop.Office.Core
 		{
 			if (!bIsOperating)
 			{
-				OneStep ones = (OneStep)btn11.Tag;
+				OneStep ones = (OneStep)btnCurrStep.Tag;
 				if (ones == null)
 				{
 					return;
@@ -1191,24 +1191,24 @@ namespace Interop.Office.Core
 
 		private void cmbStep11_TextChanged(object sender, EventArgs e)
 		{
-			OneStep ones = (OneStep)btn11.Tag;
+			OneStep ones = (OneStep)btnCurrStep.Tag;
 			if (ones == null)
 			{
 				return;
 			}
-			if (btn11 != null)
+			if (btnCurrStep != null)
 			{
 				if (cmbStep11.Text == "推程")
 				{
-					btn11.Text = ones.StepName = "推程";
+					btnCurrStep.Text = ones.StepName = "推程";
 				}
 				else if (cmbStep11.Text == "回程")
 				{
-					btn11.Text = ones.StepName = "回程";
+					btnCurrStep.Text = ones.StepName = "回程";
 				}
-				else if (cmbStep11.Text == "停止" && !btnt1111)
+				else if (cmbStep11.Text == "停止" && !bKeepStepName)
 				{
-					btn11.Text = ones.StepName = "停止";
+					btnCurrStep.Text = ones.StepName = "停止";
 				}
 			}
 		}
@@ -1221,7 +1221,7 @@ namespace Interop.Office.Core
             picG.ImageLocation = AllData.StartUpPath + "\\WYX\\tulun\\" + camf1.Text + ".png";
             if (!bIsOperating)
             {
-				OneStep ones = (OneStep)btn11.Tag;
+				OneStep ones = (OneStep)btnCurrStep.Tag;
                 if (ones != null)
                 {
                     // The dwell law allows only the 停止 step name; choosing a motion law on a dwell
@@ -1233,9 +1233,9 @@ namespace Interop.Office.Core
                         cmbStep11.Items.Clear();
                         cmbStep11.Items.Add("停止");
                         cmbStep11.Text = "停止";
-                        if (btn11 != null)
+                        if (btnCurrStep != null)
                         {
-                            btn11.Text = "停止";
+                            btnCurrStep.Text = "停止";
                         }
                     }
                     else
@@ -1247,18 +1247,18 @@ namespace Interop.Office.Core
                             cmbStep11.Items.Clear();
                             cmbStep11.Items.Add("推程");
                             cmbStep11.Items.Add("回程");
-                            if (!isbtn111)
+                            if (!bLoadingStep)
                             {
                                 cmbStep11.Text = "推程";
 
-                                btn11.Text = "推程";
-                                cmbStep11.Text = btn11.Text;
+                                btnCurrStep.Text = "推程";
+                                cmbStep11.Text = btnCurrStep.Text;
                             }
                             else
                             {
-                                btnt1111 = true;
-                                cmbStep11.Text = btn11.Text;
-                                btnt1111 = false;
+                                bKeepStepName = true;
+                                cmbStep11.Text = btnCurrStep.Text;
+                                bKeepStepName = false;
                             }
                         }
                     }

@@ -11,9 +11,9 @@ namespace Interop.Office.Core
 	internal partial class tulun4 : Form
 	{
 		private bool bIsOperating = false;
-        private Button btn11;
-        private bool isbtn111;
-		private bool btnt1111;
+        private Button btnCurrStep;
+        private bool bLoadingStep;
+		private bool bKeepStepName;
 		private TLMethod tlmethod = new TLMethod();
 		private ArrayList arSteps = new ArrayList();
 		private IContainer components;
@@ -460,11 +460,11 @@ namespace Interop.Office.Core
 					next.btn.Dispose();
 				}
 				Button button = new Button();
-				// The current step's button becomes btn11, and its values are loaded into the
+				// The current step's button becomes btnCurrStep, and its values are loaded into the
 				// editors.
 				if (next.bIsCurrent)
 				{
-					this.btn11 = button;
+					this.btnCurrStep = button;
 					button.BackColor = Color.FromArgb(255, 224, 192);
 					this.SetValues(next);
 				}
@@ -503,11 +503,11 @@ namespace Interop.Office.Core
 		}
 		private void btnSetp_Click(object sender, EventArgs e)
 		{
-			// isbtn111 tells camf1_SelectedIndexChanged that a step is being loaded, so the step
+			// bLoadingStep tells camf1_SelectedIndexChanged that a step is being loaded, so the step
 			// keeps its own name instead of being reset to rise.
-			this.isbtn111 = true;
+			this.bLoadingStep = true;
 			Button button = (Button)sender;
-			this.btn11 = (Button)sender;
+			this.btnCurrStep = (Button)sender;
 			OneStep oneStep = (OneStep)button.Tag;
 			if (oneStep.StepName == "停止")
 			{
@@ -519,7 +519,7 @@ namespace Interop.Office.Core
 			}
 			this.SetValues(oneStep);
 			this.CurrStep = oneStep;
-			this.isbtn111 = false;
+			this.bLoadingStep = false;
 		}
 		private void btnAddStep_Click(object sender, EventArgs e)
 		{
@@ -539,16 +539,16 @@ namespace Interop.Office.Core
 			currStep.Next = oneStep;
 			this.bIsOperating = true;
 
-            // After a rise or return, the only step type offered is dwell. btnt1111 stops
-            // cmbStep11_TextChanged from renaming the step that btn11 still points to.
+            // After a rise or return, the only step type offered is dwell. bKeepStepName stops
+            // cmbStep11_TextChanged from renaming the step that btnCurrStep still points to.
             if (currStep.StepName != "停止")
             {
                 this.cmbStep11.Items.Clear();
                 this.cmbStep11.Items.Add("停止");
 
-                this.btnt1111 = true;
+                this.bKeepStepName = true;
                 this.cmbStep11.Text = "停止";
-                this.btnt1111 = false;
+                this.bKeepStepName = false;
 
                 this.camf1.Text = "停止";
             }
@@ -595,11 +595,11 @@ namespace Interop.Office.Core
 			currStep.btn.Dispose();
 			this.arSteps.Remove(currStep);
 			this.CreateControls();
-			// Refreshes the labels and picture for the current motion law. isbtn111 keeps the step
+			// Refreshes the labels and picture for the current motion law. bLoadingStep keeps the step
 			// name that is shown.
-			this.isbtn111 = true;
+			this.bLoadingStep = true;
 			this.camf1_SelectedIndexChanged(null, null);
-			this.isbtn111 = false;
+			this.bLoadingStep = false;
 		}
 		private void btnLine_Click(object sender, EventArgs e)
 		{
@@ -831,7 +831,7 @@ namespace Interop.Office.Core
 		{
 			if (!this.bIsOperating)
 			{
-				OneStep oneStep = (OneStep)this.btn11.Tag;
+				OneStep oneStep = (OneStep)this.btnCurrStep.Tag;
 				if (oneStep == null)
 				{
 					return;
@@ -843,28 +843,28 @@ namespace Interop.Office.Core
 		}
 		private void cmbStep11_TextChanged(object sender, EventArgs e)
 		{
-			OneStep oneStep = (OneStep)this.btn11.Tag;
+			OneStep oneStep = (OneStep)this.btnCurrStep.Tag;
 			if (oneStep == null)
 			{
 				return;
 			}
-			if (this.btn11 != null)
+			if (this.btnCurrStep != null)
 			{
 				if (this.cmbStep11.Text == "推程")
 				{
-					this.btn11.Text = (oneStep.StepName = "推程");
+					this.btnCurrStep.Text = (oneStep.StepName = "推程");
 					return;
 				}
 				if (this.cmbStep11.Text == "回程")
 				{
-					this.btn11.Text = (oneStep.StepName = "回程");
+					this.btnCurrStep.Text = (oneStep.StepName = "回程");
 					return;
 				}
-				// A dwell name is not applied while btnt1111 is set, so programmatic changes do
-				// not rename btn11's step.
-				if (this.cmbStep11.Text == "停止" && !this.btnt1111)
+				// A dwell name is not applied while bKeepStepName is set, so programmatic changes do
+				// not rename btnCurrStep's step.
+				if (this.cmbStep11.Text == "停止" && !this.bKeepStepName)
 				{
-					this.btn11.Text = (oneStep.StepName = "停止");
+					this.btnCurrStep.Text = (oneStep.StepName = "停止");
 				}
 			}
 		}
@@ -877,7 +877,7 @@ namespace Interop.Office.Core
 			this.picG.ImageLocation = AllData.StartUpPath + "\\WYX\\tulun\\" + this.camf1.Text + ".png";
 			if (!this.bIsOperating)
 			{
-				OneStep oneStep = (OneStep)this.btn11.Tag;
+				OneStep oneStep = (OneStep)this.btnCurrStep.Tag;
 				if (oneStep != null)
 				{
 					// Choosing dwell limits the step type to dwell only.
@@ -887,9 +887,9 @@ namespace Interop.Office.Core
 						this.cmbStep11.Items.Clear();
 						this.cmbStep11.Items.Add("停止");
 						this.cmbStep11.Text = "停止";
-						if (this.btn11 != null)
+						if (this.btnCurrStep != null)
 						{
-							this.btn11.Text = "停止";
+							this.btnCurrStep.Text = "停止";
 							return;
 						}
 					}
@@ -903,16 +903,16 @@ namespace Interop.Office.Core
 							this.cmbStep11.Items.Clear();
 							this.cmbStep11.Items.Add("推程");
 							this.cmbStep11.Items.Add("回程");
-							if (!this.isbtn111)
+							if (!this.bLoadingStep)
 							{
 								this.cmbStep11.Text = "推程";
-								this.btn11.Text = "推程";
-								this.cmbStep11.Text = this.btn11.Text;
+								this.btnCurrStep.Text = "推程";
+								this.cmbStep11.Text = this.btnCurrStep.Text;
 								return;
 							}
-							this.btnt1111 = true;
-							this.cmbStep11.Text = this.btn11.Text;
-							this.btnt1111 = false;
+							this.bKeepStepName = true;
+							this.cmbStep11.Text = this.btnCurrStep.Text;
+							this.bKeepStepName = false;
 						}
 					}
 				}

@@ -22,7 +22,7 @@ namespace Interop.Office.Core
         /// <summary>
         /// 当前正要操作的按钮 
         /// </summary>
-        Button btn11;
+        Button btnCurrStep;
         #region 属性(步骤的索引)
 
         /// <summary>
@@ -249,9 +249,9 @@ namespace Interop.Office.Core
         /// </summary>
         private void CreateControls()
         {
-            // The buttons are rebuilt in chain order and the old ones disposed. btn11 is pointed
+            // The buttons are rebuilt in chain order and the old ones disposed. btnCurrStep is pointed
             // at the new button of the current step, because the stage handlers read the step from
-            // btn11.Tag.
+            // btnCurrStep.Tag.
             OneStep step = this.FirstStep;
             int locationx = 10; ;
             while (step != null)
@@ -267,7 +267,7 @@ namespace Interop.Office.Core
                 Button btn = new Button();
                 if (step.bIsCurrent)
                 {
-                    btn11 = btn;
+                    btnCurrStep = btn;
                     btn.BackColor = Color.FromArgb(255, 224, 192);
                     SetValues(step);
                 }
@@ -327,9 +327,9 @@ namespace Interop.Office.Core
         {
             // SetValues fills the fields with the handlers muted. Only then is the clicked step
             // made current and highlighted.
-            isbtn111 = true;
+            bLoadingStep = true;
             Button btn = (Button)sender;
-            btn11 = (Button)sender;
+            btnCurrStep = (Button)sender;
             OneStep step = (OneStep)btn.Tag;
             if (step.StepName == "停止")
             {
@@ -342,7 +342,7 @@ namespace Interop.Office.Core
             //设置值
             SetValues(step);
             CurrStep = step;
-            isbtn111 = false;
+            bLoadingStep = false;
 
         }
         #endregion
@@ -372,16 +372,16 @@ namespace Interop.Office.Core
             CurrentStep.Next = newStep;
             //设置一些默认值
             bIsOperating = true;
-            // When the current step is not a dwell, the new step is forced to be a dwell. btnt1111
-            // stops cmbStep11_TextChanged from renaming btn11, which still belongs to the previous
+            // When the current step is not a dwell, the new step is forced to be a dwell. bKeepStepName
+            // stops cmbStep11_TextChanged from renaming btnCurrStep, which still belongs to the previous
             // step.
             if (CurrentStep.StepName != "停止")
             {
                 cmbStep11.Items.Clear();
                 cmbStep11.Items.Add("停止");
-                btnt1111 = true;
+                bKeepStepName = true;
                 cmbStep11.Text = "停止";
-                btnt1111 = false;
+                bKeepStepName = false;
                 camf1.Text = "停止";
             }
             bIsOperating = false;
@@ -438,11 +438,11 @@ namespace Interop.Office.Core
             arSteps.Remove(step);
             this.CreateControls();
 
-            // With isbtn111 set, the law handler keeps the stage name already on the button
+            // With bLoadingStep set, the law handler keeps the stage name already on the button
             // instead of resetting it to 推程.
-            isbtn111 = true;
+            bLoadingStep = true;
             camf1_SelectedIndexChanged(null, null);
-            isbtn111 = false;
+            bLoadingStep = false;
         }
 
 
@@ -572,14 +572,12 @@ namespace Interop.Office.Core
             modeldoc.InsertSketch2(true);
             modeldoc.ShowNamedView2(StringOperate.CEN("*正视于"), 0);
             double iConverW = Convert.ToDouble(txtRb.Text);//滚子半径 
-            double deptH = 0;
             ISketch sketch5 = (ISketch)modeldoc.GetActiveSketch2();
             ISelectionMgr swSelMgr = (ISelectionMgr)modeldoc.SelectionManager;
             double startX = 0;
             double StartZ = 0, endX = 0, EndZ = 0;
             OneStep step3 = this.FirstStep;
 
-            int iPointTotal = 0, iPost = 0;
             double iLen;
             while (step3 != null)
             {
@@ -646,8 +644,6 @@ namespace Interop.Office.Core
                         // by half the cylinder height; at the default 200 mm that is 0.1 m.
                         modeldoc.SketchSpline(x1 - x2, iX / 1000, iZ / 1000 - dHeight / 1000 / 2, 0);
                     }
-                    iPost++;
-                    iPointTotal += x1 + 1;
                 }
                 //划停止和悬弧线
                 else if (step3.P.Length > 0)
@@ -659,10 +655,6 @@ namespace Interop.Office.Core
 
                     double iX2 = a2 / 360 * (Convert.ToDouble(txtRb.Text) + Convert.ToDouble(bttt.Text)) * 2 * Math.PI;
                     double iX1 = a1 / 360 * (Convert.ToDouble(txtRb.Text) + Convert.ToDouble(bttt.Text)) * 2 * Math.PI;
-                    Math.Sin(a1 * Math.PI / 180);
-                    Math.Cos(a1 * Math.PI / 180);
-                    Math.Sin(a2 * Math.PI / 180);
-                    Math.Cos(a2 * Math.PI / 180);
                     // Mirroring for the reversed option flips the sign of X only.
                     if (tlfx.Checked)
                     {
@@ -688,8 +680,6 @@ namespace Interop.Office.Core
                     }
 
                     modeldoc.CreateLine2(iX1 / 1000, (iz1) / 1000 - dHeight / 1000 / 2, 0, iX2 / 1000, (iz2) / 1000 - dHeight / 1000 / 2, 0);
-                    iPost++;
-                    iPointTotal++;
                 }
                 step3 = step3.Next;
 
@@ -838,8 +828,8 @@ namespace Interop.Office.Core
 
 
         #endregion
-        bool isbtn111;
-        bool btnt1111;
+        bool bLoadingStep;
+        bool bKeepStepName;
         /// <summary>
         /// 阶段改变 
         /// </summary>
@@ -849,8 +839,8 @@ namespace Interop.Office.Core
         {
             if (!this.bIsOperating)
             {
-                // The edited step is taken from btn11, not from CurrStep.
-                OneStep one = (OneStep)btn11.Tag;
+                // The edited step is taken from btnCurrStep, not from CurrStep.
+                OneStep one = (OneStep)btnCurrStep.Tag;
 
                 if (one == null)
                 {
@@ -864,33 +854,33 @@ namespace Interop.Office.Core
         }
 
         /// <summary>
-        /// This handler runs even while bIsOperating is set. btnt1111 only blocks renaming the
+        /// This handler runs even while bIsOperating is set. bKeepStepName only blocks renaming the
         /// stage to 停止.
         /// </summary>
         private void cmbStep11_TextChanged(object sender, EventArgs e)
         {
-            OneStep one = (OneStep)btn11.Tag;
+            OneStep one = (OneStep)btnCurrStep.Tag;
             if (one == null)
             {
                 return;
             }
             else
             {
-                if (btn11 != null)
+                if (btnCurrStep != null)
                 {
                     if (cmbStep11.Text == "推程")
                     {
-                        btn11.Text = one.StepName = "推程";
+                        btnCurrStep.Text = one.StepName = "推程";
                         return;
                     }
                     else if (cmbStep11.Text == "回程")
                     {
-                        btn11.Text = one.StepName = "回程";
+                        btnCurrStep.Text = one.StepName = "回程";
                         return;
                     }
-                    else if (cmbStep11.Text == "停止" && !btnt1111)
+                    else if (cmbStep11.Text == "停止" && !bKeepStepName)
                     {
-                        btn11.Text = one.StepName = "停止";
+                        btnCurrStep.Text = one.StepName = "停止";
                         return;
                     }
                 }
@@ -905,7 +895,7 @@ namespace Interop.Office.Core
             picG.ImageLocation = AllData.StartUpPath + "\\WYX\\tulun\\" + camf1.Text + ".png";
             if (!bIsOperating)
             {
-                OneStep one = (OneStep)btn11.Tag;
+                OneStep one = (OneStep)btnCurrStep.Tag;
                 if (one != null)
                 {
                     // Choosing the dwell law forces the stage to 停止 and limits the stage list to
@@ -916,9 +906,9 @@ namespace Interop.Office.Core
                         cmbStep11.Items.Clear();
                         cmbStep11.Items.Add("停止");
                         cmbStep11.Text = "停止";
-                        if (btn11 != null)
+                        if (btnCurrStep != null)
                         {
-                            btn11.Text = "停止";
+                            btnCurrStep.Text = "停止";
                             return;
 
                         }
@@ -936,18 +926,18 @@ namespace Interop.Office.Core
                         cmbStep11.Items.Clear();
                         cmbStep11.Items.Add("推程");
                         cmbStep11.Items.Add("回程");
-                        if (!isbtn111)
+                        if (!bLoadingStep)
                         {
                             cmbStep11.Text = "推程";
-                            btn11.Text = "推程";
-                            cmbStep11.Text = btn11.Text;
+                            btnCurrStep.Text = "推程";
+                            cmbStep11.Text = btnCurrStep.Text;
                             return;
                         }
                         else
                         {
-                            btnt1111 = true;
-                            cmbStep11.Text = btn11.Text;
-                            btnt1111 = false;
+                            bKeepStepName = true;
+                            cmbStep11.Text = btnCurrStep.Text;
+                            bKeepStepName = false;
                         }
                     }
 

@@ -11,9 +11,9 @@ namespace Interop.Office.Core
     internal class tulun6 : Form
     {
         private bool bIsOperating;
-        private Button btn11;
+        private Button btnCurrStep;
         private IContainer components;
-        private bool isbtn111 = false;
+        private bool bLoadingStep = false;
         private GroupBox groupStep;
         private GroupBox groupBox3;
         private Label label3;
@@ -42,7 +42,7 @@ namespace Interop.Office.Core
         private Label label1;
         internal Panel panel1;
         private Panel panel2;
-        private bool btnt1111 = false;
+        private bool bKeepStepName = false;
         private TextBox pianju;
         private CheckBox tlfx;
         private ComboBox cmbStep11;
@@ -173,7 +173,7 @@ namespace Interop.Office.Core
                 Button button = new Button();
                 if (step.bIsCurrent)
                 {
-                    this.btn11 = button;
+                    this.btnCurrStep = button;
                     button.BackColor = Color.FromArgb(0xff, 0xe0, 0xc0);
                     this.SetValues(step);
                 }
@@ -182,7 +182,7 @@ namespace Interop.Office.Core
                     button.BackColor = Color.White;
                 }
                 button.FlatStyle = FlatStyle.Popup;
-                button.Image = (Image) Resources.CharMore;
+                button.Image = Resources.CharMore;
                 button.ImageAlign = ContentAlignment.MiddleRight;
                 button.Size = new Size(0x38, 0x17);
                 button.TextAlign = ContentAlignment.MiddleLeft;
@@ -211,9 +211,9 @@ namespace Interop.Office.Core
 
         private void btnSetp_Click(object sender, EventArgs e)
         {
-            this.isbtn111 = true;
+            this.bLoadingStep = true;
             Button button = (Button) sender;
-            this.btn11 = (Button) sender;
+            this.btnCurrStep = (Button) sender;
             OneStep tag = (OneStep) button.Tag;
             if (tag.StepName == "停止")
             {
@@ -225,7 +225,7 @@ namespace Interop.Office.Core
             }
             this.SetValues(tag);
             this.CurrStep = tag;
-            this.isbtn111 = false;
+            this.bLoadingStep = false;
         }
 
         private void btnAddStep_Click(object sender, EventArgs e)
@@ -245,9 +245,9 @@ namespace Interop.Office.Core
                 {
                     this.cmbStep11.Items.Clear();
                     this.cmbStep11.Items.Add("停止");
-                    this.btnt1111 = true;
+                    this.bKeepStepName = true;
                     this.cmbStep11.Text = "停止";
-                    this.btnt1111 = false;
+                    this.bKeepStepName = false;
                     this.camf1.Text = "停止";
                 }
                 this.bIsOperating = false;
@@ -286,9 +286,9 @@ namespace Interop.Office.Core
                     currStep.btn.Dispose();
                     this.arSteps.Remove(currStep);
                     this.CreateControls();
-                    this.isbtn111 = true;
+                    this.bLoadingStep = true;
                     this.camf1_SelectedIndexChanged(null, null);
-                    this.isbtn111 = false;
+                    this.bLoadingStep = false;
                 }
             }
         }
@@ -385,7 +385,6 @@ namespace Interop.Office.Core
                     document.InsertSketch2(true);
                     document.ShowNamedView2(StringOperate.CEN("*正视于"), 0);
                     double baseRadius = Convert.ToDouble(this.txtRb.Text);
-                    double pointCount = 0.0;
                     Sketch activeSketch = (Sketch) document.GetActiveSketch2();
                     SelectionMgr selectionManager = (SelectionMgr) document.SelectionManager;
                     double startX = 0.0;
@@ -393,8 +392,6 @@ namespace Interop.Office.Core
                     double endX = 0.0;
                     double endY = 0.0;
                     OneStep step = this.FirstStep;
-                    int lineCount = 0;
-                    int splineCount = 0;
                     while (step != null)
                     {
                         double arcX;
@@ -413,7 +410,7 @@ namespace Interop.Office.Core
                             for (int i = 0; i <= lastIndex; i++)
                             {
                                 double angle = step.P[i, 0] + step.dStartAngle;
-                                arcX = ((angle / 360.0) * (Convert.ToDouble(this.txtRb.Text) + Convert.ToDouble(this.bttt.Text))) * 2.0 * 3.1415926535897931;
+                                arcX = ((angle / 360.0) * (Convert.ToDouble(this.txtRb.Text) + Convert.ToDouble(this.bttt.Text))) * 2.0 * Math.PI;
                                 double lift = step.P[i, 1];
                                 if (this.rdoZhidong.Checked)
                                 {
@@ -424,7 +421,7 @@ namespace Interop.Office.Core
                                 }
                                 else
                                 {
-                                    lift = leverLength * (Math.Sin((((step.dH_Max / 2.0) * 3.1415926535897931) / 180.0)) - Math.Sin((((step.dH_Max / 2.0) * 3.1415926535897931) / 180.0) - step.P[i, 1]));
+                                    lift = leverLength * (Math.Sin((((step.dH_Max / 2.0) * Math.PI) / 180.0)) - Math.Sin((((step.dH_Max / 2.0) * Math.PI) / 180.0) - step.P[i, 1]));
                                     if (this.tlfx.Checked)
                                     {
                                         arcX = -arcX;
@@ -442,8 +439,6 @@ namespace Interop.Office.Core
                                 }
                                 document.SketchSpline((lastIndex - i), arcX / 1000.0, lift / 1000.0 - (cylinderHeight / 2000.0), 0.0);
                             }
-                            splineCount++;
-                            pointCount += lastIndex + 1;
                         }
                         else if (step.P.Length > 0)
                         {
@@ -451,12 +446,8 @@ namespace Interop.Office.Core
                             double angle2 = step.P[1, 0];
                             double lift1 = step.P[0, 1];
                             double lift2 = step.P[1, 1];
-                            double arcX2 = (angle2 / 360.0) * (Convert.ToDouble(this.txtRb.Text) + Convert.ToDouble(this.bttt.Text)) * 2.0 * 3.1415926535897931;
-                            double arcX1 = (angle1 / 360.0) * (Convert.ToDouble(this.txtRb.Text) + Convert.ToDouble(this.bttt.Text)) * 2.0 * 3.1415926535897931;
-                            Math.Sin((angle1 * 3.1415926535897931) / 180.0);
-                            Math.Cos((angle1 * 3.1415926535897931) / 180.0);
-                            Math.Sin((angle2 * 3.1415926535897931) / 180.0);
-                            Math.Cos((angle2 * 3.1415926535897931) / 180.0);
+                            double arcX2 = (angle2 / 360.0) * (Convert.ToDouble(this.txtRb.Text) + Convert.ToDouble(this.bttt.Text)) * 2.0 * Math.PI;
+                            double arcX1 = (angle1 / 360.0) * (Convert.ToDouble(this.txtRb.Text) + Convert.ToDouble(this.bttt.Text)) * 2.0 * Math.PI;
                             if (this.tlfx.Checked)
                             {
                                 arcX1 = -arcX1;
@@ -474,12 +465,10 @@ namespace Interop.Office.Core
                             }
                             if (!this.rdoZhidong.Checked)
                             {
-                                lift1 = leverLength * (Math.Sin((((step.dH_Max / 2.0) * 3.1415926535897931) / 180.0)) - Math.Sin((((step.dH_Max / 2.0) * 3.1415926535897931) / 180.0) - step.P[0, 1]));
-                                lift2 = leverLength * (Math.Sin((((step.dH_Max / 2.0) * 3.1415926535897931) / 180.0)) - Math.Sin((((step.dH_Max / 2.0) * 3.1415926535897931) / 180.0) - step.P[1, 1]));
+                                lift1 = leverLength * (Math.Sin((((step.dH_Max / 2.0) * Math.PI) / 180.0)) - Math.Sin((((step.dH_Max / 2.0) * Math.PI) / 180.0) - step.P[0, 1]));
+                                lift2 = leverLength * (Math.Sin((((step.dH_Max / 2.0) * Math.PI) / 180.0)) - Math.Sin((((step.dH_Max / 2.0) * Math.PI) / 180.0) - step.P[1, 1]));
                             }
                             document.CreateLine2(arcX1 / 1000.0, lift1 / 1000.0 - (cylinderHeight / 2000.0), 0.0, arcX2 / 1000.0, lift2 / 1000.0 - (cylinderHeight / 2000.0), 0.0);
-                            lineCount++;
-                            pointCount += 1.0;
                         }
                         step = step.Next;
                     }
@@ -519,8 +508,6 @@ namespace Interop.Office.Core
                     document.CreateCircleByRadius2(0.0, 0.0 + ((Convert.ToDouble(this.txtRb.Text) + Convert.ToDouble(this.bttt.Text)) / 1000.0), 0.0, holeRadius / 1000.0);
                     document.Extension.SelectByID2(StringOperate.CEN("圆弧1"), "SKETCHSEGMENT", 0.0, 0.0, 0.0, false, 0, null, 0);
                     document.SketchManager.SketchTrim(0, 0.0, ((Convert.ToDouble(this.txtRb.Text) + Convert.ToDouble(this.bttt.Text)) / 1000.0) + (holeRadius / 1000.0), 0.0);
-                    double dAngles = this.FirstStep.dAngles;
-                    double halfNextAngles = (this.FirstStep.Next?.dAngles ?? 0.0) / 2.0;
                     document.ClearSelection2(true);
                     document.ViewZoomtofit2();
                     document.Extension.SelectByID2("Line2", "SKETCHSEGMENT", 0.0, 0.0, 0.0, false, 0, null, 0);
@@ -619,7 +606,7 @@ namespace Interop.Office.Core
         {
             if (!this.bIsOperating)
             {
-                OneStep tag = (OneStep) this.btn11.Tag;
+                OneStep tag = (OneStep) this.btnCurrStep.Tag;
                 if (tag != null)
                 {
                     tag.P = null;
@@ -630,22 +617,22 @@ namespace Interop.Office.Core
 
         private void cmbStep11_TextChanged(object sender, EventArgs e)
         {
-            OneStep tag = (OneStep) this.btn11.Tag;
+            OneStep tag = (OneStep) this.btnCurrStep.Tag;
             if (tag != null)
             {
-                if (this.btn11 != null)
+                if (this.btnCurrStep != null)
                 {
                     if (this.cmbStep11.Text == "推程")
                     {
-                        this.btn11.Text = tag.StepName = "推程";
+                        this.btnCurrStep.Text = tag.StepName = "推程";
                     }
                     else if (this.cmbStep11.Text == "回程")
                     {
-                        this.btn11.Text = tag.StepName = "回程";
+                        this.btnCurrStep.Text = tag.StepName = "回程";
                     }
-                    else if ((this.cmbStep11.Text == "停止") && !this.btnt1111)
+                    else if ((this.cmbStep11.Text == "停止") && !this.bKeepStepName)
                     {
-                        this.btn11.Text = tag.StepName = "停止";
+                        this.btnCurrStep.Text = tag.StepName = "停止";
                     }
                 }
             }
@@ -657,7 +644,7 @@ namespace Interop.Office.Core
             this.picG.ImageLocation = AllData.StartUpPath + @"\WYX\tulun\" + this.camf1.Text + ".png";
             if (!this.bIsOperating)
             {
-                OneStep tag = (OneStep) this.btn11.Tag;
+                OneStep tag = (OneStep) this.btnCurrStep.Tag;
                 if (tag != null)
                 {
                     if (this.camf1.Text == "停止")
@@ -666,9 +653,9 @@ namespace Interop.Office.Core
                         this.cmbStep11.Items.Clear();
                         this.cmbStep11.Items.Add("停止");
                         this.cmbStep11.Text = "停止";
-                        if (this.btn11 != null)
+                        if (this.btnCurrStep != null)
                         {
-                            this.btn11.Text = "停止";
+                            this.btnCurrStep.Text = "停止";
                         }
                     }
                     else
@@ -679,17 +666,17 @@ namespace Interop.Office.Core
                             this.cmbStep11.Items.Clear();
                             this.cmbStep11.Items.Add("推程");
                             this.cmbStep11.Items.Add("回程");
-                            if (!this.isbtn111)
+                            if (!this.bLoadingStep)
                             {
                                 this.cmbStep11.Text = "推程";
-                                this.btn11.Text = "推程";
-                                this.cmbStep11.Text = this.btn11.Text;
+                                this.btnCurrStep.Text = "推程";
+                                this.cmbStep11.Text = this.btnCurrStep.Text;
                             }
                             else
                             {
-                                this.btnt1111 = true;
-                                this.cmbStep11.Text = this.btn11.Text;
-                                this.btnt1111 = false;
+                                this.bKeepStepName = true;
+                                this.cmbStep11.Text = this.btnCurrStep.Text;
+                                this.bKeepStepName = false;
                             }
                         }
                     }

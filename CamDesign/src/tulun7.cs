@@ -100,7 +100,7 @@ namespace Interop.Office.Core
         /// Button of the step being edited. Several handlers read the step from its Tag. It is set
         /// by CreateControls and by a step button click.
         /// </summary>
-        private Button btn11;
+        private Button btnCurrStep;
 
         /// <summary>
         /// Owns every step in insertion order; Next and Preview give the stage order.
@@ -281,9 +281,9 @@ namespace Interop.Office.Core
                 Button button = new Button();
                 if (oStep.bIsCurrent)
                 {
-                    btn11 = button;
+                    btnCurrStep = button;
                     button.BackColor = Color.FromArgb(255, 0xe0, 0xc0);
-                    // Loads the current step into the editors and points btn11 at its new button,
+                    // Loads the current step into the editors and points btnCurrStep at its new button,
                     // since the old button is disposed.
                     SetValues(oStep);
                 }
@@ -326,12 +326,12 @@ namespace Interop.Office.Core
         /// True while a step is being reloaded (by click or delete), so camf1's handler keeps that
         /// step's stage name instead of resetting it to a rise.
         /// </summary>
-        bool isbtn111 = false;
+        bool bLoadingStep = false;
         private void btnSetp_Click(object sender, EventArgs e)
         {
-            isbtn111= true;
+            bLoadingStep= true;
             Button button = (Button)sender;
-            btn11 = (Button)sender;
+            btnCurrStep = (Button)sender;
             OneStep oneStep = (OneStep)button.Tag;
             if (oneStep.StepName == "停止")
             {
@@ -343,7 +343,7 @@ namespace Interop.Office.Core
             }
             SetValues(oneStep);
             CurrStep = oneStep;
-            isbtn111 = false;
+            bLoadingStep = false;
 
         }
 
@@ -363,15 +363,15 @@ namespace Interop.Office.Core
             currStep.Next = oneStep;
             bIsOperating = true;
             // After a motion stage a dwell is inserted, and the stage list offers only a dwell.
-            // addbtn1 is raised because btn11 still points at the previous step, which the
+            // bKeepStepName is raised because btnCurrStep still points at the previous step, which the
             // TextChanged handler would otherwise rename.
             if (currStep.StepName != "停止")
             {
                 cmbStep11.Items.Clear();
                 cmbStep11.Items.Add("停止");
-                addbtn1 = true;
+                bKeepStepName = true;
                 cmbStep11.Text = "停止";
-                addbtn1 = false;
+                bKeepStepName = false;
                 camf1.Text = "停止";
             }
             bIsOperating = false;
@@ -420,11 +420,11 @@ namespace Interop.Office.Core
             currStep.btn.Dispose();
             arSteps.Remove(currStep);
             CreateControls();
-            // Re-runs the law handler for the reloaded step, with isbtn111 set so its stage name
+            // Re-runs the law handler for the reloaded step, with bLoadingStep set so its stage name
             // is kept.
-            isbtn111 = true;
+            bLoadingStep = true;
             camf1_SelectedIndexChanged(null, null);
-            isbtn111 = false; 
+            bLoadingStep = false; 
         }
 
         private void btnOK_Click(object sender, EventArgs e)
@@ -521,10 +521,10 @@ namespace Interop.Office.Core
             }
             // Planes and sketches below are selected by their literal names, so the sequence
             // depends on those names matching what the new part and the earlier steps created.
-            IModelDoc2 oModeDoc = (IModelDoc2)AllData.NewDoc(true, true, "");
+            IModelDoc2 oModeDoc = AllData.NewDoc(true, true, "");
             oModeDoc.Extension.SelectByID2("上视基准面", "PLANE", 0.0, 0.0, 0.0, false, 0, null, 0);
             oModeDoc.Extension.SelectByID2("右视基准面", "PLANE", 0.0, 0.0, 0.0, true, 0, null, 0);
-            (oModeDoc as ModelDoc2).InsertAxis2(true);
+            oModeDoc.InsertAxis2(true);
             oModeDoc.ClearSelection2(true);
             oModeDoc.SetTitle2(StringOperate.Big5Convert("凸轮" + txtRb.Text + "x" + txtHS.Text));
 
@@ -537,12 +537,11 @@ namespace Interop.Office.Core
             oModeDoc.SketchManager.InsertSketch(true);
             oModeDoc.Extension.SelectByID2(StringOperate.CEN("Arc1@草图1"), "EXTSKETCHSEGMENT", 0.0, 0.0, 0.0, false, 0, null, 0);
             double dDepth = Convert.ToDouble(yzhd.Text);
-            (oModeDoc as ModelDoc2).FeatureManager.FeatureExtrusion2(true, false, false, 6, 0, dDepth / 1000.0, 0.04, false, false, false, false, 0.01745329251994, 0.01745329251994, false, false, false, false, true, true, true, 0, 0.0, false);
+            oModeDoc.FeatureManager.FeatureExtrusion2(true, false, false, 6, 0, dDepth / 1000.0, 0.04, false, false, false, false, 0.01745329251994, 0.01745329251994, false, false, false, false, true, true, true, 0, 0.0, false);
             oModeDoc.Extension.SelectByID2("前视基准面", "PLANE", 0.0, 0.0, 0.0, false, 0, null, 0);
             oModeDoc.InsertSketch2(true);
             oModeDoc.ShowNamedView2(StringOperate.CEN("*正视于"), 0);
             double rs = Convert.ToDouble(txtRb.Text);
-            double rh = 0.0;
             Sketch activeSketch = (Sketch)oModeDoc.GetActiveSketch2();
             SelectionMgr selectionMgr = (SelectionMgr)oModeDoc.SelectionManager;
             double x = 0.0;
@@ -550,8 +549,6 @@ namespace Interop.Office.Core
             double x2 = 0.0;
             double y2 = 0.0;
             firstStep = FirstStep;
-            int num2 = 0;
-            int num3 = 0;
             while (firstStep != null)
             {
                 if (rdoZhidong.Checked)
@@ -566,22 +563,22 @@ namespace Interop.Office.Core
                 // points, and a spline is sketched; exactly two points give a straight line.
                 if (firstStep.P.Length > 4)
                 {
-                    int num4 = firstStep.P.GetLength(0) - 1;
+                    int lastIndex = firstStep.P.GetLength(0) - 1;
                     oModeDoc.ClearSelection();
-                    for (int i = 0; i <= num4; i++)
+                    for (int i = 0; i <= lastIndex; i++)
                     {
-                        double num5 = firstStep.P[i, 0] + firstStep.dStartAngle;
+                        double angle = firstStep.P[i, 0] + firstStep.dStartAngle;
                         // Angles map to arc length on the circle of radius Rb + roller width,
                         // which gives the unrolled surface. Example: Rb 80 and width 20 give a
                         // circumference of 2π·100 ≈ 628.3 mm, so 90° lands at 157.1 mm. It is sent
                         // as 0.1571 because the API takes metres.
-                        double num6 = (num5 / 360.0 * (Convert.ToDouble(txtRb.Text) + Convert.ToDouble(bttt.Text)) * 2.0 * Math.PI);
-                        double num7 = firstStep.P[i, 1];
+                        double arcX = (angle / 360.0 * (Convert.ToDouble(txtRb.Text) + Convert.ToDouble(bttt.Text)) * 2.0 * Math.PI);
+                        double lift = firstStep.P[i, 1];
                         if (rdoZhidong.Checked)
                         {
                             if (tlfx.Checked)
                             {
-                                num6 = -num6;
+                                arcX = -arcX;
                             }
                         }
                         else
@@ -590,33 +587,31 @@ namespace Interop.Office.Core
                             // using the arm length dDistans: L·(sin(φmax/2) − sin(φmax/2 − P)). At
                             // P = 0 both sines are equal, so the offset starts at 0. dH_Max is
                             // converted from degrees here, while P is used as given.
-                            num7 = dDistans*(Math.Sin (firstStep.dH_Max /2.0 * Math.PI / 180.0) - Math.Sin(firstStep.dH_Max /2.0 * Math.PI / 180.0- firstStep.P[i, 1]));
+                            lift = dDistans*(Math.Sin (firstStep.dH_Max /2.0 * Math.PI / 180.0) - Math.Sin(firstStep.dH_Max /2.0 * Math.PI / 180.0- firstStep.P[i, 1]));
                             if (tlfx.Checked)
                             {
-                                num6 = -num6;
+                                arcX = -arcX;
                             }
                         }
                         // Exact comparisons pick out the profile points at 0° and 360°. They are
                         // kept so the closing lines at the end can join this profile to the offset
                         // one. If no point hits those angles exactly, the closing lines use the
                         // last recorded values or the initial zeros.
-                        if (num5 == 0.0)
+                        if (angle == 0.0)
                         {
-                            x = num6 / 1000.0;
-                            y = num7 / 1000.0;
+                            x = arcX / 1000.0;
+                            y = lift / 1000.0;
                         }
-                        if (num5 == 360.0)
+                        if (angle == 360.0)
                         {
-                            x2 = num6 / 1000.0;
-                            y2 = num7 / 1000.0;
+                            x2 = arcX / 1000.0;
+                            y2 = lift / 1000.0;
                         }
-                        // The first argument counts the points still to come, from num4 down to 0.
+                        // The first argument counts the points still to come, from lastIndex down to 0.
                         // The call with 0 on the last point ends the spline, so each stage becomes
                         // one spline.
-                        oModeDoc.SketchSpline(num4 - i, num6 / 1000.0, (num7 / 1000.0), 0.0);
+                        oModeDoc.SketchSpline(lastIndex - i, arcX / 1000.0, (lift / 1000.0), 0.0);
                     }
-                    num3++;
-                    num2 += num4 + 1;
                 }
                 else if (firstStep.P.Length > 0)
                 {
@@ -624,45 +619,38 @@ namespace Interop.Office.Core
                     double x4 = (firstStep.P[1, 0]);
                     double y3 = (firstStep.P[0, 1]);
                     double y4 = (firstStep.P[1, 1] );
-                    double num8 = (x4 / 360.0 * (Convert.ToDouble(txtRb.Text) + Convert.ToDouble(bttt.Text)) * 2.0 * Math.PI);
-                    double num9 = (x3 / 360.0 * (Convert.ToDouble(txtRb.Text) + Convert.ToDouble(bttt.Text)) * 2.0 * Math.PI);
-                    Math.Sin(x3 * Math.PI / 180.0);
-                    Math.Cos(x3 * Math.PI / 180.0);
-                    Math.Sin(x4 * Math.PI / 180.0);
-                    Math.Cos(x4 * Math.PI / 180.0);
+                    double arcX2 = (x4 / 360.0 * (Convert.ToDouble(txtRb.Text) + Convert.ToDouble(bttt.Text)) * 2.0 * Math.PI);
+                    double arcX1 = (x3 / 360.0 * (Convert.ToDouble(txtRb.Text) + Convert.ToDouble(bttt.Text)) * 2.0 * Math.PI);
                     if (x3 == 0.0)
                     {
-                        x = num9 / 1000.0;
+                        x = arcX1 / 1000.0;
                         y = y3 / 1000.0;
                     }
                     if (x4 == 360.0)
                     {
-                        x2 = num8 / 1000.0;
+                        x2 = arcX2 / 1000.0;
                         y2 = y4 / 1000.0;
                     }
                     if (tlfx.Checked)
                     {
-                        num9 = -num9;
-                        num8 = -num8;
+                        arcX1 = -arcX1;
+                        arcX2 = -arcX2;
                     }
                     if (!rdoZhidong.Checked)
                     {
                         y3 = dDistans*(Math.Sin(firstStep.dH_Max / 2.0 * Math.PI / 180.0) - Math.Sin(firstStep.dH_Max / 2.0 * Math.PI / 180.0 - firstStep.P[0, 1]));
                         y4 = dDistans* (Math.Sin(firstStep.dH_Max / 2.0 * Math.PI / 180.0) - Math.Sin(firstStep.dH_Max / 2.0 * Math.PI / 180.0 - firstStep.P[1, 1]));
                     }
-                    (oModeDoc as ModelDoc2).CreateLine2(num9 / 1000.0, y3 / 1000.0, 0.0, num8 / 1000.0, y4 / 1000.0, 0.0);//绘制直线
-                    num3++;
-                    num2++;
+                    oModeDoc.CreateLine2(arcX1 / 1000.0, y3 / 1000.0, 0.0, arcX2 / 1000.0, y4 / 1000.0, 0.0);//绘制直线
                 }
                 firstStep = firstStep.Next;
             }
             //底面偏距
-            double num33 = Convert.ToDouble(rrttt.Text);
+            double flangeThickness = Convert.ToDouble(rrttt.Text);
             // Flange thickness in metres. It is subtracted from the profile heights to draw the
             // lower edge.
-            num33 /= 1000.0;
+            flangeThickness /= 1000.0;
             firstStep = FirstStep;
-            num3 = (num2 = 0);
             while (firstStep != null)
             {
                 if (rdoZhidong.Checked)
@@ -674,115 +662,111 @@ namespace Interop.Office.Core
                     tlmethod.GetPoints(firstStep, cmbJd.Text, true);
                 }
                 // Constant-velocity stages are straight in the unrolled view, so their offset is a
-                // plain downward shift by num33. Curved stages below need a normal offset instead.
+                // plain downward shift by flangeThickness. Curved stages below need a normal offset instead.
                 if (firstStep.LineName == "等速（直线）")
                 {
-                    int num10 = firstStep.P.GetLength(0) - 1;
+                    int lastIndex = firstStep.P.GetLength(0) - 1;
                     oModeDoc.ClearSelection();
-                    for (int j = 0; j <= num10; j++)
+                    for (int j = 0; j <= lastIndex; j++)
                     {
-                        double num11 = firstStep.P[j, 0] + firstStep.dStartAngle;
-                        double num12 = (num11 / 360.0 * (Convert.ToDouble(txtRb.Text) + Convert.ToDouble(bttt.Text)) * 2.0 * Math.PI);
-                        double num13 = firstStep.P[j, 1];
+                        double angle = firstStep.P[j, 0] + firstStep.dStartAngle;
+                        double arcX = (angle / 360.0 * (Convert.ToDouble(txtRb.Text) + Convert.ToDouble(bttt.Text)) * 2.0 * Math.PI);
+                        double lift = firstStep.P[j, 1];
                         if (!rdoZhidong.Checked)
                         {
-                            num13 = dDistans * (Math.Sin(firstStep.dH_Max / 2.0 * Math.PI / 180.0) - Math.Sin(firstStep.dH_Max / 2.0 * Math.PI / 180.0 - firstStep.P[j, 1]));
+                            lift = dDistans * (Math.Sin(firstStep.dH_Max / 2.0 * Math.PI / 180.0) - Math.Sin(firstStep.dH_Max / 2.0 * Math.PI / 180.0 - firstStep.P[j, 1]));
                         }
-                        if (num11 == 0.0)
+                        if (angle == 0.0)
                         {
-                            x = num12 / 1000.0;
-                            y = num13 / 1000.0;
+                            x = arcX / 1000.0;
+                            y = lift / 1000.0;
                         }
-                        if (num11 == 360.0)
+                        if (angle == 360.0)
                         {
-                            x2 = num12 / 1000.0;
-                            y2 = num13 / 1000.0;
+                            x2 = arcX / 1000.0;
+                            y2 = lift / 1000.0;
                         }
                         // The end points are kept unmirrored, as in the other branches; the closing
                         // lines mirror them.
                         if (tlfx.Checked)
                         {
-                            num12 = -num12;
+                            arcX = -arcX;
                         }
-                        oModeDoc.SketchSpline(num10 - j, num12 / 1000.0, num13 / 1000.0 - num33, 0.0);
+                        oModeDoc.SketchSpline(lastIndex - j, arcX / 1000.0, lift / 1000.0 - flangeThickness, 0.0);
                     }
-                    num3++;
-                    num2 += num10 + 1;
                 }
                 else if (firstStep.P.Length > 4)
                 {
-                    int num14 = firstStep.P.GetLength(0) - 1;
+                    int lastIndex = firstStep.P.GetLength(0) - 1;
                     oModeDoc.ClearSelection();
-                    for (int k = 0; k <= num14; k++)
+                    for (int k = 0; k <= lastIndex; k++)
                     {
-                        double num15 = firstStep.P[k, 0] + firstStep.dStartAngle;
-                        double num16 = (num15 / 360.0 * (Convert.ToDouble(txtRb.Text) + Convert.ToDouble(bttt.Text)) * 2.0 * Math.PI);
-                        double num17 = firstStep.P[k, 1];
-                        if (num15 == 0.0)
+                        double angle = firstStep.P[k, 0] + firstStep.dStartAngle;
+                        double arcX = (angle / 360.0 * (Convert.ToDouble(txtRb.Text) + Convert.ToDouble(bttt.Text)) * 2.0 * Math.PI);
+                        double lift = firstStep.P[k, 1];
+                        if (angle == 0.0)
                         {
-                            x = num16 / 1000.0;
-                            y = num17 / 1000.0;
+                            x = arcX / 1000.0;
+                            y = lift / 1000.0;
                         }
-                        if (num15 == 360.0)
+                        if (angle == 360.0)
                         {
-                            x2 = num16 / 1000.0;
-                            y2 = num17 / 1000.0;
+                            x2 = arcX / 1000.0;
+                            y2 = lift / 1000.0;
                         }
                         // End points are shifted straight down so they line up with the vertical
                         // closing lines and with the neighbouring stages.
-                        if (k == 0 || k == num14)
+                        if (k == 0 || k == lastIndex)
                         {
                             if (tlfx.Checked)
                             {
-                                num16 = -num16;
+                                arcX = -arcX;
                             }
                             if (!rdoZhidong.Checked)
                             {
-                                num17 = dDistans * (Math.Sin(firstStep.dH_Max / 2.0 * Math.PI / 180.0) - Math.Sin(firstStep.dH_Max / 2.0 * Math.PI / 180.0 - firstStep.P[k, 1]));
+                                lift = dDistans * (Math.Sin(firstStep.dH_Max / 2.0 * Math.PI / 180.0) - Math.Sin(firstStep.dH_Max / 2.0 * Math.PI / 180.0 - firstStep.P[k, 1]));
                             }
-                            oModeDoc.SketchSpline(num14 - k, num16 / 1000.0, num17 / 1000.0 - num33, 0.0);
+                            oModeDoc.SketchSpline(lastIndex - k, arcX / 1000.0, lift / 1000.0 - flangeThickness, 0.0);
                         }
                         else
                         {
-                            double num18 = (num16 / 1000.0);
-                            double num19 = (num17 / 1000.0);
-                            num16 = (firstStep.P[k + 1, 0] + firstStep.dStartAngle) / 360.0 * (Convert.ToDouble(txtRb.Text) + Convert.ToDouble(bttt.Text)) * 2.0 * Math.PI;
-                            num17 = (firstStep.P[k + 1, 1]);
-                            double x5 = num16 / 1000.0;
-                            double y5 = num17 / 1000.0;
-                            num16 = (firstStep.P[k - 1, 0] + firstStep.dStartAngle) / 360.0 * (Convert.ToDouble(txtRb.Text) + Convert.ToDouble(bttt.Text)) * 2.0 * Math.PI;
-                            num17 = firstStep.P[k - 1, 1];
-                            double x6 = (num16 / 1000.0);
-                            double y6 = (num17/1000.0);
+                            double pointX = (arcX / 1000.0);
+                            double pointY = (lift / 1000.0);
+                            arcX = (firstStep.P[k + 1, 0] + firstStep.dStartAngle) / 360.0 * (Convert.ToDouble(txtRb.Text) + Convert.ToDouble(bttt.Text)) * 2.0 * Math.PI;
+                            lift = (firstStep.P[k + 1, 1]);
+                            double x5 = arcX / 1000.0;
+                            double y5 = lift / 1000.0;
+                            arcX = (firstStep.P[k - 1, 0] + firstStep.dStartAngle) / 360.0 * (Convert.ToDouble(txtRb.Text) + Convert.ToDouble(bttt.Text)) * 2.0 * Math.PI;
+                            lift = firstStep.P[k - 1, 1];
+                            double x6 = (arcX / 1000.0);
+                            double y6 = (lift/1000.0);
                             // Interior spline points are offset normal to the profile rather than
                             // straight down, so the flange keeps its thickness on sloped flanks.
                             // The slope comes from the neighbours k−1 and k+1, which exist because
-                            // k is neither 0 nor num14. Their x values differ as long as their
+                            // k is neither 0 nor lastIndex. Their x values differ as long as their
                             // angles differ.
-                            double num20 = Math.Atan((y5 - y6) / (x5 - x6));
+                            double slopeAngle = Math.Atan((y5 - y6) / (x5 - x6));
                             // With thickness t = rrttt/1000 and slope angle θ, the point moves by
                             // (t·sinθ, −t·cosθ). On a flat stretch θ = 0, which is straight down
                             // by t and matches the end points. The tlfx mirror is applied after
                             // the offset, so θ is taken on the unmirrored profile.
-                            double num21 = num18 + Math.Sin(num20) * (Convert.ToDouble(rrttt.Text) / 1000.0);
-                            double y7 = num19 - Math.Cos(num20) * Convert.ToDouble(rrttt.Text) / 1000.0;
+                            double offsetX = pointX + Math.Sin(slopeAngle) * (Convert.ToDouble(rrttt.Text) / 1000.0);
+                            double y7 = pointY - Math.Cos(slopeAngle) * Convert.ToDouble(rrttt.Text) / 1000.0;
                             if (tlfx.Checked)
                             {
-                                num21 = -num21;
+                                offsetX = -offsetX;
                             }
                             if (rdoZhidong.Checked)
                             {
-                                oModeDoc.SketchSpline(num14 - k, num21, y7, 0.0);
+                                oModeDoc.SketchSpline(lastIndex - k, offsetX, y7, 0.0);
                             }
                             else
                             {
-                                num17 = dDistans * (Math.Sin(firstStep.dH_Max / 2.0 * Math.PI / 180.0) - Math.Sin(firstStep.dH_Max / 2.0 * Math.PI / 180.0 - firstStep.P[k , 1]));
-                                oModeDoc.SketchSpline(num14 - k, num21, num17 / 1000.0 - num33, 0.0);
+                                lift = dDistans * (Math.Sin(firstStep.dH_Max / 2.0 * Math.PI / 180.0) - Math.Sin(firstStep.dH_Max / 2.0 * Math.PI / 180.0 - firstStep.P[k , 1]));
+                                oModeDoc.SketchSpline(lastIndex - k, offsetX, lift / 1000.0 - flangeThickness, 0.0);
                             }
                         }
                     }
-                    num3++;
-                    num2 += num14 + 1;
                 }
                 else if (firstStep.P.Length > 0)
                 {
@@ -790,36 +774,30 @@ namespace Interop.Office.Core
                     double x8 = (firstStep.P[1, 0]);
                     double y8 = (firstStep.P[0, 1]);
                     double y9= (firstStep.P[1, 1] );
-                    double num22 =  (x8 / 360.0 * (Convert.ToDouble(txtRb.Text) + Convert.ToDouble(bttt.Text)) * 2.0 * Math.PI);
-                    double num23 = (x7 / 360.0 * (Convert.ToDouble(txtRb.Text) + Convert.ToDouble(bttt.Text)) * 2.0 * Math.PI);
-                    Math.Sin(x7 * Math.PI / 180.0);
-                    Math.Cos(x7 * Math.PI / 180.0);
-                    Math.Sin(x8 * Math.PI / 180.0);
-                    Math.Cos(x8 * Math.PI / 180.0);
+                    double arcX2 =  (x8 / 360.0 * (Convert.ToDouble(txtRb.Text) + Convert.ToDouble(bttt.Text)) * 2.0 * Math.PI);
+                    double arcX1 = (x7 / 360.0 * (Convert.ToDouble(txtRb.Text) + Convert.ToDouble(bttt.Text)) * 2.0 * Math.PI);
                     if (x7 == 0.0)
                     {
-                        x = num23 / 1000.0;
+                        x = arcX1 / 1000.0;
                         y = y8 / 1000.0;
                     }
                     if (x8 == 360.0)
                     {
-                        x2 = num22 / 1000.0;
+                        x2 = arcX2 / 1000.0;
                         y2 = y9 / 1000.0;
                     }
                     if (tlfx.Checked)
                     {
-                        num23 = -num23;
-                        num22 = -num22;
+                        arcX1 = -arcX1;
+                        arcX2 = -arcX2;
                     }
                     if (!rdoZhidong.Checked)
                     {
                         y8 = dDistans * (Math.Sin(firstStep.dH_Max / 2.0 * Math.PI / 180.0) - Math.Sin(firstStep.dH_Max / 2.0 * Math.PI / 180.0 - firstStep.P[0, 1]));
                         y9 = dDistans * (Math.Sin(firstStep.dH_Max / 2.0 * Math.PI / 180.0) - Math.Sin(firstStep.dH_Max / 2.0 * Math.PI / 180.0 - firstStep.P[1, 1]));
                     }
-                    oModeDoc.ViewZoomTo2(num23 / 1000.0, y8 / 1000.0 - num33, 0.0, num22 / 1000.0, y9 / 1000.0 - num33, 0.0);
-                    oModeDoc.CreateLine2(num23 / 1000.0, y8 / 1000.0 - num33, 0.0, num22 / 1000.0, y9 / 1000.0 - num33, 0.0);
-                    num3++;
-                    num2++;
+                    oModeDoc.ViewZoomTo2(arcX1 / 1000.0, y8 / 1000.0 - flangeThickness, 0.0, arcX2 / 1000.0, y9 / 1000.0 - flangeThickness, 0.0);
+                    oModeDoc.CreateLine2(arcX1 / 1000.0, y8 / 1000.0 - flangeThickness, 0.0, arcX2 / 1000.0, y9 / 1000.0 - flangeThickness, 0.0);
                 }
                 firstStep = firstStep.Next;
             }
@@ -828,67 +806,65 @@ namespace Interop.Office.Core
                 x = -x;
                 x2 = -x2;
             }
-            // These two vertical lines, each num33 long, join both ends of the profile to the
+            // These two vertical lines, each flangeThickness long, join both ends of the profile to the
             // offset profile and close the flange outline before it is wrapped. They use the
             // mirrored x when tlfx is set, matching the sketched curves.
-            oModeDoc.CreateLine2(x, y, 0.0, x, y - num33, 0.0);
-            oModeDoc.CreateLine2(x2, y2, 0.0, x2, y2 - num33, 0.0);
-            (oModeDoc as ModelDoc2).Insert3DSketch2(true);
-            (oModeDoc as ModelDoc2).ClearSelection2(true);
+            oModeDoc.CreateLine2(x, y, 0.0, x, y - flangeThickness, 0.0);
+            oModeDoc.CreateLine2(x2, y2, 0.0, x2, y2 - flangeThickness, 0.0);
+            oModeDoc.Insert3DSketch2(true);
+            oModeDoc.ClearSelection2(true);
             oModeDoc.Extension.SelectByID2(StringOperate.CEN("草图2"), "SKETCH", 0.0, 0.0, 0.0, false, 4, null, 0);
             // The wrap takes sketch 2 (the flange outline) and the cylinder face picked at y =
             // 0.03 m. The wrap depth is the roller width in metres.
             oModeDoc.Extension.SelectByID2("", "FACE", 0.0, 0.03, 0.0, true, 1, null, 0);
-            (oModeDoc as ModelDoc2).FeatureManager.InsertWrapFeature(0, Convert.ToDouble(bttt.Text) / 1000.0, false);
-            double num30 = Convert.ToDouble(txtHole.Text);
-            if (num30 > rs / 2.0)
+            oModeDoc.FeatureManager.InsertWrapFeature(0, Convert.ToDouble(bttt.Text) / 1000.0, false);
+            double holeRadius = Convert.ToDouble(txtHole.Text);
+            if (holeRadius > rs / 2.0)
             {
-                num30 = rs / 2.0;
+                holeRadius = rs / 2.0;
             }
-            double num31 = num30 / 4.0;
-            double num32 = (num31 / 3.0);
+            double keyWidth = holeRadius / 4.0;
+            double keyDepth = (keyWidth / 3.0);
             ConstMethod con = new ConstMethod();
-            float[] k2 = con.getKeyValue(Convert.ToSingle(num30 * 2.0));
-            num31 = k2[0];
-            num32 = k2[1];
+            float[] k2 = con.getKeyValue(Convert.ToSingle(holeRadius * 2.0));
+            keyWidth = k2[0];
+            keyDepth = k2[1];
             // Keyway geometry: k2[0] is used as the slot width and k2[1] as the depth above the
             // hole radius. Example with hole radius 20 and width 6: x9 = 3 and y10 = √(400 − 9) ≈
             // 19.77, so the slot sides start where they meet the circle.
-            double x9 = num31 / 2.0;
-            double y10 = Math.Sqrt(num30 * num30 - x9 * x9);
-            double num24 = (num30 + num32);
+            double x9 = keyWidth / 2.0;
+            double y10 = Math.Sqrt(holeRadius * holeRadius - x9 * x9);
+            double keyTopY = (holeRadius + keyDepth);
             x9 /= 1000.0;
             y10 /= 1000.0;
-            num24 /= 1000.0;
-            (oModeDoc as ModelDoc2).ClearSelection2(true);
+            keyTopY /= 1000.0;
+            oModeDoc.ClearSelection2(true);
             // All hole and slot geometry is shifted up by Rb + roller width, the same offset as
             // the base circle's centre.
             oModeDoc.Extension.SelectByID2("上视基准面", "PLANE", 0.0, 0.0, 0.0, false, 0, null, 0);
-            (oModeDoc as ModelDoc2).ShowNamedView2(StringOperate.CEN("*正视于"), 0);
-            (oModeDoc as ModelDoc2).InsertSketch2(true);
-            (oModeDoc as ModelDoc2).CreateLine2(-x9, y10 + (Convert.ToDouble(txtRb.Text) + Convert.ToDouble(bttt.Text)) / 1000.0, 0.0, -x9, num24 + (Convert.ToDouble(txtRb.Text) + Convert.ToDouble(bttt.Text)) / 1000.0, 0.0);
-            (oModeDoc as ModelDoc2).CreateLine2(-x9, num24 + (Convert.ToDouble(txtRb.Text) + Convert.ToDouble(bttt.Text)) / 1000.0, 0.0, x9, num24 + (Convert.ToDouble(txtRb.Text) + Convert.ToDouble(bttt.Text)) / 1000.0, 0.0);
-            (oModeDoc as ModelDoc2).CreateLine2(x9, num24 + (Convert.ToDouble(txtRb.Text) + Convert.ToDouble(bttt.Text)) / 1000.0, 0.0, x9, y10 + (Convert.ToDouble(txtRb.Text) + Convert.ToDouble(bttt.Text)) / 1000.0, 0.0);
-            (oModeDoc as ModelDoc2).CreateCircleByRadius2(0.0, 0.0 + (Convert.ToDouble(txtRb.Text) + Convert.ToDouble(bttt.Text)) / 1000.0 , 0.0, num30 / 1000.0);
+            oModeDoc.ShowNamedView2(StringOperate.CEN("*正视于"), 0);
+            oModeDoc.InsertSketch2(true);
+            oModeDoc.CreateLine2(-x9, y10 + (Convert.ToDouble(txtRb.Text) + Convert.ToDouble(bttt.Text)) / 1000.0, 0.0, -x9, keyTopY + (Convert.ToDouble(txtRb.Text) + Convert.ToDouble(bttt.Text)) / 1000.0, 0.0);
+            oModeDoc.CreateLine2(-x9, keyTopY + (Convert.ToDouble(txtRb.Text) + Convert.ToDouble(bttt.Text)) / 1000.0, 0.0, x9, keyTopY + (Convert.ToDouble(txtRb.Text) + Convert.ToDouble(bttt.Text)) / 1000.0, 0.0);
+            oModeDoc.CreateLine2(x9, keyTopY + (Convert.ToDouble(txtRb.Text) + Convert.ToDouble(bttt.Text)) / 1000.0, 0.0, x9, y10 + (Convert.ToDouble(txtRb.Text) + Convert.ToDouble(bttt.Text)) / 1000.0, 0.0);
+            oModeDoc.CreateCircleByRadius2(0.0, 0.0 + (Convert.ToDouble(txtRb.Text) + Convert.ToDouble(bttt.Text)) / 1000.0 , 0.0, holeRadius / 1000.0);
             oModeDoc.Extension.SelectByID2(StringOperate.CEN("圆弧1"), "SKETCHSEGMENT", 0.0, 0.0, 0.0, false, 0, null, 0);
             // Trimming at the top of the hole circle removes the arc inside the slot, leaving one
             // closed outline for the cut.
-            oModeDoc.SketchManager.SketchTrim(0, 0.0, (Convert.ToDouble(txtRb.Text) + Convert.ToDouble(bttt.Text)) / 1000.0 + num30 / 1000.0, 0.0);
-            double value = FirstStep.dAngles;
-            double value2 = (FirstStep.Next?.dAngles ?? 0.0) / 2.0;
-            (oModeDoc as ModelDoc2).ClearSelection2(true);
-            (oModeDoc as ModelDoc2).ViewZoomtofit2();
+            oModeDoc.SketchManager.SketchTrim(0, 0.0, (Convert.ToDouble(txtRb.Text) + Convert.ToDouble(bttt.Text)) / 1000.0 + holeRadius / 1000.0, 0.0);
+            oModeDoc.ClearSelection2(true);
+            oModeDoc.ViewZoomtofit2();
             // The cut is built from the entities selected here by name. These must be the three
             // slot lines and the trimmed arc made just above.
             oModeDoc.Extension.SelectByID2("Line2", "SKETCHSEGMENT", 0.0, 0.0, 0.0, false, 0, null, 0);
             oModeDoc.Extension.SelectByID2("Line1", "SKETCHSEGMENT", 0.0, 0.0, 0.0, true, 0, null, 0);
             oModeDoc.Extension.SelectByID2("Line3", "SKETCHSEGMENT", 0.0, 0.0, 0.0, true, 0, null, 0);
             oModeDoc.Extension.SelectByID2("Arc1", "SKETCHSEGMENT", 0.0, 0.0, 0.0, true, 0, null, 0);
-            (oModeDoc as ModelDoc2).FeatureManager.FeatureCut(true, false, false, 6, 0, 0.4, 0.01, false, false, false, false, 0.0, 0.0, false, false, false, false, false, true, true);
-            (oModeDoc as ModelDoc2).ClearSelection2(true);
-            (oModeDoc as ModelDoc2).ShowNamedView2(StringOperate.CEN("*等轴测"), 7);
-            (oModeDoc as ModelDoc2).ViewZoomtofit2();
-            (oModeDoc as ModelDoc2).SetUserPreferenceToggle(198, true);
+            oModeDoc.FeatureManager.FeatureCut(true, false, false, 6, 0, 0.4, 0.01, false, false, false, false, 0.0, 0.0, false, false, false, false, false, true, true);
+            oModeDoc.ClearSelection2(true);
+            oModeDoc.ShowNamedView2(StringOperate.CEN("*等轴测"), 7);
+            oModeDoc.ViewZoomtofit2();
+            oModeDoc.SetUserPreferenceToggle(198, true);
         }
 
         private void btnLine_Click(object sender, EventArgs e)
@@ -984,7 +960,7 @@ namespace Interop.Office.Core
             {
                 return;
             }
-            OneStep oneStep = (OneStep)btn11.Tag;
+            OneStep oneStep = (OneStep)btnCurrStep.Tag;
 
             if (oneStep == null)
             {
@@ -995,29 +971,29 @@ namespace Interop.Office.Core
         }
 
         /// <summary>
-        /// This handler is not guarded by bIsOperating. addbtn1 only blocks renaming the step to a
+        /// This handler is not guarded by bIsOperating. bKeepStepName only blocks renaming the step to a
         /// dwell, so rise and return names are always written through.
         /// </summary>
         private void cmbStep11_TextChanged(object sender, EventArgs e)
         {
-            OneStep currStep = (OneStep)btn11.Tag;
+            OneStep currStep = (OneStep)btnCurrStep.Tag;
             if (currStep == null)
             {
                 return;
             }
-            if (btn11 != null)
+            if (btnCurrStep != null)
             {
                 if (cmbStep11.Text == "推程")
                 {
-                    btn11.Text = (currStep.StepName = "推程");
+                    btnCurrStep.Text = (currStep.StepName = "推程");
                 }
                 else if (cmbStep11.Text == "回程")
                 {
-                    btn11.Text = (currStep.StepName = "回程");
+                    btnCurrStep.Text = (currStep.StepName = "回程");
                 }
-                else if ((cmbStep11.Text == "停止") && (!addbtn1))
+                else if ((cmbStep11.Text == "停止") && (!bKeepStepName))
                 {
-                    btn11.Text = (currStep.StepName = "停止");
+                    btnCurrStep.Text = (currStep.StepName = "停止");
                 }
             }
         }
@@ -1033,7 +1009,7 @@ namespace Interop.Office.Core
             {
                 return;
             }
-            OneStep oneStep = (OneStep)btn11.Tag;
+            OneStep oneStep = (OneStep)btnCurrStep.Tag;
             if (oneStep == null)
             {
                 return;
@@ -1045,9 +1021,9 @@ namespace Interop.Office.Core
                 cmbStep11.Items.Clear();
                 cmbStep11.Items.Add("停止");
                 cmbStep11.Text = "停止";
-                if (btn11 != null)
+                if (btnCurrStep != null)
                 {
-                    btn11.Text = "停止";
+                    btnCurrStep.Text = "停止";
                 }
                 return;
             }
@@ -1061,17 +1037,17 @@ namespace Interop.Office.Core
                     cmbStep11.Items.Clear();
                     cmbStep11.Items.Add("推程");
                     cmbStep11.Items.Add("回程");
-                    if (!isbtn111)
+                    if (!bLoadingStep)
                     {
                         cmbStep11.Text = "推程";
-                        btn11.Text = "推程";
-                        cmbStep11.Text = btn11.Text;
+                        btnCurrStep.Text = "推程";
+                        cmbStep11.Text = btnCurrStep.Text;
                     }
                     else
                     {
-                        addbtn1 = true;
-                        cmbStep11.Text = btn11.Text;
-                        addbtn1 = false;
+                        bKeepStepName = true;
+                        cmbStep11.Text = btnCurrStep.Text;
+                        bKeepStepName = false;
                     }
                 }
             }
@@ -1088,7 +1064,7 @@ namespace Interop.Office.Core
             }
             
         }
-        bool addbtn1 = false;
+        bool bKeepStepName = false;
 
 
         private void rdoBaidong_CheckedChanged(object sender, EventArgs e)
