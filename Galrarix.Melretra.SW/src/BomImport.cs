@@ -336,7 +336,7 @@ namespace Galrarix.Melretra.SW
                 case "$包络尺寸":
                     modelDoc2 = SwHelper.OpenDoc6(sldWorks, treeModel.FilePath);
                     arr = SwHelper.GetModelBox(modelDoc2);
-                    result = string.Format("{0}x{1}x{2}", arr[0], arr[1], arr[2]);
+                    result = arr == null ? "" : string.Format("{0}x{1}x{2}", arr[0], arr[1], arr[2]);
                     break;
                 case "$路径":
                     result = treeModel.FilePath;
@@ -426,6 +426,7 @@ namespace Galrarix.Melretra.SW
             // GetComponents(true) returns only the direct children; deeper levels come from
             // recursion through InitSupressComt.
             object[] objArray = (object[])((AssemblyDoc)parent).GetComponents(true); //得到子零部件的所有信息  
+            if (objArray == null) return;
             parent_drawing.subModel = new List<TreeModel>(objArray.Length);
             foreach (Component2 component in objArray)
             {
@@ -726,16 +727,16 @@ namespace Galrarix.Melretra.SW
         /// <param name="config">加载的配置信息</param>
         private static void GetChildData(List<TreeModel> result, TreeModel parent, IModelDoc2 parentDoc, int level, LoadConfig config,string parentComPath)
         {
-            try
+            //Component的Name2属性和Component2的ReferencedConfiguration属性联合，才能定位以后的零件装配体
+            object[] components = (object[])((AssemblyDoc)parentDoc).GetComponents(true);//得到子零部件的所有信息
+            if (components == null) return;
+            int index = 1;
+
+            foreach (Component2 component in components)
             {
-                //Component的Name2属性和Component2的ReferencedConfiguration属性联合，才能定位以后的零件装配体
-                object[] components = (object[])((AssemblyDoc)parentDoc).GetComponents(true);//得到子零部件的所有信息
-                if (components == null) return;
-                int index = 1;
-
-                foreach (Component2 component in components)
+                // A component that cannot be read is logged and its siblings are still read.
+                try
                 {
-
                     swComponentSuppressionState_e suppressed_state = (swComponentSuppressionState_e)component.GetSuppression();
                     bool readyLoad=false;
                     if (suppressed_state == swComponentSuppressionState_e.swComponentSuppressed || suppressed_state == swComponentSuppressionState_e.swComponentLightweight || suppressed_state == swComponentSuppressionState_e.swComponentFullyLightweight)
@@ -784,15 +785,11 @@ namespace Galrarix.Melretra.SW
                             (obj as Component2)?.SetSuppression2((int)suppressed_state);
                         }, component);
                     
-
                 }
-
-                
-
-            }
-            catch (Exception ex)
-            {
-                AddLog(ex);
+                catch (Exception ex)
+                {
+                    AddLog(ex);
+                }
             }
 
         }
@@ -863,9 +860,9 @@ namespace Galrarix.Melretra.SW
                 temp = GetRoots(data);
                 // Filtering can leave rows whose parent is gone, and each such row becomes a root.
                 // For example, IsIgnoreAssembly drops the top assembly, so every first-level child
-                // becomes a root. With more than one root, only the roots are merged and the
-                // method returns without descending.
-                if (temp.Count > 1)
+                // becomes a root. When a root has lost its parent, the roots are merged and each
+                // kept root is then descended.
+                if (temp.Any(t => t.ParentKey != ""))
                 {
                     temp.ForEach(item =>
                     {
@@ -881,6 +878,7 @@ namespace Galrarix.Melretra.SW
                         } 
                         #endregion
                     });
+                    result.ToList().ForEach(p => LoopTree(result, p.Key, data));
                     return;
                 }
 
@@ -1178,7 +1176,9 @@ namespace Galrarix.Melretra.SW
 
                             break;
                         case "$长":
-                            if (config.XIsLenth)
+                            if (arr == null)
+                                result.Add(c, "");
+                            else if (config.XIsLenth)
                             {
                                 result.Add(c, arr[0].ToString());
                             }
@@ -1189,7 +1189,9 @@ namespace Galrarix.Melretra.SW
 
                             break;
                         case "$宽":
-                            if (config.XIsLenth)
+                            if (arr == null)
+                                result.Add(c, "");
+                            else if (config.XIsLenth)
                             {
                                 result.Add(c, arr[1].ToString());
                             }
@@ -1200,7 +1202,9 @@ namespace Galrarix.Melretra.SW
 
                             break;
                         case "$高":
-                            if (config.XIsLenth)
+                            if (arr == null)
+                                result.Add(c, "");
+                            else if (config.XIsLenth)
                             {
                                 result.Add(c, arr[2].ToString());
                             }
@@ -1214,11 +1218,12 @@ namespace Galrarix.Melretra.SW
                             if (File.Exists(drawingPath))
                             {
                                 ISldWorks sldWorks2 = SwAddinGlobal.SldWorksApp;
-                                // The drawing is opened only to read its sheet size and is closed
-                                // right after.
+                                // A drawing opened only to read its sheet size is closed right
+                                // after; one the user has open stays open.
+                                bool wasOpen = SwApi.GetOpenedDoc(drawingPath) != null;
                                 IModelDoc2 modelPart = SwHelper.OpenDoc6(sldWorks2, drawingPath);
                                 result.Add(c, SwHelper.GetDwgSize(modelPart));
-                                sldWorks2.CloseDoc(drawingPath);
+                                if (!wasOpen) sldWorks2.CloseDoc(drawingPath);
                             }
                             else
                             {

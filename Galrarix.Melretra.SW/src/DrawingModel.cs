@@ -6,7 +6,7 @@ using System.Collections.Generic;
 namespace Galrarix.Melretra.SW
 {
     /// <summary>
-    /// One node per file and configuration in a walk, serialized whole to the disk cache. Count is
+    /// One node per file and configuration under each parent, serialized whole to the disk cache. Count is
     /// the number of instances under the parent. TreeType is set only for referenced parts and
     /// drawings, otherwise it stays 0.
     /// </summary>

@@ -86,6 +86,8 @@ namespace Galrarix.Melretra.SW
                         return doc;
                     }
                 }
+                need_close = false;
+                return doc;
             }
             need_close = false;
             return null;
@@ -125,8 +127,8 @@ namespace Galrarix.Melretra.SW
                 SwAddinGlobal.SldWorksApp.DocumentVisible(true, (int)swDocumentTypes_e.swDocDRAWING);
                 SwAddinGlobal.SldWorksApp.DocumentVisible(true, (int)swDocumentTypes_e.swDocASSEMBLY);
                 SwAddinGlobal.SldWorksApp.DocumentVisible(true, (int)swDocumentTypes_e.swDocPART);
-                // The in-memory map is emptied about a second after each call. It only merges
-                // nodes within one walk, while the disk cache persists.
+                // The in-memory map is emptied about a second after each call. It only reuses
+                // subtrees within one walk, while the disk cache persists.
                 Task.Factory.StartNew(() =>
                 {
                     Thread.Sleep(1000);
@@ -139,6 +141,9 @@ namespace Galrarix.Melretra.SW
         {
             if (CacheDrawings.TryGetValue(file_path + "[" + config_name + "]", out var drawing))
             {
+                // A copy counted from 1, as each parent counts its own instances.
+                drawing = JsonConvert.DeserializeObject<Drawing>(JsonConvert.SerializeObject(drawing));
+                drawing.Count = 1;
                 return drawing;
             }
             string file_hash = SwUtility.GetFileHash(file_path);
@@ -149,7 +154,10 @@ namespace Galrarix.Melretra.SW
             string pathCacheFile = cacheDir + "\\" + file_hash + "[" + config_name + "]";
             if (File.Exists(pathCacheFile))
             {
-                return JsonConvert.DeserializeObject<Drawing>(File.ReadAllText(pathCacheFile));
+                lock (CacheDrawings) drawing = JsonConvert.DeserializeObject<Drawing>(File.ReadAllText(pathCacheFile));
+                drawing.Count = 1;
+                if (need_close) need_close_files.Add(file_path);
+                return drawing;
             }
             if (!Directory.Exists(cacheDir)) Directory.CreateDirectory(cacheDir);
             drawing = new Drawing
@@ -203,7 +211,8 @@ namespace Galrarix.Melretra.SW
             ThreadPool.UnsafeQueueUserWorkItem(o =>
             {
                 var obj = (DrawingObj)o;
-                File.WriteAllText(obj.PathCacheFile, JsonConvert.SerializeObject(obj.Drawing));
+                // Files of equal content share one cache file, so reads and writes take turns.
+                lock (CacheDrawings) File.WriteAllText(obj.PathCacheFile, JsonConvert.SerializeObject(obj.Drawing));
             }, new DrawingObj()
             {
                 Drawing = drawing,

@@ -88,6 +88,18 @@ namespace Tests.Addin
         }
 
         [Fact]
+        public void Init_APartWithoutBodiesHasNoSize_AndItsSiblingsAreStillRead()
+        {
+            var dir = Sw.NewDir();
+            var empty = Sw.Part(dir, "空件").GetPathName();
+            var shaft = Sw.Part(dir, "轴").GetPathName();
+            Sw.Assembly(dir, "机座", a => { a.AddComponent4(empty, "默认", 0, 0, 0); a.AddComponent4(shaft, "默认", 0, 0, 0); });
+            var rows = Rows(Ask(new InitCommand { LoadConfig = new LoadConfig { Properties = { "$长", "$宽", "$高" } } }, ResultType.InitResult));
+            Assert.Equal(new[] { "空件", "轴" }, Children(rows, "机座"));
+            Assert.Equal("", rows.Single(r => r.Name == "空件").PropList["$长"]);
+        }
+
+        [Fact]
         public void Init_ReadsTheSheetSizeAndTheNameOfTheModelsDrawing()
         {
             var dir = Sw.NewDir();
@@ -101,6 +113,14 @@ namespace Tests.Addin
             var row = Rows(Ask(new InitCommand { LoadConfig = config }, ResultType.InitResult)).Single(r => r.Name == "底座");
             Assert.Equal("A2", row.PropList["$纸张大小"]);
             Assert.Equal("底座.slddrw", row.PropList["$.slddrw"]);
+
+            // a drawing the user has open is read and left open
+            int e = 0, w = 0;
+            var open = Sw.Ui(() => Sw.App.OpenDoc6(drawing.GetPathName(), 3, 0, "", ref e, ref w));
+            Sw.App.ActivateDoc(Path.Combine(dir, "机座.SLDASM"));
+            row = Rows(Ask(new InitCommand { LoadConfig = config }, ResultType.InitResult)).Single(r => r.Name == "底座");
+            Assert.Equal("A2", row.PropList["$纸张大小"]);
+            Assert.Same(open, Sw.App.IGetOpenDocumentByName2(drawing.GetPathName()));
         }
 
         [Fact]
@@ -171,6 +191,12 @@ namespace Tests.Addin
             Assert.Equal("方管 40x40x3", cut.PropList["$焊件规格"]);
             Assert.Contains("方管 40x40x3", File.ReadAllText(Path.Combine(dir, "焊接架", "切割清单项目1.SLDPRT")));
             Assert.Same(frame, Sw.App.IActiveDoc2);
+
+            // in an assembly whose rows are dropped, the part becomes a root and keeps its cut list
+            Sw.Assembly(dir, "焊架组", a => a.AddComponent4(frame.GetPathName(), "默认", 0, 0, 0));
+            config = new LoadConfig { Properties = { "$焊件规格" }, IsReadWedPartProp = true, IsIgnoreAssembly = true };
+            rows = Rows(Ask(new InitCommand { LoadConfig = config }, ResultType.InitResult));
+            Assert.Equal(3, rows.Single(r => r.ParentKey == rows.Single(p => p.Name == "焊接架").Key).RefCount);
         }
     }
 }

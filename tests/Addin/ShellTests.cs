@@ -69,6 +69,37 @@ namespace Tests.Addin
 
                 Sw.Click("检出");
                 Assert.Equal(part.GetPathName(), (string)Message("CheckOut:")["Path"]);
+
+                // the part changed, its drawing did not: the second time the drawing's subtree comes from the disk
+                // cache (the in-memory one is emptied a second after a walk), and the drawing opened for it is closed
+                for (int i = 0; i < 2; i++)
+                {
+                    System.Threading.Thread.Sleep(1500);
+                    part.Extension.CustomPropertyManager[""].Add2("版本" + i, 30, "B");
+                    part.Save();
+                    Sw.Click("检出");
+                    Assert.Single(Message("CheckOut:")["Childs"]);
+                }
+                Assert.Null(Sw.App.IGetOpenDocumentByName2(Path.Combine(dir, "轴.slddrw")));
+            }
+        }
+
+        [Fact]
+        public void CheckIn_AnAssembly_CountsInstancesUnderEachParent_AndListsADrawingTheUserHasOpen()
+        {
+            var dir = Sw.NewDir();
+            var pin = Sw.Part(dir, "销").GetPathName();
+            Sw.Drawing(dir, "销.slddrw");
+            var left = Sw.Assembly(dir, "左", a => { for (int i = 0; i < 2; i++) a.AddComponent4(pin, "默认", 0, 0, 0); }).GetPathName();
+            var right = Sw.Assembly(dir, "右", a => { for (int i = 0; i < 3; i++) a.AddComponent4(pin, "默认", 0, 0, 0); }).GetPathName();
+            Sw.Assembly(dir, "总", a => { a.AddComponent4(left, "默认", 0, 0, 0); a.AddComponent4(right, "默认", 0, 0, 0); });
+            using (Sw.ClientRunning())
+            {
+                Sw.Click("检入");
+                var subs = Message("CheckIn:")["Childs"];
+                Assert.Equal(new[] { 2, 3 }, subs.Select(s => (int)Assert.Single(s["Childs"])["Count"]));
+                Assert.All(subs, s => Assert.Single(s["Childs"][0]["Childs"], d => (int)d["TreeType"] == (int)TreeObjectType_e.steDRAWING));
+                Assert.NotNull(Sw.App.IGetOpenDocumentByName2(Path.Combine(dir, "销.slddrw")));
             }
         }
 
