@@ -251,6 +251,7 @@ namespace Interop.Office.Core
             else
             {
                 StringOperate.Alert("您选择的第一个面应为平面！请重新选择！");
+                swEnty1 = swEnty2 = swEnty3 = null;
                 return;
             }
 
@@ -263,6 +264,7 @@ namespace Interop.Office.Core
             else
             {
                 StringOperate.Alert("您选择的第二个面应为圆柱面！请重新选择！");
+                swEnty1 = swEnty2 = swEnty3 = null;
                 return;
             }
             if (swSurf3.Identity() == (int)swSurfaceTypes_e.PLANE_TYPE)
@@ -277,6 +279,7 @@ namespace Interop.Office.Core
             else
             {
                 StringOperate.Alert("您选择的第三个面应为平面！请重新选择！");
+                swEnty1 = swEnty2 = swEnty3 = null;
                 return;
             }
 

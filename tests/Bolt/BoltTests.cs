@@ -103,6 +103,8 @@ namespace Tests.Bolt
         {
             Assert.StartsWith("请首先在装配体中同时选中装配的三个面", Read(faces[0]).Single());
             Assert.Equal(new[] { "您选择的第一个面应为平面！请重新选择！" }, Read(faces[1], faces[0], faces[2]));
+            // the refused faces are not kept: a part button reads the (now empty) selection again
+            Assert.StartsWith("请首先在装配体中同时选中装配的三个面", MessageBoxes.Capture(() => Click("btn0Bolt")).Single());
             Assert.Equal(new[] { "您选择的第三个面应为平面！请重新选择！" }, Read(faces[0], faces[1], faces[1]));
         }
 
