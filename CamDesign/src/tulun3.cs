@@ -414,6 +414,13 @@ namespace Interop.Office.Core
 
 		private void btnOK_Click(object sender, System.EventArgs e)
 		{
+			// A size box without a number stops the build here instead of failing below.
+			foreach (TextBox box in new[] { txtRolThickness, txtRb, pianju, txtHole, yzhd, bttt })
+				if (!double.TryParse(box.Text, out _))
+				{
+					StringOperate.Alert("输入不正确");
+					return;
+				}
 			double armLength=0;
 
 			double rollHolethickness;
@@ -981,11 +988,11 @@ namespace Interop.Office.Core
 
 			partDoc.ClearSelection2(true);
 			partDoc.Extension.SelectByID2(StringOperate.CEN("草图2"), "SKETCH", 0, 0, 0, false, 4, null, 0);
-			// The point (0, 0.03, 0) lies on the cylinder's side face, because the base circle
-			// passes through the origin and the extrusion runs both ways from the top plane. It
-			// only hits that face while half the cylinder height exceeds 30 mm. Mark 4 on the
-			// sketch and mark 1 on the face tell the wrap which is profile and which is target.
-			partDoc.Extension.SelectByID2("", "FACE", 0, 0.03, 0, true, 1, null, 0);
+			// The point (0, hs / 4, 0) lies on the cylinder's side face, because the base circle
+			// passes through the origin and the extrusion runs hs / 2 both ways from the top
+			// plane. Mark 4 on the sketch and mark 1 on the face tell the wrap which is profile
+			// and which is target.
+			partDoc.Extension.SelectByID2("", "FACE", 0, hs / 4000, 0, true, 1, null, 0);
 
 			// Deboss depth equals the roller thickness in metres, which is why the thickness was
 			// checked against the radius and the bore above.

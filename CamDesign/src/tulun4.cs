@@ -633,6 +633,14 @@ namespace Interop.Office.Core
 		/// </summary>
 		private void btnOK_Click(object sender, EventArgs e)
 		{
+			// A size box without a number stops the build here instead of failing below.
+			// The centre distance and arm length are read only for the swinging follower.
+			foreach (TextBox box in rdoBaidong.Checked ? new[] { txtRb, txtWidth, txtHole, wyhdt, wybjt, pianju, baidong } : new[] { txtRb, txtWidth, txtHole, wyhdt, wybjt })
+				if (!double.TryParse(box.Text, out _))
+				{
+					StringOperate.Alert("输入不正确");
+					return;
+				}
 			double rb = Convert.ToDouble(this.txtRb.Text);
 			double rr = Convert.ToDouble(this.txtWidth.Text);
 			double hole = Convert.ToDouble(this.txtHole.Text);

@@ -453,6 +453,13 @@ namespace Interop.Office.Core
         /// <param name="e"></param>
         private void btnOK_Click(object sender, EventArgs e)
         {
+            // A size box without a number stops the build here instead of failing below.
+            foreach (TextBox box in new[] { pianju, txtRb, bttt, yzhd })
+                if (!double.TryParse(box.Text, out _))
+                {
+                    StringOperate.Alert("输入不正确");
+                    return;
+                }
             double dBWidth = 0;
             if (rdoZhidong.Checked)
             {

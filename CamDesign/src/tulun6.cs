@@ -295,6 +295,13 @@ namespace Interop.Office.Core
 
         private void btnOK_Click(object sender, EventArgs e)
         {
+            // A size box without a number stops the build here instead of failing below.
+            foreach (TextBox box in new[] { pianju, txtRb, txtHole, bttt, yzhd })
+                if (!double.TryParse(box.Text, out _))
+                {
+                    StringOperate.Alert("输入不正确");
+                    return;
+                }
             double wrapDepth;
             double holeRadius;
             double leverLength = 0.0;

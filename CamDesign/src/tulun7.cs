@@ -429,6 +429,13 @@ namespace Interop.Office.Core
 
         private void btnOK_Click(object sender, EventArgs e)
         {
+            // A size box without a number stops the build here instead of failing below.
+            foreach (TextBox box in new[] { pianju, txtRb, txtHole, bttt, yzhd, rrttt })
+                if (!double.TryParse(box.Text, out _))
+                {
+                    StringOperate.Alert("输入不正确");
+                    return;
+                }
             double dDistans = 0.0;
             if (rdoZhidong.Checked)
             {
@@ -814,9 +821,9 @@ namespace Interop.Office.Core
             oModeDoc.Insert3DSketch2(true);
             oModeDoc.ClearSelection2(true);
             oModeDoc.Extension.SelectByID2(StringOperate.CEN("草图2"), "SKETCH", 0.0, 0.0, 0.0, false, 4, null, 0);
-            // The wrap takes sketch 2 (the flange outline) and the cylinder face picked at y =
-            // 0.03 m. The wrap depth is the roller width in metres.
-            oModeDoc.Extension.SelectByID2("", "FACE", 0.0, 0.03, 0.0, true, 1, null, 0);
+            // The wrap takes sketch 2 (the flange outline) and the cylinder face picked at a
+            // quarter of its height. The wrap depth is the roller width in metres.
+            oModeDoc.Extension.SelectByID2("", "FACE", 0.0, dDepth / 4000.0, 0.0, true, 1, null, 0);
             oModeDoc.FeatureManager.InsertWrapFeature(0, Convert.ToDouble(bttt.Text) / 1000.0, false);
             double holeRadius = Convert.ToDouble(txtHole.Text);
             if (holeRadius > rs / 2.0)

@@ -114,6 +114,8 @@ namespace Tests.Cam
                     Set(f, hole, "100");
                     Assert.Equal(new[] { "孔半径过大" }, MessageBoxes.Capture(() => Click(f, "btnOK")));
                 }
+                Set(f, "txtRb", "");
+                Assert.Equal(new[] { "输入不正确" }, MessageBoxes.Capture(() => Click(f, "btnOK")));
                 Assert.Empty(AllData.iSwApp.OpenDocuments);
             }
         }
