@@ -165,7 +165,7 @@ class jiezhui : Form
             // with the defaults.
             pp = 1 / fc * pc;
             pj = (gm * Math.Pow(d, 4) * hm0) / (64 * Math.Pow(r1, 3) * n); ;
-            fj = hm0 * (4 - 3 * Math.Pow(pc / pj, 0) - pj / pc * Math.Pow(r1 / r2, 4)) / 4 / (1 - r1 / r2);
+            fj = hm0 * (4 - 3 * Math.Pow(pc / pj, 1.0 / 3.0) - pj / pc * Math.Pow(r1 / r2, 4)) / 4 / (1 - r1 / r2);
             rnj = r2 * Math.Sqrt(pc / pj);
             cj = 2 * rnj / d;
             // Stress factor from the spring index c = 2·radius / d. For the large end, cc = 20
@@ -187,7 +187,7 @@ class jiezhui : Form
             fc = 16 * pc * n * (r2 * r2 + r1 * r1) * (r2 + r1) / gm / Math.Pow(d, 4);
             pp = 1 / fc * pc;
             pj = (gm * Math.Pow(d, 4) * (hm0 - hmb)) / (64 * Math.Pow(r1, 3) * n);
-            fj = (hm0 - hmb) * (4 - 3 * Math.Pow(pc / pj, 0) - pj / pc * Math.Pow(r1 / r2, 4)) / 4 / (1 - r1 / r2);
+            fj = (hm0 - hmb) * (4 - 3 * Math.Pow(pc / pj, 1.0 / 3.0) - pj / pc * Math.Pow(r1 / r2, 4)) / 4 / (1 - r1 / r2);
             rnj = r2 * Math.Sqrt(pc / pj);
             cj = 2 * rnj / d;
             kj = (4 * cj - 1) / (4 * cj - 3) + 0.615 / cj;
@@ -263,6 +263,7 @@ class jiezhui : Form
             pj = m * Math.PI * gm * Math.Pow(d, 4) / (32 * Math.Pow(r1, 2) * (r2 - r1)) * (hm0 / (r2 - r1) - Math.Sqrt(Math.Pow(d / (2 * Math.PI * r1), 2) - 1));
             fc = 32 * pc / (m * Math.PI * gm * Math.Pow(d, 4)) * (Math.Pow(r2, 3) - Math.Pow(r1, 3)) / 3;
 
+            fj = 0;
             rrc = 0;
             rrj = 0;
         }

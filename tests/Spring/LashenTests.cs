@@ -54,6 +54,10 @@ namespace Tests.Spring
 
                 var alerts = MessageBoxes.Capture(() => { f.Set("dm2maxt", "10"); f.Retype("p1t"); });
                 Assert.Equal(new[] { "输入不正确" }, alerts);
+
+                // a load whose limit load is beyond the table's largest Pj
+                f.Set("dm2maxt", "100");
+                Assert.Equal(new[] { "输入不正确" }, MessageBoxes.Capture(() => f.Set("pnt", "200000")));
             }
         }
 

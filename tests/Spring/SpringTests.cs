@@ -110,7 +110,8 @@ namespace Tests.Spring
                 var f = chooser.Open("圆锥弹簧");
                 f.Press("零件状态");
                 // d 2, R1 10, R2 20, H0 25, n 4.25: the coils nest (R2 - R1 >= n d)
-                Assert.Equal(new[] { "14.43", "115.44", "6.25", "5.41", "2" }, new[] { "pct", "pjt", "fjt", "tt", "hbt" }.Select(f.Value));
+                // at Pj every coil has closed (Pc / Pj = (R1/R2)³), so Fj = H0
+                Assert.Equal(new[] { "14.43", "115.44", "25", "5.41", "2" }, new[] { "pct", "pjt", "fjt", "tt", "hbt" }.Select(f.Value));
                 Assert.Equal("扫描1", SpringForms.Features.Last());
                 var sketch = SpringForms.Doc.FindFeature("草图1").GetSpecificFeature2();
                 Assert.Equal("前视基准面", ((Feature)typeof(ISketch).GetField("plane", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(sketch)).Name);
@@ -119,14 +120,18 @@ namespace Tests.Spring
 
                 f.Set("dt", "3");                          // n d > R2 - R1: Hb = √((n d)² - (R2 - R1)²)
                 f.Press("生成报表");
-                // Fj = (H0 - Hb) (1 - Pj/Pc (R1/R2)⁴) / 4 / (1 - R1/R2)
-                Assert.Equal(new[] { "7.91", "49.94", "399.52", "4.27" }, new[] { "hbt", "pct", "pjt", "fjt" }.Select(f.Value));
+                // Fj = (H0 - Hb) (4 - 3 (Pc/Pj)^⅓ - Pj/Pc (R1/R2)⁴) / 4 / (1 - R1/R2) = H0 - Hb
+                Assert.Equal(new[] { "7.91", "49.94", "399.52", "17.09" }, new[] { "hbt", "pct", "pjt", "fjt" }.Select(f.Value));
 
                 f.Set("dt", "2");
                 ((RadioButton)f.Get("rdbDlx")).Checked = true;
                 f.Press("零件状态");
                 // constant helix angle: at Pj the large end has rolled down to R1, so Fj = H0
                 Assert.Equal(new[] { "20.39", "81.55", "25" }, new[] { "pct1", "pjt1", "fjt1" }.Select(f.Value));
+                // coils that cannot nest: no deflection is given, not the one of the spring before
+                f.Set("dt", "3");
+                f.Press("生成报表");
+                Assert.Equal("0", f.Value("fjt1"));
                 Assert.Equal(10, SpringForms.Doc.FindFeature("螺旋线/涡状线1").HelixRegions.Count);
             }
         }

@@ -127,6 +127,13 @@ namespace SpringDesign
             {
                 sql = "select * from [Spring_TH1] where [Pj/N] >" + pj2 + " order by [Pj/N] ASC";
                 System.Data.DataTable dt1 = db1.DBTable(sql);
+                // No row is above a target beyond the table's largest Pj.
+                if (dt1 == null || dt1.Rows.Count == 0)
+                {
+                    StringOperate.Alert("输入不正确", "提示对话框",
+                      System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
+                    return;
+                }
                 pj2 = Convert.ToDouble(dt1.Rows[0]["Pj/N"]);
                 string sql1 = "select * from [Spring_TH1] where [Pj/N]= " + pj2 + "";
                 System.Data.DataTable dt2 = db1.DBTable(sql1);
