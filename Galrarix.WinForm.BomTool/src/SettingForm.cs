@@ -512,8 +512,8 @@ namespace Galrarix.WinForm.BomTool
 
         private void btnUp_Click(object sender, EventArgs e)
         {
-            // Row 0 has nothing above it to swap with.
-            if (propGrid.SelectedRows.Count > 0 && propGrid.SelectedRows[0].Index > 0)
+            // Row 0 has nothing above it to swap with, and the new-row placeholder no data row.
+            if (propGrid.SelectedRows.Count > 0 && propGrid.SelectedRows[0].Index > 0 && propGrid.SelectedRows[0].Index < data.Rows.Count)
                 MoveRow(Direction.Up);
         }
 
@@ -522,8 +522,8 @@ namespace Galrarix.WinForm.BomTool
             if (propGrid.SelectedRows.Count > 0)
             {
                 // Compared with data rather than grid rows because the grid has an extra new-row
-                // placeholder. This stops at the last real row.
-                if (propGrid.SelectedRows[0].Index + 1 == data.Rows.Count)
+                // placeholder. This stops at the last real row and on the placeholder.
+                if (propGrid.SelectedRows[0].Index + 1 >= data.Rows.Count)
                     return;
                 MoveRow(Direction.Down);
             }
